@@ -600,9 +600,9 @@ namespace LorriTra.DataModel
             }
 
             [global::UnityEngine.SerializeField]
-            private List<TacticInstance> _tacticInstances = new List<TacticInstance>();
+            private List<InitialPlayerParameters.TacticInstance> _tacticInstances = new List<InitialPlayerParameters.TacticInstance>();
             [global::ProtoBuf.ProtoMember(8, Name = @"tacticInstances", DataFormat = global::ProtoBuf.DataFormat.Default)]
-            public List<TacticInstance> tacticInstances
+            public List<InitialPlayerParameters.TacticInstance> tacticInstances
             {
                 get { return _tacticInstances; }
             }

@@ -68,7 +68,7 @@ namespace LorriTra.DataModel
 
         private IExtension extensionObject;
 
-        [DefaultValue(default(MatchLog)), ProtoMember(1, IsRequired = false, Name = @"matchLog", DataFormat = DataFormat.Default)]
+        [DefaultValue(null), ProtoMember(1, IsRequired = false, Name = @"matchLog", DataFormat = DataFormat.Default)]
         public MatchLog matchLog
         {
             get { return _matchLog; }

@@ -1,0 +1,69 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using ProtoBuf;
+using UnityEngine;
+
+namespace LorriTra
+{
+    /// <summary>
+    /// Holds the running game state; saves it with protobuf-net to the savegame file and reads it back.
+    /// </summary>
+    public static class Game
+    {
+        public static DataModel.GameState currentGameState { get; set; }
+
+        public static bool isAvailable {
+            get {
+                return currentGameState != null;
+            }
+        }
+
+        public static void SaveGameState()
+        {
+            string path = UserData.GetSavegamePath(BootGame.savegameId);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (FileStream stream = File.Create(path))
+            {
+                Serializer.Serialize(stream, currentGameState);
+            }
+        }
+
+        /// <summary>
+        /// Reads a saved state, then calls OnAfterDeserialize on every object of it that has one
+        /// (PlayerEarningDetail, PlayerEventEarningDetail, TournamentDefinition): protobuf-net never does.
+        /// </summary>
+        public static DataModel.GameState LoadGameState(string path)
+        {
+            DataModel.GameState state;
+            using (FileStream stream = File.OpenRead(path))
+            {
+                state = Serializer.Deserialize<DataModel.GameState>(stream);
+            }
+            CallAfterDeserialize(state, new HashSet<object>(ReferenceEqualityComparer.Instance));
+            return state;
+        }
+
+        private static void CallAfterDeserialize(object node, HashSet<object> visited)
+        {
+            if (node == null || node is string || node.GetType().IsPrimitive || node.GetType().IsEnum || !visited.Add(node))
+                return;
+            if (node is IList list)
+            {
+                foreach (object item in list)
+                    CallAfterDeserialize(item, visited);
+                return;
+            }
+            if (node.GetType().Namespace == null || !node.GetType().Namespace.StartsWith("LorriTra.DataModel"))
+                return;
+            for (System.Type type = node.GetType(); type != null; type = type.BaseType)
+            {
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    CallAfterDeserialize(field.GetValue(node), visited);
+            }
+            if (node is ISerializationCallbackReceiver receiver)
+                receiver.OnAfterDeserialize();
+        }
+    }
+}

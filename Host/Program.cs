@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using LorriTra.DataModel;
+using UnityEngine;
+
+namespace LorriTra.Host
+{
+    /// <summary>
+    /// The program's start: sets the engine stand-in up, builds the boot scene, runs frames until
+    /// boot is done and prints what it produced.
+    /// </summary>
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            string dataPath = args.Length > 0 ? args[0] : Path.Combine(Directory.GetCurrentDirectory(), "LorriTraData");
+            BootScene.SetUp(dataPath);
+            BootScene.Build();
+            if (!BootScene.RunBoot())
+            {
+                Console.WriteLine("Boot did not finish.");
+                return 1;
+            }
+            Print(Console.Out);
+            return 0;
+        }
+
+        public static void Print(TextWriter output)
+        {
+            GameState state = Game.currentGameState;
+            output.WriteLine("Save: " + UserData.GetSavegamePath(BootGame.savegameId));
+            PlayerProfile player = state.playerProfileDB.player;
+            output.WriteLine("Player: " + player.personal.fullName);
+            output.WriteLine("Currencies: SC " + player.currency.softCurrency + ", HC " + player.currency.hardCurrency
+                + ", XP " + player.currency.experience + ", level " + player.currency.experienceLevel);
+            output.WriteLine("Profile " + player.id.id + ": " + player.personal.fullName + ", age " + player.personal.age
+                + ", " + player.skills.values.Count + " skills, " + player.inventory.tacticInstances.Count + " tactics");
+            foreach (PlayerProfile npc in state.playerProfileDB.npcs)
+                output.WriteLine("Profile " + npc.id.id + ": " + npc.personal.fullName);
+            foreach (string line in EngineHost.logs)
+                output.WriteLine(line);
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System.IO;
+using LorriTra.Host;
+using Xunit;
+
+namespace LorriTra.Tests
+{
+    public class StartTests
+    {
+        private static string Start(string dataPath)
+        {
+            BootScene.SetUp(dataPath);
+            BootScene.Build();
+            Assert.True(BootScene.RunBoot());
+            var output = new StringWriter();
+            Program.Print(output);
+            return output.ToString();
+        }
+
+        [Fact]
+        public void FirstStartMakesAndSavesANewGameSecondStartLoadsIt()
+        {
+            string dataPath = TestEngine.Reset();
+            string first = Start(dataPath);
+            Assert.Contains("Currencies: SC 500, HC 20, XP 0, level 1", first);
+            Assert.True(File.Exists(UserData.GetSavegamePath(BootGame.savegameId)));
+
+            Game.currentGameState.playerProfileDB.player.currency.softCurrency = 321;
+            Game.SaveGameState();
+            Game.currentGameState = null;
+            string second = Start(dataPath);
+            Assert.Contains("Player: Player One", second);
+            Assert.Contains("SC 321, HC 20", second);
+        }
+    }
+}
