@@ -1,11 +1,17 @@
 using System;
 using System.IO;
+using System.Reflection;
+using LorriTra._DevTools;
+using LorriTra._I18N;
+using LorriTra._UIUX;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace LorriTra.Host
 {
     /// <summary>
-    /// The boot scene, built in code from the project's own components as Unity would load it.
+    /// The boot scene, built in code from the project's own components as Unity would load it,
+    /// with the serialized references the scene would hold.
     /// </summary>
     public static class BootScene
     {
@@ -14,6 +20,9 @@ namespace LorriTra.Host
                 return Path.Combine(AppContext.BaseDirectory, "Resources");
             }
         }
+
+        /// <summary>The loading text that BootLocalization fills.</summary>
+        public static Text LoadingText { get; private set; }
 
         /// <summary>Sets the engine stand-in up as a device would be.</summary>
         public static void SetUp(string persistentDataPath)
@@ -27,6 +36,19 @@ namespace LorriTra.Host
             EngineHost.Build(() =>
             {
                 root = new GameObject("Boot");
+                Wire(Wire(root.AddComponent<UnityI18N>(), "m_Instance"), "m_TranslateSystem", Resources.Load<DataModel.I18NTranslateSystem>("I18N/default.TranslateSystem"));
+                Wire(Wire(root.AddComponent<UnityUIUX>(), "m_Instance"), "m_Configuration", Resources.Load<UIUXConfigurationObject>("Config/Default.uiux"));
+                root.AddComponent<UnityDevTools>();
+
+                LoadingText = new GameObject("Loading", typeof(RectTransform)).AddComponent<Text>();
+                LoadingText.transform.SetParent(root.transform, false);
+                BootLocalization localization = root.AddComponent<BootLocalization>();
+                Wire(localization, "m_LocalizedText", LoadingText);
+                I18NDictionaryObject english = Resources.Load<I18NDictionaryObject>("I18N/System.en_US.i18n");
+                foreach (string language in new[] { "English", "German", "Spanish", "Italian", "Portuguese", "Japanese", "Korean" })
+                    Wire(localization, "m_Localization" + language, english);
+                Wire(localization, "m_LocalizationFrench", Resources.Load<I18NDictionaryObject>("I18N/System.fr_FR.i18n"));
+
                 root.AddComponent<BootGame>();
             });
             return root;
@@ -37,6 +59,15 @@ namespace LorriTra.Host
         {
             EngineHost.RunUntil(() => BootGame.isDone);
             return BootGame.isDone;
+        }
+
+        /// <summary>Sets a serialized field as the scene file would; returns its value.</summary>
+        private static object Wire(object target, string field, object value = null)
+        {
+            FieldInfo info = target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (value != null)
+                info.SetValue(target, value);
+            return info.GetValue(target);
         }
     }
 }

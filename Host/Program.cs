@@ -28,6 +28,7 @@ namespace LorriTra.Host
         public static void Print(TextWriter output)
         {
             GameState state = Game.currentGameState;
+            output.WriteLine("Loading text: " + BootScene.LoadingText.text);
             output.WriteLine("Save: " + UserData.GetSavegamePath(BootGame.savegameId));
             PlayerProfile player = state.playerProfileDB.player;
             output.WriteLine("Player: " + player.personal.fullName);

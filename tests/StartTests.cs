@@ -8,7 +8,8 @@ namespace LorriTra.Tests
     {
         private static string Start(string dataPath)
         {
-            BootScene.SetUp(dataPath);
+            if (dataPath != null)
+                BootScene.SetUp(dataPath);
             BootScene.Build();
             Assert.True(BootScene.RunBoot());
             var output = new StringWriter();
@@ -22,14 +23,18 @@ namespace LorriTra.Tests
             string dataPath = TestEngine.Reset();
             string first = Start(dataPath);
             Assert.Contains("Currencies: SC 500, HC 20, XP 0, level 1", first);
+            Assert.Contains("Loading text: Loading...", first);
             Assert.True(File.Exists(UserData.GetSavegamePath(BootGame.savegameId)));
 
             Game.currentGameState.playerProfileDB.player.currency.softCurrency = 321;
             Game.SaveGameState();
             Game.currentGameState = null;
-            string second = Start(dataPath);
+            BootScene.SetUp(dataPath);
+            UnityEngine.EngineHost.systemLanguage = UnityEngine.SystemLanguage.French;
+            string second = Start(null);
             Assert.Contains("Player: Player One", second);
             Assert.Contains("SC 321, HC 20", second);
+            Assert.Contains("Loading text: Chargement...", second);
         }
     }
 }

@@ -26,7 +26,7 @@ namespace LorriTra
             }
         }
 
-        public static string TimeSpanToSmartString(TimeSpan timeSpan, TimeDisplayConfiguration.Context context, bool discardZeroValuesInTimeString)
+        public static string TimeSpanToSmartString(TimeSpan timeSpan, TimeDisplayConfiguration.Context context, bool discardZeroValuesInTimeString = false)
         {
             if(instance != null)
             {
