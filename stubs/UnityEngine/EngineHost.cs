@@ -31,6 +31,15 @@ namespace UnityEngine
         public static bool guiButtonPressed { get; set; }
         public static List<string> guiButtons { get; } = new List<string>();
 
+        /// <summary>
+        /// Where WWW sends http(s) requests: "https://host/path?q" goes to serverBaseUrl + "/host/path?q" (a stand-in
+        /// server on this machine). null (the default): every http(s) request fails with an error, no network touched.
+        /// </summary>
+        public static string serverBaseUrl { get; set; }
+
+        /// <summary>Adds a crash report as one kept from an earlier run (UnityEngine.CrashReport.reports).</summary>
+        public static void AddCrashReport(DateTime time, string text) => CrashReport.s_Reports.Add(new CrashReport(time, text));
+
         public static IReadOnlyList<string> logs => s_Logs;
         public static List<string> openedUrls { get; } = new List<string>();
         public static bool quitRequested { get; set; }
@@ -44,6 +53,8 @@ namespace UnityEngine
             Time.Reset();
             lock (s_Logs) s_Logs.Clear();
             openedUrls.Clear();
+            serverBaseUrl = null;
+            CrashReport.s_Reports.Clear();
             guiButtons.Clear();
             mouseButtons.Clear();
             Resources.ClearCache();
