@@ -61,7 +61,9 @@ public class AdinCubeUserConsentEventManager : UnityEngine.MonoBehaviour
 {
     public static event AdinCubeEventHandler OnAccepted;
     public static event AdinCubeEventHandler OnDeclined;
+#pragma warning disable 0067 // the stand-in never fails a consent request
     public static event AdinCubeErrorEventHandler OnError;
+#pragma warning restore 0067
 
     internal static void Raise(bool accepted)
     {
