@@ -22,6 +22,9 @@ namespace LorriTra.Tests
         {
             string dataPath = Path.Combine(Path.GetTempPath(), "lorritra-tests", Guid.NewGuid().ToString("N"));
             EngineHost.Reset(dataPath, ResourcesRoot);
+            Facebook.Unity.FB.Reset();
+            UnityEngine.Purchasing.StandInStore.Reset();
+            AdinCubeStandIn.Reset();
             Game.currentGameState = null;
             return dataPath;
         }
