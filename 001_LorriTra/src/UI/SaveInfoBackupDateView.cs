@@ -1,0 +1,34 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace LorriTra.UI
+{
+    /// <summary>
+    /// Shows the date of a backup save on its Text through m_Format.
+    /// </summary>
+    [RequireComponent(typeof(Text))]
+    public class SaveInfoBackupDateView : ValueViewBase<DateTime>
+    {
+        [SerializeField]
+        private string m_Format = "{0:g}";
+
+        private Text m_Text;
+
+        public override bool IsActive()
+        {
+            return base.IsActive() && m_Text;
+        }
+
+        public override void DoPerformUpdate()
+        {
+            m_Text.text = string.Format(m_Format, value);
+        }
+
+        protected override void Awake()
+        {
+            base.Awake();
+            m_Text = GetComponent<Text>();
+        }
+    }
+}

@@ -1,0 +1,231 @@
+using System.Collections.Generic;
+using Analytics;
+
+namespace LorriTra
+{
+    /// <summary>
+    /// The game's analytics events: each call hands one named event with its parameters to the
+    /// analytics service.
+    /// </summary>
+    public static class AppAnalytics
+    {
+        public enum ScreenName
+        {
+            Bank,
+            CalendarDetailsPage,
+            FacebookLikePopup,
+            FacebookLikeSuccessPopup,
+            Settings_GameOptions,
+            Settings_GameSave,
+            ShareImage,
+            SpecialOfferPopup,
+            StarterPackPopup,
+            TennisClub,
+            gameSaveUploadPopup_Loading,
+        }
+
+        public enum FacebookLikeSource
+        {
+            WorldMap,
+            Settings,
+        }
+
+        public enum MatchSpeedSource
+        {
+            Settings,
+        }
+
+        public enum contentCodeSource
+        {
+            Settings,
+        }
+
+        public enum contentCodeResult
+        {
+            Success,
+            ErrorExpired,
+            ErrorAlreadyUsed,
+            ErrorInvalid,
+        }
+
+        public enum contentCodeType
+        {
+            Hybrid,
+        }
+
+        public enum EventName
+        {
+            PurchaseProductStorePriceInEuroInferiorTo10,
+            PurchaseProductStorePriceInEuroBetween10And20,
+            PurchaseProductStorePriceInEuroBetween20And30,
+            PurchaseProductStorePriceInEuroBetween30And50,
+            PurchaseProductStorePriceInEuroBetween50And100,
+            PurchaseProductStorePriceInEuroSuperiorTo100,
+            PurchaseProductStorePriceInEuroSuperiorOrEqualTo0_99,
+            PurchaseProductStorePriceInEuroSuperiorOrEqualTo1_99,
+            PurchaseProductStorePriceInEuroSuperiorOrEqualTo3_49,
+            PurchaseProductStorePriceInEuroSuperiorOrEqualTo4_99,
+            PurchaseProductStorePriceInEuroSuperiorOrEqualTo5_99,
+            PurchaseProductStorePriceInEuroSuperiorOrEqualTo7_99,
+            PurchaseProductStorePriceInEuroSuperiorOrEqualTo9_99,
+            PurchaseProductStorePriceInEuroSuperiorOrEqualTo14_99,
+            PurchaseProductStorePriceInEuroSuperiorOrEqualTo19_99,
+            PurchaseProductStorePriceInEuroSuperiorOrEqualTo29_99,
+            PurchaseProductStorePriceInEuroSuperiorOrEqualTo39_99,
+            PurchaseProductStorePriceInEuroSuperiorOrEqualTo49_99,
+            PurchaseProductStorePriceInEuroSuperiorOrEqualTo99_99,
+            TotalSpentAmountBetween5And10,
+            TotalSpentAmountBetween10And15,
+            TotalSpentAmountBetween15And20,
+            TotalSpentAmountBetween20And30,
+            TotalSpentAmountBetween30And50,
+            TotalSpentAmountBetween50And100,
+            TotalSpentAmountBetween100And200,
+            TotalSpentAmountBetween200And500,
+            TotalSpentAmountSuperiorTo500,
+        }
+
+        public static void SendShowScreenEvent(ScreenName screen)
+        {
+            Send("show_screen", "screen", screen.ToString());
+        }
+
+        public static void fbLikePopupDisplayed(string source)
+        {
+            Send("fb_like_popup_displayed", "source", source);
+        }
+
+        public static void fbLikeButtonClicked(string source)
+        {
+            Send("fb_like_button_clicked", "source", source);
+        }
+
+        public static void fbLikeWelcomeToFBCommunityPopup(string source)
+        {
+            Send("fb_like_welcome_to_fb_community_popup", "source", source);
+        }
+
+        public static void fbGDPROptInChecked(ScreenName source)
+        {
+            Send("fb_gdpr_optin_checked", "source", source.ToString());
+        }
+
+        public static void fbGDPRPopupDisplayed(ScreenName source)
+        {
+            Send("fb_gdpr_popup_displayed", "source", source.ToString());
+        }
+
+        public static void helpshiftGDPROptInChecked(ScreenName source)
+        {
+            Send("helpshift_gdpr_optin_checked", "source", source.ToString());
+        }
+
+        public static void helpshiftGDPRPopupDisplayed(ScreenName source)
+        {
+            Send("helpshift_gdpr_popup_displayed", "source", source.ToString());
+        }
+
+        public static void adInCubeConsentPopupDisplayed(bool displayed)
+        {
+            Send("adincube_consent_popup_displayed", "displayed", displayed);
+        }
+
+        public static void adInCubeConsentPopupError(string errorCode)
+        {
+            Send("adincube_consent_popup_error", "error", errorCode);
+        }
+
+        public static void mailingListURLDisplayed(string source)
+        {
+            Send("mailing_list_url_displayed", "source", source);
+        }
+
+        public static void gDPRDataPrivacyPolicyURL(string source)
+        {
+            Send("gdpr_data_privacy_policy_url", "source", source);
+        }
+
+        public static void UnitSpeedUpdated(string unit)
+        {
+            Send("unit_speed_updated", "unit", unit);
+        }
+
+        public static void CloudSavePopupDisplayed(string source)
+        {
+            Send("cloud_save_popup_displayed", "source", source);
+        }
+
+        public static void CloudRestorePopupDisplayed(string source)
+        {
+            Send("cloud_restore_popup_displayed", "source", source);
+        }
+
+        public static void storePurchaseRestorationStarted(string source, string platform)
+        {
+            Send("store_purchase_restoration_started", "source", source, "platform", platform);
+        }
+
+        public static void contentCodeStarted(string source)
+        {
+            Send("content_code_started", "source", source);
+        }
+
+        public static void contentCodePopupDisplayed(string code, string source, string type, string result)
+        {
+            Send("content_code_popup_displayed", "code", code, "source", source, "type", type, "result", result);
+        }
+
+        public static void contentCodeFinished(string code, string source, string type)
+        {
+            Send("content_code_finished", "code", code, "source", source, "type", type);
+        }
+
+        public static void fbPurchase(string productId, float storePrice)
+        {
+            Send("fb_purchase", "product_id", productId, "store_price", storePrice);
+        }
+
+        public static void IapFirstFeedbackFromStore(string result, string productId, string productName, int contentCount, float price, string currency, string transactionId)
+        {
+            Send("iap_first_feedback_from_store", "result", result, "product_id", productId, "product_name", productName,
+                 "content_count", contentCount, "price", price, "currency", currency, "transaction_id", transactionId);
+        }
+
+        public static void IapDorrobexServerValidation(string result, string error, string productId, string productName, int contentCount, float price, string currency, string transactionId)
+        {
+            Send("iap_server_validation", "result", result, "error", error, "product_id", productId, "product_name", productName,
+                 "content_count", contentCount, "price", price, "currency", currency, "transaction_id", transactionId);
+        }
+
+        /// <summary>
+        /// The price bracket of a purchase; the event is named after it.
+        /// </summary>
+        public static void IapProductPurchased(EventName eventName)
+        {
+            Send(eventName.ToString());
+        }
+
+        public static void IapProductPurchasedPriceSuperiorToX(EventName eventName)
+        {
+            Send(eventName.ToString());
+        }
+
+        public static void IapTotalSpentAmountReached(EventName eventName)
+        {
+            Send(eventName.ToString());
+        }
+
+        /// <summary>
+        /// Sends an event; keysAndValues alternate a parameter name and its value.
+        /// </summary>
+        private static void Send(string eventName, params object[] keysAndValues)
+        {
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            for (int i = 0; i + 1 < keysAndValues.Length; i += 2)
+            {
+                parameters[(string)keysAndValues[i]] = keysAndValues[i + 1];
+            }
+            AnalyticsService.LogEvent(eventName, parameters);
+        }
+    }
+}
