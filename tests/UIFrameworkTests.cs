@@ -309,6 +309,141 @@ namespace LorriTra.Tests
             }
         }
 
+        private class RecordingRow : MonoBehaviour, IListItem
+        {
+            public object shown;
+            public bool even;
+            public object data { set { shown = value; } }
+            public bool isEven { set { even = value; } }
+        }
+
+        [Fact]
+        public void UIHelpersHandValuesToTextsImagesAndValueViewsSkippingNulls()
+        {
+            TestEngine.Reset();
+            Transform root = new GameObject("Root", typeof(RectTransform)).transform;
+            TextIntView points = Add<TextIntView>(root, "Points");
+            TestEngine.Set(points, "m_Format", "{0} pts");
+            CountingView counter = Add<CountingView>(root, "Counter");
+            AnimatorBoolView flag = Add<AnimatorBoolView>(root, "Flag");
+            Text label = Add<Text>(root, "Label");
+            Image icon = Add<Image>(root, "Icon");
+
+            points.transform.SetViewValue(5);
+            UIHelpers.SetViewValue(new[] { counter.transform, null, flag.transform }, 7);
+            UIHelpers.SetViewValue(new Transform[] { flag.transform }, true);
+            UIHelpers.SetViewValue(new[] { label, null }, "Name");
+            UIHelpers.SetViewValue((Image)null, (Sprite)null);
+            Sprite sprite = new Sprite { name = "flag" };
+            UIHelpers.SetViewValue(icon, sprite);
+            UIHelpers.ApplyToType<IValueView<int>>(root.Find("Counter"), v => v.value += 1);
+            EngineHost.RunFrames(1);
+
+            Assert.Equal("5 pts", points.GetComponent<Text>().text);
+            Assert.Equal(8, counter.value);
+            Assert.Equal(1, counter.updates);
+            Assert.True(flag.GetComponent<Animator>().GetBool("IsOn"));
+            Assert.Equal("Name", label.text);
+            Assert.Same(sprite, icon.sprite);
+        }
+
+        [Fact]
+        public void ListsMakeTheirRowsFromTheTemplate()
+        {
+            TestEngine.Reset();
+            UILimitedListNoData pool = TestEngine.Build<UILimitedListNoData>(l =>
+            {
+                TestEngine.Set(l, "m_ItemTemplate", (RectTransform)Add<RectTransform>(l.transform, "Slot"));
+                TestEngine.Set(l, "m_ItemCapacity", 3);
+            });
+            Assert.Equal(3, pool.dataCount);
+            Transform first = pool.GetInstanceAtDataIndex(0);
+            Assert.True(first.gameObject.activeSelf);
+            Assert.False(pool.transform.Find("Slot").gameObject.activeSelf);
+            Assert.Equal(3, pool.ItemInstances.Cast<RectTransform>().Count());
+            Assert.Null(pool.GetInstanceAtDataIndex(3));
+            Assert.Contains(EngineHost.logs, l => l.StartsWith("Error:") && l.Contains("No item 3"));
+            pool.itemCapacity = 1;
+            EngineHost.RunFrames(1);
+            Assert.Equal(1, pool.dataCount);
+            Assert.Same(first, pool.GetInstanceAtDataIndex(0));
+            Assert.Equal(2, pool.transform.childCount);
+
+            UIListBase list = TestEngine.Build<UIListBase>(l =>
+                TestEngine.Set(l, "m_ItemTemplate", (RectTransform)Add<RecordingRow>(l.transform, "Row").transform));
+            Assert.True(list.TryInsertAt(0, "b"));
+            Assert.True(list.TryInsertAt(0, "a"));
+            Assert.False(list.TryInsertAt(3, "z"));
+            Assert.False(list.TryInsertAt(-1, "z"));
+            RecordingRow[] rows = list.GetComponentsInChildren<RecordingRow>();
+            Assert.Equal(new object[] { "a", "b" }, rows.Select(r => r.shown));
+            Assert.Equal(new[] { true, false }, rows.Select(r => r.even));
+            list.Clear();
+            EngineHost.RunFrames(1);
+            Assert.Equal(0, list.dataCount);
+            Assert.Empty(list.GetComponentsInChildren<RecordingRow>());
+        }
+
+        [Fact]
+        public void TimeLimitProgressBarFillsTicksAndEndsOnce()
+        {
+            TestEngine.Reset();
+            Image fill = null;
+            TimeLimitProgressBar bar = TestEngine.Build<TimeLimitProgressBar>(b =>
+            {
+                fill = Add<Image>(b.transform, "Fill");
+                TestEngine.Set(b, "m_Fill", fill);
+                TestEngine.Set(b, "m_RemainingTimeText", Add<Text>(b.transform, "Left"));
+            });
+            int ticks = 0, ends = 0;
+            ((UnityEngine.Events.UnityEvent)TestEngine.Get(bar, "m_OnTick")).AddListener(() => ticks++);
+            ((UnityEngine.Events.UnityEvent)TestEngine.Get(bar, "m_OnEnd")).AddListener(() => ends++);
+
+            DateTime now = DateTime.UtcNow;
+            bar.value = new TimeLimit(now.AddHours(-3), now.AddHours(1).AddSeconds(30));
+            EngineHost.RunFrames(2);
+            Assert.InRange(fill.fillAmount, 0.24f, 0.26f);
+            Assert.StartsWith("1:00:", bar.transform.Find("Left").GetComponent<Text>().text);
+            Assert.InRange(ticks, 1, 2);
+            Assert.Equal(0, ends);
+
+            // Local dates read against the local clock.
+            bar.UseLocalTime = true;
+            bar.value = new TimeLimit(DateTime.Now.AddHours(-2), DateTime.Now.AddSeconds(-1));
+            EngineHost.RunFrames(3);
+            Assert.Equal(0f, fill.fillAmount);
+            Assert.Equal("0:00:00", bar.transform.Find("Left").GetComponent<Text>().text);
+            Assert.Equal(1, ends);
+        }
+
+        [Fact]
+        public void LateUpdateAnimatorTriggerFiresQueuedTriggersAfterTheFrameUpdates()
+        {
+            TestEngine.Reset();
+            LateUpdateAnimatorTrigger triggers = TestEngine.Build<LateUpdateAnimatorTrigger>();
+            Animator animator = triggers.GetComponent<Animator>();
+            animator.SetTrigger("Old");
+            triggers.SetTrigger("Show");
+            triggers.SetTrigger("Level2");
+            triggers.ResetOrRemoveTrigger("Level2");
+            triggers.ResetOrRemoveTrigger("Old");
+            Assert.False(animator.IsTriggerSet("Show"));
+            Assert.False(animator.IsTriggerSet("Old"));
+
+            EngineHost.RunFrames(1);
+            Assert.True(animator.IsTriggerSet("Show"));
+            Assert.False(animator.IsTriggerSet("Level2"));
+
+            // Queued while the animator is inactive, fired once it is active again.
+            triggers.gameObject.SetActive(false);
+            triggers.SetTrigger("Hide");
+            EngineHost.RunFrames(1);
+            Assert.False(animator.IsTriggerSet("Hide"));
+            triggers.gameObject.SetActive(true);
+            EngineHost.RunFrames(1);
+            Assert.True(animator.IsTriggerSet("Hide"));
+        }
+
         private static string WriteBundle()
         {
             string folder = Path.Combine(Path.GetTempPath(), "lorritra-tests", Guid.NewGuid().ToString("N"), "bundle");

@@ -144,7 +144,7 @@ namespace UnityEngine
             go.m_Destroyed = true;
         }
 
-        /// <summary>One frame: pending Awake/OnEnable, Start, Update, async operations, coroutines, deferred destroys.</summary>
+        /// <summary>One frame: pending Awake/OnEnable, Start, Update, async operations, coroutines, LateUpdate, deferred destroys.</summary>
         internal static void RunFrame(float deltaTime)
         {
             Time.Advance(deltaTime);
@@ -159,6 +159,8 @@ namespace UnityEngine
                 if (b.m_Started && b.isActiveAndEnabled) Send(b, "Update");
             AsyncOperation.ResolvePending();
             Scheduler.Tick();
+            foreach (var b in all)
+                if (b.m_Started && b.isActiveAndEnabled) Send(b, "LateUpdate");
             while (s_PendingDestroy.Count > 0)
             {
                 var batch = s_PendingDestroy.ToArray();
