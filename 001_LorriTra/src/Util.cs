@@ -45,6 +45,14 @@ public static class Util
     }
 
     /// <summary>
+    /// Puts the screen back in portrait, the game's orientation (an ad may have turned it).
+    /// </summary>
+    public static void ReorienteScreenToPortrait()
+    {
+        Screen.orientation = ScreenOrientation.Portrait;
+    }
+
+    /// <summary>
     /// The colour of "RRGGBB" or "RRGGBBAA", with or without a leading '#'; white when the text
     /// is not such a colour.
     /// </summary>

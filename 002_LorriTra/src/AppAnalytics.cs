@@ -197,6 +197,31 @@ namespace LorriTra
                  "content_count", contentCount, "price", price, "currency", currency, "transaction_id", transactionId);
         }
 
+        public static void storePurchaseFinished(string brandSegment, string screen, string errorType, float durationSeconds, string result,
+            string productId, string productName, int contentCount, float storePrice, int level, int rank, float tennisLevel,
+            int cardCount, int softCurrency, int hardCurrency, int season, int week, int hoursPlayed, int calendarDaysPlayed,
+            string currency, float price, string tierAndroid, string tierIOS, int secondsPlayed, string segmentId,
+            string segmentTags, string promotionProductId, int discount)
+        {
+            Send("store_purchase_finished", "brand_segment", brandSegment, "screen", screen, "error_type", errorType,
+                 "duration", durationSeconds, "result", result, "product_id", productId, "product_name", productName,
+                 "content_count", contentCount, "store_price", storePrice, "level", level, "rank", rank, "tennis_level", tennisLevel,
+                 "cards", cardCount, "sc", softCurrency, "hc", hardCurrency, "season", season, "week", week,
+                 "hours_played", hoursPlayed, "calendar_days_played", calendarDaysPlayed, "currency", currency, "price", price,
+                 "tier_android", tierAndroid, "tier_ios", tierIOS, "seconds_played", secondsPlayed, "segment_id", segmentId,
+                 "segment_tags", segmentTags, "promotion_product_id", promotionProductId, "discount", discount);
+        }
+
+        public static void afPurchase(string currency, float price, int contentCount, string productId, float storePrice,
+            int hoursPlayed, int calendarDaysPlayed, string tierAndroid, string tierIOS, int secondsPlayed, string segmentId,
+            string segmentTags, float amountPaid, string transactionId)
+        {
+            Send("af_purchase", "currency", currency, "price", price, "content_count", contentCount, "product_id", productId,
+                 "store_price", storePrice, "hours_played", hoursPlayed, "calendar_days_played", calendarDaysPlayed,
+                 "tier_android", tierAndroid, "tier_ios", tierIOS, "seconds_played", secondsPlayed, "segment_id", segmentId,
+                 "segment_tags", segmentTags, "amount_paid", amountPaid, "transaction_id", transactionId);
+        }
+
         /// <summary>
         /// The price bracket of a purchase; the event is named after it.
         /// </summary>

@@ -69,6 +69,7 @@ namespace UnityEngine
             version = "1.0";
             internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             touchCount = 0;
+            Screen.orientation = ScreenOrientation.Portrait;
             Application.targetFrameRate = -1;
             Profiler.enabled = Profiler.enableBinaryLog = false;
             Profiler.logFile = null;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.dll): Debug, Application, SystemInfo, Input, Time, GUI and Profiler; values come from EngineHost. Not Unity's code.
+// Stand-in for the Unity engine (UnityEngine.dll): Debug, Application, SystemInfo, Screen, Input, Time, GUI and Profiler; values come from EngineHost. Not Unity's code.
 using System;
 
 namespace UnityEngine
@@ -36,6 +36,12 @@ namespace UnityEngine
         public static string deviceUniqueIdentifier => EngineHost.deviceUniqueIdentifier;
         public static string deviceModel => "Stand-in Device";
         public static string operatingSystem => "Android OS (stand-in)";
+    }
+
+    /// <summary>The screen's orientation is kept as set (Portrait at reset); nothing rotates.</summary>
+    public static class Screen
+    {
+        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
     }
 
     public static class Input
