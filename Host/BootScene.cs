@@ -50,6 +50,14 @@ namespace LorriTra.Host
                 Wire(localization, "m_LocalizationFrench", Resources.Load<I18NDictionaryObject>("I18N/System.fr_FR.i18n"));
 
                 root.AddComponent<BootGame>();
+
+                // The managers the game keeps for its whole run, and the receiver of the device's notification callbacks.
+                root.AddComponent<LocalNotificationsCallbacks>();
+                root.AddComponent<LiveOpsIngameEventsManager>();
+                GameObject restorePopup = new GameObject("Google Cloud Restore Popup");
+                restorePopup.transform.SetParent(root.transform, false);
+                restorePopup.SetActive(false);
+                Wire(root.AddComponent<GoogleCloudManager>(), "m_RestoreConfirmPopup", restorePopup);
             });
             return root;
         }

@@ -25,6 +25,8 @@ namespace LorriTra.Tests
             Facebook.Unity.FB.Reset();
             UnityEngine.Purchasing.StandInStore.Reset();
             AdinCubeStandIn.Reset();
+            GooglePlayGames.PlayGames.Reset();
+            LocalNotification.Reset();
             Game.currentGameState = null;
             return dataPath;
         }

@@ -240,6 +240,16 @@ namespace LorriTra
             Send(eventName.ToString());
         }
 
+        public static void localNotificationsDisabled()
+        {
+            Send("local_notifications_disabled");
+        }
+
+        public static void localNotificationReceived(string notificationId, string sessionId, bool opened)
+        {
+            Send("local_notification_received", "notification_id", notificationId, "session_id", sessionId, "opened", opened);
+        }
+
         /// <summary>
         /// Sends an event; keysAndValues alternate a parameter name and its value.
         /// </summary>

@@ -20,5 +20,26 @@ namespace LorriTra
                 return Load(ref m_InitialPlayerParameters, "InitialPlayerParameters");
             }
         }
+
+        // The settings screen: the match speed choice and the sections opened as the game is played.
+        public static bool isAvailable {
+            get {
+                return initialPlayerParameters != null;
+            }
+        }
+
+        private static MatchSimulationSpeedChoiceObject m_MatchSimulationSpeedChoiceObject;
+        public static MatchSimulationSpeedChoiceObject matchSimulationSpeedChoiceObject {
+            get {
+                return Load(ref m_MatchSimulationSpeedChoiceObject, "MatchSimulationSpeedChoice");
+            }
+        }
+
+        private static SectionUnlock m_SectionUnlockPlaythrough;
+        public static SectionUnlock sectionUnlockPlaythrough {
+            get {
+                return Load(ref m_SectionUnlockPlaythrough, "SectionUnlockPlaythrough");
+            }
+        }
     }
 }

@@ -38,6 +38,8 @@ namespace LorriTra.Stubs.GameServer
         public readonly Dictionary<string, RewardCode> Codes = new Dictionary<string, RewardCode>(StringComparer.OrdinalIgnoreCase);
         public readonly List<ReceiptCheck> ReceiptChecks = new List<ReceiptCheck>();
         public readonly List<ServerRequest> Requests = new List<ServerRequest>();
+        /// <summary>Live-ops asset bundles by file name, served (GET) from https://ts-segment.example/bundles/name.</summary>
+        public readonly Dictionary<string, byte[]> Bundles = new Dictionary<string, byte[]>();
         /// <summary>The content sync_liveops answers (an object, empty by default).</summary>
         public Dictionary<string, object> LiveOpsContent = new Dictionary<string, object>();
         /// <summary>Receipt checks answer SUCCESS only when a test sets this (default: refused).</summary>
@@ -320,6 +322,8 @@ namespace LorriTra.Stubs.GameServer
 
                 case "ts-segment.example":
                 case "ts-segment-dev.example":
+                    if (request.Path.StartsWith("/bundles/"))
+                        return Bundles.TryGetValue(Uri.UnescapeDataString(request.Path.Substring("/bundles/".Length)), out byte[] bundle) ? File(bundle) : Http(404, "ERR_NOT_FOUND");
                     if (request.Path != "/sync.php") break;
                     string deviceId = Authenticated(request);
                     if (code != "sync_liveops" && code != "get_code_reward") return Error("ERR_UNKNOWN_REQUEST");
