@@ -27,6 +27,7 @@ namespace LorriTra.Host
             EngineHost.Build(() =>
             {
                 root = new GameObject("Boot");
+                root.AddComponent<PersistentData>();
                 root.AddComponent<BootGame>();
             });
             return root;

@@ -31,8 +31,9 @@ namespace LorriTra.Host
             output.WriteLine("Save: " + UserData.GetSavegamePath(BootGame.savegameId));
             PlayerProfile player = state.playerProfileDB.player;
             output.WriteLine("Player: " + player.personal.fullName);
-            output.WriteLine("Currencies: SC " + player.currency.softCurrency + ", HC " + player.currency.hardCurrency
-                + ", XP " + player.currency.experience + ", level " + player.currency.experienceLevel);
+            LorriTra.DataModelView.PlayerProfile.Inventory inventory = PlayerHelpers.GetManagedPlayerProfile().inventory;
+            output.WriteLine("Currencies: SC " + inventory.softCurrency + ", HC " + inventory.hardCurrency
+                + ", XP " + player.currency.experience + ", level " + inventory.experienceLevel + ", energy " + inventory.energy);
             output.WriteLine("Profile " + player.id.id + ": " + player.personal.fullName + ", age " + player.personal.age
                 + ", " + player.skills.values.Count + " skills, " + player.inventory.tacticInstances.Count + " tactics");
             foreach (PlayerProfile npc in state.playerProfileDB.npcs)

@@ -21,7 +21,7 @@ namespace LorriTra.Tests
         {
             string dataPath = TestEngine.Reset();
             string first = Start(dataPath);
-            Assert.Contains("Currencies: SC 500, HC 20, XP 0, level 1", first);
+            Assert.Contains("Currencies: SC 500, HC 20, XP 0, level 1, energy 0", first);
             Assert.True(File.Exists(UserData.GetSavegamePath(BootGame.savegameId)));
 
             Game.currentGameState.playerProfileDB.player.currency.softCurrency = 321;

@@ -14,6 +14,21 @@ namespace LorriTra
     {
         public static DataModel.GameState currentGameState { get; set; }
 
+        private static DataModelView.GameStateView m_GameState;
+
+        /// <summary>
+        /// The view over currentGameState (null while there is none), made again when it is replaced.
+        /// </summary>
+        public static DataModelView.GameStateView gameState {
+            get {
+                if (currentGameState == null)
+                    return null;
+                if (m_GameState == null || m_GameState._source != currentGameState)
+                    m_GameState = new DataModelView.GameStateView(currentGameState);
+                return m_GameState;
+            }
+        }
+
         public static bool isAvailable {
             get {
                 return currentGameState != null;

@@ -20,5 +20,96 @@ namespace LorriTra
                 return Load(ref m_InitialPlayerParameters, "InitialPlayerParameters");
             }
         }
+
+        private static EnergyConfigurationObject m_EnergyConfiguration;
+        public static EnergyConfigurationObject energyConfiguration {
+            get {
+                return Load(ref m_EnergyConfiguration, "EnergyConfiguration");
+            }
+        }
+
+        private static EnergyRecoveryConfigurationObject m_EnergyRecoveryConfiguration;
+        public static EnergyRecoveryConfigurationObject energyRecoveryConfiguration {
+            get {
+                return Load(ref m_EnergyRecoveryConfiguration, "EnergyRecoveryConfiguration");
+            }
+        }
+
+        private static EconomicsConfigurationObject m_EconomicsConfigurationObject;
+        public static EconomicsConfigurationObject economicsConfigurationObject {
+            get {
+                return Load(ref m_EconomicsConfigurationObject, "EconomicsConfiguration");
+            }
+        }
+
+        private static NPCConfigurationObject m_NpcConfiguration;
+        public static NPCConfigurationObject npcConfiguration {
+            get {
+                return Load(ref m_NpcConfiguration, "NPCConfiguration");
+            }
+        }
+
+        private static DataModel.SkillInterpolationObject m_SkillInterpolation;
+        public static DataModel.SkillInterpolationObject skillInterpolation {
+            get {
+                return Load(ref m_SkillInterpolation, "SkillInterpolation");
+            }
+        }
+
+        private static PlayerProfileConfigurationObject m_PlayerProfileConfiguration;
+        public static PlayerProfileConfigurationObject playerProfileConfiguration {
+            get {
+                return Load(ref m_PlayerProfileConfiguration, "PlayerProfileConfiguration");
+            }
+        }
+
+        private static AutoBalancingAITennisLevelObject m_AutoBalancingAITennisLevelObject;
+        public static AutoBalancingAITennisLevelObject autoBalancingAITennisLevelObject {
+            get {
+                return Load(ref m_AutoBalancingAITennisLevelObject, "AutoBalancingAITennisLevel");
+            }
+        }
+
+        private static NPCEventObject m_NPCEventObject;
+        public static NPCEventObject NPCEventObject {
+            get {
+                return Load(ref m_NPCEventObject, "NPCEvent");
+            }
+        }
+
+        private static StaffClassLocalizedObject m_StaffClassLocalizedObject;
+        public static StaffClassLocalizedObject staffClassLocalizedObject {
+            get {
+                return Load(ref m_StaffClassLocalizedObject, "StaffClassLocalized");
+            }
+        }
+
+        private static BankExtraItemInformationsObject m_BankExtraItemInformations;
+        public static BankExtraItemInformationsObject bankExtraItemInformations {
+            get {
+                return Load(ref m_BankExtraItemInformations, "BankExtraItemInformations");
+            }
+        }
+
+        private static CommunityGiftObject m_CommunityGiftObject;
+        public static CommunityGiftObject communityGiftObject {
+            get {
+                return Load(ref m_CommunityGiftObject, "CommunityGifts");
+            }
+        }
+
+        private static StaffClassObject m_StaffClassObject;
+        public static DataModel.StaffClass[] staffClasses {
+            get {
+                return Load(ref m_StaffClassObject, "StaffClasses").definitions;
+            }
+        }
+
+        private static TrainingClassObject m_TrainingClassObject;
+        public static DataModel.TrainingClass[] trainingClasses {
+            get {
+                return Load(ref m_TrainingClassObject, "TrainingClasses").definitions;
+            }
+        }
     }
 }

@@ -30,6 +30,21 @@ namespace LorriTra.DataModel
             get { return _npcs; }
         }
 
+        /// <summary>
+        /// The player's profile or the NPC's with an equal id; null when none has it.
+        /// </summary>
+        public PlayerProfile GetPlayerProfile(PlayerProfileId id)
+        {
+            if (player != null && player.id == id)
+                return player;
+            foreach (PlayerProfile npc in npcs)
+            {
+                if (npc.id == id)
+                    return npc;
+            }
+            return null;
+        }
+
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
             => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
         public static implicit operator bool(PlayerProfileDB exists) { return exists != null; }

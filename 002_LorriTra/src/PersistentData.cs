@@ -1,0 +1,85 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace LorriTra
+{
+    /// <summary>
+    /// Data kept for the whole session (not saved), on one object of the boot scene; plain objects
+    /// run their coroutines on it.
+    /// </summary>
+    public class PersistentData : MonoBehaviour
+    {
+        /// <summary>
+        /// A practice partner offered to the player: the opponent, the effort (an index in
+        /// GameConfiguration.grindingEnergyUsage), the surface and the rewards.
+        /// </summary>
+        public class GrindingOpponent
+        {
+            public DataModel.PlayerProfile OpponentProfile;
+            public int EnergyLossIndex;
+            public string TrainingSurfaceId = string.Empty;
+            public int RewardVictorySC;
+            public int RewardDefeatSC;
+            public int RewardXP;
+        }
+
+        private static PersistentData m_Instance = null;
+
+        public static PersistentData Instance
+        {
+            get
+            {
+                return m_Instance;
+            }
+        }
+
+        /// <summary>
+        /// The practice partners offered; GrindingPlayerIndex is the one chosen.
+        /// </summary>
+        public List<GrindingOpponent> GrindingPartners = new List<GrindingOpponent>();
+
+        public int GrindingPlayerIndex = -1;
+
+        /// <summary>
+        /// Ids of the partners whose special one-match deal was already announced.
+        /// </summary>
+        public List<string> LastGrindingOpponent = new List<string>();
+
+        public bool GrindingMatchStarted = false;
+
+        public bool worldMapNeedToBeReloaded = false;
+
+        /// <summary>
+        /// The first instance is the one; a later one destroys itself.
+        /// </summary>
+        private void Awake()
+        {
+            if (m_Instance != null && m_Instance != this)
+            {
+                Destroy(gameObject);
+                return;
+            }
+            m_Instance = this;
+        }
+
+        private void OnDestroy()
+        {
+            if (m_Instance == this)
+            {
+                m_Instance = null;
+            }
+        }
+
+        /// <summary>
+        /// The chosen practice partner; null when none is chosen.
+        /// </summary>
+        public GrindingOpponent GetCurrentGrindingOpponent()
+        {
+            if (GrindingPlayerIndex < 0 || GrindingPlayerIndex >= GrindingPartners.Count)
+            {
+                return null;
+            }
+            return GrindingPartners[GrindingPlayerIndex];
+        }
+    }
+}
