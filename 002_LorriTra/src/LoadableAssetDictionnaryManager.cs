@@ -350,6 +350,10 @@ namespace LorriTra
 				{
 					Debug.LogError("SPRITES> Failed to load AssetBundle!");
 					m_IsLoading = false;
+					if (todoWhenLoadOver != null)
+					{
+						todoWhenLoadOver();
+					}
 
 					yield break;
 				}

@@ -121,14 +121,14 @@ namespace LorriTra.UI
                 {
                     if (value.id.type == ProfileType.DefaultNPC)
                     {
-                        if (playerPortrait.gameObject.activeSelf)
+                        if (!playerPortrait.gameObject.activeSelf)
                         {
                             m_PlayerBody.gameObject.SetActive(false);
                         }
                     }
                     else
                     {
-                        if(!playerPortrait.gameObject.activeSelf)
+                        if(playerPortrait.gameObject.activeSelf)
                         {
                             m_PlayerBody.gameObject.SetActive(true);
                         }
