@@ -111,5 +111,19 @@ namespace LorriTra
                 return Load(ref m_TrainingClassObject, "TrainingClasses").definitions;
             }
         }
+
+        private static GrindingEnergyUsageObject m_GrindingEnergyUsageObject;
+        public static DataModel.GrindingEnergyUsageDefinition[] grindingEnergyUsage {
+            get {
+                return Load(ref m_GrindingEnergyUsageObject, "GrindingEnergyUsage").definitions;
+            }
+        }
+
+        private static GrindingTacticsObject m_GrindingTactics;
+        public static GrindingTacticsObject grindingTactics {
+            get {
+                return Load(ref m_GrindingTactics, "GrindingTactics");
+            }
+        }
     }
 }

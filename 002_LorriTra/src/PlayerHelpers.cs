@@ -44,5 +44,53 @@ namespace LorriTra
         {
             return "ID_ICON_SURFACE_GRINDING_" + surfaceId;
         }
+
+        /// <summary>
+        /// First and last name. The names of computer-run profiles (the flag) are text ids, shown
+        /// translated.
+        /// </summary>
+        public static string GetFullName(DataModel.PlayerProfile.PersonalInformation personal, bool isComputer)
+        {
+            if (!isComputer)
+            {
+                return personal.fullName;
+            }
+            return I18N.GetFormat(personal.firstName) + " " + I18N.GetFormat(personal.lastName);
+        }
+
+        /// <summary>
+        /// Initial of the first name and the last name ("A. Smith"); computer-run profiles' names are
+        /// translated first.
+        /// </summary>
+        public static string GetFullShortName(DataModel.PlayerProfile.PersonalInformation personal, bool isComputer)
+        {
+            if (!isComputer)
+            {
+                return personal.fullShortName;
+            }
+            DataModel.PlayerProfile.PersonalInformation translated = new DataModel.PlayerProfile.PersonalInformation();
+            translated.firstName = I18N.GetFormat(personal.firstName);
+            translated.lastName = I18N.GetFormat(personal.lastName);
+            return translated.fullShortName;
+        }
+
+        /// <summary>
+        /// The short name followed by the seed in brackets: "A. Smith (3)". The seed is the rank, or in
+        /// an event or the simulation tool the seed they set (overridingSeed); none below 1.
+        /// </summary>
+        public static string GetNameToDisplayWithSeed(DataModel.PlayerProfile profile, bool isEventOrTool)
+        {
+            string name = GetFullShortName(profile.personal, profile.id.type == DataModel.ProfileType.NPC);
+            int seed = isEventOrTool ? profile.overridingSeed : profile.gameplay.rank;
+            return seed >= 1 ? name + " (" + seed + ")" : name;
+        }
+
+        /// <summary>
+        /// The country's name in the current language (text id "ID_COUNTRY_" and the code).
+        /// </summary>
+        public static string GetCountryNameLocalized(string countryCode)
+        {
+            return I18N.GetFormat("ID_COUNTRY_" + countryCode);
+        }
     }
 }
