@@ -2,8 +2,12 @@ using System;
 using System.Linq;
 using LorriTra.DataModel;
 using LorriTra.Host;
+using LorriTra.Tennis;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using DMV = LorriTra.DataModelView;
+using PlayerProfile = LorriTra.DataModel.PlayerProfile;
 
 namespace LorriTra.Tests
 {
@@ -185,6 +189,72 @@ namespace LorriTra.Tests
             Assert.Null(PlayerHelpers.GetManagedPlayerProfile());
             Game.currentGameState = null;
             Assert.Null(Game.gameState);
+        }
+
+        private static T Child<T>(Component parent, string name = null) where T : Component => TestEngine.Build<T>(null, parent.transform, name);
+
+        [Fact]
+        public void LowEnergyPopupTextsAndChoiceFollowTheEnergyStep()
+        {
+            PlayerProfile player = Boot()._source;
+            Assert.Equal("MAX", I18N.GetFormat("ID_MAX_ENERGY_BAR"));
+            Text title = null, main = null, highlight = null;
+            Animator buttons = null;
+            EnergyPopupView popup = TestEngine.Build<EnergyPopupView>(v =>
+            {
+                TestEngine.Set(v, "m_TitleText", title = Child<Text>(v));
+                TestEngine.Set(v, "m_MainText", main = Child<Text>(v));
+                TestEngine.Set(v, "m_HighlightedText", highlight = Child<Text>(v));
+                TestEngine.Set(v, "m_ButtonsAnimator", buttons = Child<Animator>(v));
+                TestEngine.Set(v, "m_TitleTextFormats", new[] { "ID_ENERGY_POPUP_TITLE_EXHAUSTED", "ID_ENERGY_POPUP_TITLE_TIRED", "ID_ENERGY_POPUP_TITLE_FIT", "ID_ENERGY_POPUP_TITLE_FRESH" });
+                TestEngine.Set(v, "m_MainTextFormats", new[] { "ID_ENERGY_POPUP_MAIN_REST", "ID_ENERGY_POPUP_MAIN_PLAY", "ID_ENERGY_POPUP_MAIN_PLAY", "ID_ENERGY_POPUP_MAIN_PLAY" });
+                TestEngine.Set(v, "m_HighlightedTextFormats", new[] { "ID_ENERGY_POPUP_HIGHLIGHT_REST", "ID_ENERGY_POPUP_HIGHLIGHT_PLAY", "ID_ENERGY_POPUP_HIGHLIGHT_PLAY", "ID_ENERGY_POPUP_HIGHLIGHT_PLAY" });
+            });
+            player.gameplay.energy = 10;
+            popup.playerProfile = player;
+            EngineHost.RunFrames(1);
+            Assert.Equal(new[] { "Exhausted", "Your player must rest before the next match.", "Energy too low" }, new[] { title.text, main.text, highlight.text });
+            Assert.False(buttons.GetBool("ShowYesOrNo"));
+
+            // The next update comes after a recovery tic (60 s) and reads the energy again.
+            player.gameplay.energy = 30;
+            EngineHost.RunFrames(1, 30f);
+            Assert.Equal("Exhausted", title.text);
+            EngineHost.RunFrames(2, 30f);
+            Assert.Equal(new[] { "Tired", "Play the match anyway?", "Risk of losing" }, new[] { title.text, main.text, highlight.text });
+            Assert.True(buttons.GetBool("ShowYesOrNo"));
+
+            // Format arrays that don't have one entry a step keep the popup from updating.
+            TestEngine.Set(popup, "m_MainTextFormats", new[] { "ID_ENERGY_POPUP_MAIN_REST" });
+            player.gameplay.energy = 80;
+            popup.playerProfile = player;
+            EngineHost.RunFrames(1);
+            Assert.Equal("Tired", title.text);
+        }
+
+        [Fact]
+        public void EndOfSeasonShowsTheYearThenTheNextAfterTheDelay()
+        {
+            Boot();
+            Text year = null;
+            Animator animator = null;
+            EndOfSeasonView view = TestEngine.Build<EndOfSeasonView>(v =>
+            {
+                TestEngine.Set(v, "m_YearText", year = Child<Text>(v));
+                TestEngine.Set(v, "m_ChangeYearAnimator", animator = Child<Animator>(v));
+                TestEngine.Set(v, "m_I18NYearFormat", "ID_END_OF_SEASON_YEAR");
+                TestEngine.Set(v, "m_AnimatorProperty", "ChangeYear");
+                TestEngine.Set(v, "m_DelayBeforeAnimation", 2f);
+            });
+            view.StartAnimation(0);
+            Assert.Equal("", year.text);
+            view.StartAnimation(2019);
+            Assert.Equal("Season 2019", year.text);
+            EngineHost.RunFrames(1, 1f);
+            Assert.False(animator.IsTriggerSet("ChangeYear"));
+            EngineHost.RunFrames(2, 1f);
+            Assert.Equal("Season 2020", year.text);
+            Assert.True(animator.IsTriggerSet("ChangeYear"));
         }
     }
 }
