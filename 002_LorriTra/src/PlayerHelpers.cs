@@ -22,27 +22,29 @@ namespace LorriTra
         }
 
         /// <summary>
-        /// Whether the managed player owns at least that much hard currency.
+        /// Whether the managed player owns at least that much hard currency; with no game loaded
+        /// nothing is owned, so only a price of 0 or less is affordable.
         /// </summary>
         public static bool HasEnoughHC(int amount)
         {
-            return GetManagedPlayerProfile().inventory.hardCurrency >= amount;
+            DataModelView.PlayerProfile profile = GetManagedPlayerProfile();
+            return (profile != null ? profile.inventory.hardCurrency : 0) >= amount;
         }
 
         /// <summary>
-        /// Sprite id of a surface's icon: "ID_ICON_SURFACE_" and the surface id.
+        /// Sprite id of a surface's icon: the surface id (a text id) and "_ICON".
         /// </summary>
         public static string GetSurfaceIcon(string surfaceId)
         {
-            return "ID_ICON_SURFACE_" + surfaceId;
+            return surfaceId + "_ICON";
         }
 
         /// <summary>
-        /// Sprite id of a surface's icon in the practice list: "ID_ICON_SURFACE_GRINDING_" and the surface id.
+        /// Sprite id of a surface's icon in the practice list: the surface id and "_ICON_GRINDING".
         /// </summary>
         public static string GetSurfaceIconGrinding(string surfaceId)
         {
-            return "ID_ICON_SURFACE_GRINDING_" + surfaceId;
+            return surfaceId + "_ICON_GRINDING";
         }
 
         /// <summary>
