@@ -33,5 +33,10 @@ namespace LorriTra.DataModelView
                 return m_Ranking;
             }
         }
+
+        /// <summary>
+        /// The screen the player is on, as analytics names it; the screens set it when they show.
+        /// </summary>
+        public AppAnalytics.ScreenName screenName { get; set; }
     }
 }

@@ -91,11 +91,22 @@ namespace LorriTra.DataModelView
             public void CreditHC(int amount)
             {
                 m_Source.currency.hardCurrency += amount;
+                CurrencyChanged(amount);
             }
 
             public void CreditSC(int amount)
             {
                 m_Source.currency.softCurrency += amount;
+                CurrencyChanged(amount);
+            }
+
+            /// <summary>
+            /// Tells the views that hard or soft currency changed, with the amount added (negative
+            /// when spent).
+            /// </summary>
+            private void CurrencyChanged(int amount)
+            {
+                GlobalEvents.PushEvent<int>(GlobalEventsIds.GEVENT_PLAYER_HC_SC_CHANGED, amount);
             }
 
             /// <summary>
@@ -141,6 +152,7 @@ namespace LorriTra.DataModelView
                     return false;
                 }
                 m_Source.currency.softCurrency -= amount;
+                CurrencyChanged(-amount);
                 return true;
             }
 
@@ -155,6 +167,7 @@ namespace LorriTra.DataModelView
                     return false;
                 }
                 m_Source.currency.hardCurrency -= amount;
+                CurrencyChanged(-amount);
                 return true;
             }
 

@@ -4,7 +4,6 @@ namespace LorriTra.UI
     using UnityEngine;
     using UnityEngine.UI;
     using System;
-    using MessageBox;
     using LorriTra;
     using DataModel;
     using UnityEngine.Serialization;
