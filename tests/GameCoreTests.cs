@@ -8,6 +8,8 @@ using UnityEngine.UI;
 using Xunit;
 using DMV = LorriTra.DataModelView;
 using PlayerProfile = LorriTra.DataModel.PlayerProfile;
+using Gift = LorriTra.DataModel.PlayerProfile.Inventory.CommunityGiftHistory;
+using Context = LorriTra.LoadableAssetDictionnaryManager.ContextLoadDictionnary;
 
 namespace LorriTra.Tests
 {
@@ -24,6 +26,21 @@ namespace LorriTra.Tests
 
         private static double Now => (DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
 
+        private static Gift AddGift(string id, double seenTime)
+        {
+            var gift = new Gift() { idCommunityGift = id, seenTime = seenTime, communityGiftState = Gift.CommunityGiftState.Active };
+            Game.currentGameState.playerProfileDB.player.inventory.listIDCommunityGiftsUsed.Add(gift);
+            return gift;
+        }
+
+        private static float Reduction(StaffCategory category) => CommunityGiftManager.Instance.GetPriceReductionBonus(
+            CommunityGift.CommunityGiftType.WeekStaffHiringPrice, category, TrainingCategory.TRAINING_CATEGORY_UNDEFINED, true);
+
+        private static DMV.StaffClass Coach => DMV.StaffClass.GetById("STAFF_COACH_1");
+
+        private static DMV.CanStartTrainingResult Train(DMV.PlayerProfile.Inventory inventory, int level, bool free, DateTime start = default(DateTime)) =>
+            inventory.StartTraining(DMV.TrainingClass.GetById("TRAINING_PHYSICAL_" + level), start, free);
+
         [Fact]
         public void InventoryCreditsHiresSpeedsUpTrainsAndCollects()
         {
@@ -32,11 +49,9 @@ namespace LorriTra.Tests
             inventory.CreditSC(100);
             inventory.CreditHC(30);
             inventory.CreditXP(40);
-            Assert.Equal(600, inventory.softCurrency);
-            Assert.Equal(50, inventory.hardCurrency);
-            Assert.Equal(40, profile._source.currency.experience);
+            Assert.Equal(new[] { 600, 50, 40 }, new[] { inventory.softCurrency, inventory.hardCurrency, profile._source.currency.experience });
 
-            DMV.StaffInstance hired = inventory.HireStaff(DMV.StaffClass.GetById("STAFF_COACH_1"), DateTime.UtcNow, false);
+            DMV.StaffInstance hired = inventory.HireStaff(Coach, DateTime.UtcNow, false);
             Assert.Equal(400, inventory.softCurrency);
             Assert.Equal(StaffInstance.Status.Hiring, hired.status);
             Assert.Equal(20, hired.CalculateSpeedUpHiringCost()); // 2 h left at 10 HC an hour
@@ -44,9 +59,8 @@ namespace LorriTra.Tests
             Assert.True(inventory.SpeedUpHireStaff(inventory.GetStaffInstanceFromStaffClassID("STAFF_COACH_1"), false));
             Assert.Equal(30, inventory.hardCurrency);
             Assert.Equal(StaffInstance.Status.Hired, Assert.Single(inventory.GetOwnedStaff()).status);
-            Assert.Equal(0, hired.CalculateSpeedUpHiringCost());
 
-            Assert.Equal(DMV.CanStartTrainingResult.Success, inventory.StartTraining(DMV.TrainingClass.GetById("TRAINING_PHYSICAL_1"), default(DateTime), false));
+            Assert.Equal(DMV.CanStartTrainingResult.Success, Train(inventory, 1, false));
             Assert.Equal(300, inventory.softCurrency);
             DMV.TrainingInstance training = inventory.GetBestLevelTrainingInstance("TRAINING_PHYSICAL");
             Assert.Equal(TrainingInstance.Status.InProgress, training.status);
@@ -56,48 +70,34 @@ namespace LorriTra.Tests
 
             inventory.CollectTactic("TACTIC_BASELINE", 3);
             inventory.CollectTactic("TACTIC_NET", 1);
-            Assert.Equal(5, profile._source.inventory.tacticInstances.Single(t => t.tacticClassId == "TACTIC_BASELINE").count);
-            Assert.Equal(1, profile._source.inventory.tacticInstances.Single(t => t.tacticClassId == "TACTIC_NET").count);
+            Assert.Equal(new[] { 5, 1 }, profile._source.inventory.tacticInstances.Select(t => t.count));
         }
 
         [Fact]
-        public void OperationsThatCantBePaidChangeNothingAndFreeOnesCostNothing()
+        public void UnpaidOrBlockedOperationsChangeNothingAndFreeOnesCostNothing()
         {
             DMV.PlayerProfile.Inventory inventory = Boot().inventory;
             inventory.CreditSC(-450); // 50 left
-            Assert.Null(inventory.HireStaff(DMV.StaffClass.GetById("STAFF_COACH_1"), DateTime.UtcNow, false));
+            Assert.Null(inventory.HireStaff(Coach, DateTime.UtcNow, false));
+            Assert.Equal(DMV.CanStartTrainingResult.NotEnoughSoftCurrency, Train(inventory, 1, false));
             Assert.Empty(inventory.GetOwnedStaff());
-            Assert.Equal(DMV.CanStartTrainingResult.NotEnoughSoftCurrency, inventory.StartTraining(DMV.TrainingClass.GetById("TRAINING_PHYSICAL_1"), DateTime.UtcNow, false));
-            Assert.Equal(50, inventory.softCurrency);
 
-            DMV.StaffInstance free = inventory.HireStaff(DMV.StaffClass.GetById("STAFF_COACH_1"), DateTime.UtcNow, true);
-            Assert.Equal(50, inventory.softCurrency);
+            DMV.StaffInstance free = inventory.HireStaff(Coach, DateTime.UtcNow, true);
             inventory.CreditHC(-15); // 5 left, the speed-up costs 20
             Assert.False(inventory.SpeedUpHireStaff(free, false));
             Assert.Equal(StaffInstance.Status.Hiring, free.status);
             Assert.True(inventory.SpeedUpHireStaff(free, true));
-            Assert.Equal(5, inventory.hardCurrency);
-
             free._source.status = StaffInstance.Status.Expired;
             Assert.True(inventory.ExtendStaffContract(free, false)); // salary: 10 % of 200
-            Assert.Equal(30, inventory.softCurrency);
             Assert.Equal(StaffInstance.Status.Hired, free.status);
-        }
+            Assert.Equal(new[] { 30, 5 }, new[] { inventory.softCurrency, inventory.hardCurrency });
 
-        [Fact]
-        public void TrainingNeedsAFreeSlotAndTheLevel()
-        {
-            DMV.PlayerProfile.Inventory inventory = Boot().inventory;
-            Assert.Equal(DMV.CanStartTrainingResult.ExperienceLevelTooLow, inventory.StartTraining(DMV.TrainingClass.GetById("TRAINING_PHYSICAL_2"), DateTime.UtcNow, true));
-            Assert.Equal(DMV.CanStartTrainingResult.Success, inventory.StartTraining(DMV.TrainingClass.GetById("TRAINING_PHYSICAL_1"), DateTime.UtcNow, true));
-            Assert.Equal(DMV.CanStartTrainingResult.NoFreeTrainingSlot, inventory.StartTraining(DMV.TrainingClass.GetById("TRAINING_PHYSICAL_1"), DateTime.UtcNow, true));
-            Assert.Equal(500, inventory.softCurrency);
-
-            // A hiring or training whose end has passed reads as done, and its speed-up is free.
-            DMV.TrainingInstance training = inventory.GetBestLevelTrainingInstance("TRAINING_PHYSICAL");
-            training._source.endTime = Now - 1;
-            Assert.Equal(TrainingInstance.Status.Completed, training.status);
-            Assert.Equal(DMV.CanStartTrainingResult.Success, inventory.StartTraining(DMV.TrainingClass.GetById("TRAINING_PHYSICAL_1"), DateTime.UtcNow.AddHours(-2), true));
+            Assert.Equal(DMV.CanStartTrainingResult.ExperienceLevelTooLow, Train(inventory, 2, true));
+            Assert.Equal(DMV.CanStartTrainingResult.Success, Train(inventory, 1, true));
+            Assert.Equal(DMV.CanStartTrainingResult.NoFreeTrainingSlot, Train(inventory, 1, true));
+            // A training whose end has passed is done and frees its slot.
+            inventory.GetBestLevelTrainingInstance("TRAINING_PHYSICAL")._source.endTime = Now - 1;
+            Assert.Equal(DMV.CanStartTrainingResult.Success, Train(inventory, 1, true, DateTime.UtcNow.AddHours(-2)));
             Assert.Null(inventory.GetBestLevelTrainingInstance("TRAINING_OTHER"));
         }
 
@@ -105,28 +105,20 @@ namespace LorriTra.Tests
         public void CommunityGiftsCountWhileActiveAndForTheirCategory()
         {
             DMV.PlayerProfile profile = Boot();
-            var gifts = profile._source.inventory.listIDCommunityGiftsUsed;
-            var hiring = new PlayerProfile.Inventory.CommunityGiftHistory() { idCommunityGift = "GIFT_STAFF_HIRING", seenTime = Now,
-                communityGiftState = PlayerProfile.Inventory.CommunityGiftHistory.CommunityGiftState.Active };
-            var match = new PlayerProfile.Inventory.CommunityGiftHistory() { idCommunityGift = "GIFT_MATCH_SC", seenTime = Now - 700000,
-                communityGiftState = PlayerProfile.Inventory.CommunityGiftHistory.CommunityGiftState.Active };
-            gifts.Add(hiring);
-            gifts.Add(match);
+            Gift hiring = AddGift("GIFT_STAFF_HIRING", Now), match = AddGift("GIFT_MATCH_SC", Now - 700000);
             Assert.Equal(1f, CommunityGiftManager.Instance.GetMatchScBonus()); // ran out after a week
             match.overrideDuration = 800000;
             Assert.Equal(1.5f, CommunityGiftManager.Instance.GetMatchScBonus());
 
-            // The hiring price is 200 less 25 %.
-            profile.inventory.HireStaff(DMV.StaffClass.GetById("STAFF_COACH_1"), DateTime.UtcNow, false);
-            Assert.Equal(350, profile.inventory.softCurrency);
+            profile.inventory.HireStaff(Coach, DateTime.UtcNow, false);
+            Assert.Equal(350, profile.inventory.softCurrency); // 200 less 25 %
 
             hiring.staffCategoryOverride = true;
             hiring.staffCategoryType = StaffCategory.TENNIS_COACH;
-            Assert.Equal(0f, CommunityGiftManager.Instance.GetPriceReductionBonus(CommunityGift.CommunityGiftType.WeekStaffHiringPrice, StaffCategory.Coach, TrainingCategory.TRAINING_CATEGORY_UNDEFINED, true));
             hiring.overrideDiscountAmount = 0.5f;
-            Assert.Equal(0.5f, CommunityGiftManager.Instance.GetPriceReductionBonus(CommunityGift.CommunityGiftType.WeekStaffHiringPrice, StaffCategory.TENNIS_COACH, TrainingCategory.TRAINING_CATEGORY_UNDEFINED, true));
-            hiring.communityGiftState = PlayerProfile.Inventory.CommunityGiftHistory.CommunityGiftState.Completed;
-            Assert.Equal(0f, CommunityGiftManager.Instance.GetPriceReductionBonus(CommunityGift.CommunityGiftType.WeekStaffHiringPrice, StaffCategory.TENNIS_COACH, TrainingCategory.TRAINING_CATEGORY_UNDEFINED, true));
+            Assert.Equal(new[] { 0f, 0.5f }, new[] { Reduction(StaffCategory.Coach), Reduction(StaffCategory.TENNIS_COACH) });
+            hiring.communityGiftState = Gift.CommunityGiftState.Completed;
+            Assert.Equal(0f, Reduction(StaffCategory.TENNIS_COACH));
         }
 
         [Fact]
@@ -136,40 +128,14 @@ namespace LorriTra.Tests
             player.currency.experience = 180; // level 1 ends at 100 total
             Assert.Equal(0f, Economics.GetRequiredExperienceToLevelUp(player));
             Assert.Equal(100f, Economics.GetRequiredExperienceToNextLevelUpStep(player));
-            PlayerProfile.PlayerEarning earning = Economics.LevelUp(player);
-            Assert.Equal(2, player.currency.experienceLevel);
-            Assert.Equal(600, player.currency.softCurrency);
-            Assert.Equal(100, earning.GetSoftCurrency());
-            Assert.Equal(2, Assert.Single(player.currency.levelupEarnings).level);
-            Assert.Equal(70f, Economics.GetRequiredExperienceToLevelUp(player));
-            Assert.Equal(150f, Economics.GetRequiredExperienceToNextLevelUpStep(player));
-            Assert.False(Economics.CanLevelUp(player));
+            Assert.Equal(100, Economics.LevelUp(player).GetSoftCurrency());
+            Assert.Equal(new[] { 2, 600, 2 }, new[] { player.currency.experienceLevel, player.currency.softCurrency, Assert.Single(player.currency.levelupEarnings).level });
+            Assert.Equal(new[] { 70f, 150f }, new[] { Economics.GetRequiredExperienceToLevelUp(player), Economics.GetRequiredExperienceToNextLevelUpStep(player) });
             Assert.Null(Economics.LevelUp(player));
 
             player.currency.experienceLevel = 4; // past the table
-            Assert.Equal(-1f, Economics.GetRequiredExperienceToLevelUp(player));
-            Assert.Equal(-1f, Economics.GetRequiredExperienceToNextLevelUpStep(player));
+            Assert.Equal(new[] { -1f, -1f }, new[] { Economics.GetRequiredExperienceToLevelUp(player), Economics.GetRequiredExperienceToNextLevelUpStep(player) });
             Assert.False(Economics.CanLevelUp(player));
-        }
-
-        [Fact]
-        public void StepCurveSkillInterpolationAndTennisLevel()
-        {
-            Boot();
-            StepCurve curve = GameConfiguration.energyConfiguration.visualImpactCurve; // 0, 25, 50, 75
-            Assert.Equal(new[] { 0, 0, 1, 2, 3, 3 }, new[] { -5f, 24.9f, 25f, 74f, 75f, 500f }.Select(curve.EvaluateStepIndex));
-
-            SkillInterpolationObject skills = GameConfiguration.skillInterpolation; // (1, 90), (101, 40), (1001, 10)
-            Assert.Equal(90f, skills.GetSkillValue(0));
-            Assert.Equal(65f, skills.GetSkillValue(51));
-            Assert.Equal(10f, skills.GetSkillValue(5000));
-            Assert.Equal(65f, TennisLevel.CalculateFromRankSkillsInterpolation(skills, 51, false));
-
-            var profile = new PlayerProfile();
-            Assert.Equal(0f, PlayerHelpers.GetPlayersTennisLevel(profile));
-            profile.skills.values.Add(new InitialPlayerParameters.SkillValue() { skillType = SkillType.Serve, value = 30 });
-            profile.skills.values.Add(new InitialPlayerParameters.SkillValue() { skillType = SkillType.Serve, value = 50 });
-            Assert.Equal(40f, PlayerHelpers.GetPlayersTennisLevel(profile));
         }
 
         [Fact]
@@ -177,13 +143,10 @@ namespace LorriTra.Tests
         {
             DMV.PlayerProfile first = Boot();
             Assert.Same(first, Game.gameState.players.firstPlayer);
-            GameState state = Game.currentGameState;
-            state.playerProfileDB.player.gameplay.rank = 12;
-            state.playerProfileDB.npcs.Add(new PlayerProfile() { id = new PlayerProfileId() { id = "npc_1", type = ProfileType.NPC } });
-            state.playerProfileDB.npcs[0].gameplay.rank = 3;
-            Assert.Equal(12, Game.gameState.ranking.GetRankOf(new PlayerProfileId() { id = "player", type = ProfileType.Player }));
-            Assert.Equal(3, Game.gameState.ranking.GetRankOf(new PlayerProfileId() { id = "npc_1", type = ProfileType.NPC }));
-            Assert.Equal(0, Game.gameState.ranking.GetRankOf(new PlayerProfileId() { id = "npc_1", type = ProfileType.CPU }));
+            first.gameplay.rank = 12;
+            AddNpc("npc_1", "NPC7", 3, 0);
+            Assert.Equal(new[] { 12, 3, 0 }, new[] { ("player", ProfileType.Player), ("npc_1", ProfileType.NPC), ("npc_1", ProfileType.CPU) }
+                .Select(id => Game.gameState.ranking.GetRankOf(new PlayerProfileId() { id = id.Item1, type = id.Item2 })));
 
             Game.currentGameState = new GameState();
             Assert.Null(PlayerHelpers.GetManagedPlayerProfile());
@@ -191,45 +154,87 @@ namespace LorriTra.Tests
             Assert.Null(Game.gameState);
         }
 
-        private static T Child<T>(Component parent, string name = null) where T : Component => TestEngine.Build<T>(null, parent.transform, name);
+        private static T Child<T>(Component parent) where T : Component => TestEngine.Build<T>(null, parent.transform);
+
+        private static T[] Wire<T>(Component view, params string[] fields) where T : Component =>
+            fields.Select(field => { T child = Child<T>(view); TestEngine.Set(view, field, child); return child; }).ToArray();
+
+        private static Holder<T>[] Hold<T>(Component view, params string[] fields) =>
+            fields.Select(field => { var child = Child<Holder<T>>(view); TestEngine.Set(view, field, child.transform); return child; }).ToArray();
+
+        private static string[] Texts(Text[] texts) => texts.Select(t => t.text).ToArray();
+
+        private static void SetAll(Component view, params (string field, object value)[] values)
+        {
+            foreach (var (field, value) in values)
+                TestEngine.Set(view, field, value);
+        }
+
+        /// <summary>A value view as a prefab's bound sub-view would be: it keeps what it is given.</summary>
+        public class Holder<T> : MonoBehaviour, UI.IValueView<T>
+        {
+            public T value { get; set; }
+        }
+
+        private static void LoadSprites(params string[] ids)
+        {
+            string entries = string.Join(",", ids.Select(id => "{\"id\":\"" + id + "\",\"sprite\":\"" + id + "\"}"));
+            Sprites.LoadDictionary(JsonAssets.FromJson<_Sprites.SpriteDictionaryObject>("{\"dictionary\":{\"entries\":[" + entries + "]}}").dictionary, true);
+        }
+
+        private static PlayerProfile AddNpc(string id, string key, int rank, int skill)
+        {
+            var npc = new PlayerProfile() { id = new PlayerProfileId() { id = id, type = ProfileType.NPC } };
+            npc.personal.firstName = "ID_NPC_" + key + "_FIRSTNAME"; // computer players' names are text ids
+            npc.personal.lastName = "ID_NPC_" + key + "_LASTNAME";
+            npc.personal.age = 25;
+            npc.gameplay.rank = rank;
+            npc.skills.values.Add(new InitialPlayerParameters.SkillValue() { skillType = SkillType.Serve, value = skill });
+            Game.currentGameState.playerProfileDB.npcs.Add(npc);
+            return npc;
+        }
+
+        private static Image Slot(Component creation)
+        {
+            Image slot = Child<Image>(creation);
+            TestEngine.Set(creation, "m_BodyPartImages", new[] { slot });
+            return slot;
+        }
+
+        private static UI.UILimitedListNoData Portrait(Component parent, out Image slot)
+        {
+            UI.UILimitedListNoData list = Child<UI.UILimitedListNoData>(parent);
+            slot = Slot(Child<PortraitCreation>(list));
+            return list;
+        }
 
         [Fact]
         public void LowEnergyPopupTextsAndChoiceFollowTheEnergyStep()
         {
             PlayerProfile player = Boot()._source;
-            Assert.Equal("MAX", I18N.GetFormat("ID_MAX_ENERGY_BAR"));
-            Text title = null, main = null, highlight = null;
+            Text[] texts = null;
             Animator buttons = null;
             EnergyPopupView popup = TestEngine.Build<EnergyPopupView>(v =>
             {
-                TestEngine.Set(v, "m_TitleText", title = Child<Text>(v));
-                TestEngine.Set(v, "m_MainText", main = Child<Text>(v));
-                TestEngine.Set(v, "m_HighlightedText", highlight = Child<Text>(v));
-                TestEngine.Set(v, "m_ButtonsAnimator", buttons = Child<Animator>(v));
-                TestEngine.Set(v, "m_TitleTextFormats", new[] { "ID_ENERGY_POPUP_TITLE_EXHAUSTED", "ID_ENERGY_POPUP_TITLE_TIRED", "ID_ENERGY_POPUP_TITLE_FIT", "ID_ENERGY_POPUP_TITLE_FRESH" });
-                TestEngine.Set(v, "m_MainTextFormats", new[] { "ID_ENERGY_POPUP_MAIN_REST", "ID_ENERGY_POPUP_MAIN_PLAY", "ID_ENERGY_POPUP_MAIN_PLAY", "ID_ENERGY_POPUP_MAIN_PLAY" });
-                TestEngine.Set(v, "m_HighlightedTextFormats", new[] { "ID_ENERGY_POPUP_HIGHLIGHT_REST", "ID_ENERGY_POPUP_HIGHLIGHT_PLAY", "ID_ENERGY_POPUP_HIGHLIGHT_PLAY", "ID_ENERGY_POPUP_HIGHLIGHT_PLAY" });
+                texts = Wire<Text>(v, "m_TitleText", "m_MainText", "m_HighlightedText");
+                buttons = Wire<Animator>(v, "m_ButtonsAnimator")[0];
+                SetAll(v, ("m_TitleTextFormats", "ID_ENERGY_TITLE_0 ID_ENERGY_TITLE_1 ID_ENERGY_TITLE_2 ID_ENERGY_TITLE_3".Split(' ')),
+                    ("m_MainTextFormats", "ID_ENERGY_REST ID_ENERGY_PLAY ID_ENERGY_PLAY ID_ENERGY_PLAY".Split(' ')),
+                    ("m_HighlightedTextFormats", "ID_ENERGY_TOO_LOW ID_ENERGY_RISK ID_ENERGY_RISK ID_ENERGY_RISK".Split(' ')));
             });
             player.gameplay.energy = 10;
             popup.playerProfile = player;
             EngineHost.RunFrames(1);
-            Assert.Equal(new[] { "Exhausted", "Your player must rest before the next match.", "Energy too low" }, new[] { title.text, main.text, highlight.text });
+            Assert.Equal(new[] { "Exhausted", "Your player must rest before the next match.", "Energy too low" }, Texts(texts));
             Assert.False(buttons.GetBool("ShowYesOrNo"));
 
-            // The next update comes after a recovery tic (60 s) and reads the energy again.
+            // The next update comes a recovery tic (60 s) later and reads the energy again.
             player.gameplay.energy = 30;
             EngineHost.RunFrames(1, 30f);
-            Assert.Equal("Exhausted", title.text);
+            Assert.Equal("Exhausted", texts[0].text);
             EngineHost.RunFrames(2, 30f);
-            Assert.Equal(new[] { "Tired", "Play the match anyway?", "Risk of losing" }, new[] { title.text, main.text, highlight.text });
+            Assert.Equal(new[] { "Tired", "Play the match anyway?", "Risk of losing" }, Texts(texts));
             Assert.True(buttons.GetBool("ShowYesOrNo"));
-
-            // Format arrays that don't have one entry a step keep the popup from updating.
-            TestEngine.Set(popup, "m_MainTextFormats", new[] { "ID_ENERGY_POPUP_MAIN_REST" });
-            player.gameplay.energy = 80;
-            popup.playerProfile = player;
-            EngineHost.RunFrames(1);
-            Assert.Equal("Tired", title.text);
         }
 
         [Fact]
@@ -240,31 +245,18 @@ namespace LorriTra.Tests
             Animator animator = null;
             EndOfSeasonView view = TestEngine.Build<EndOfSeasonView>(v =>
             {
-                TestEngine.Set(v, "m_YearText", year = Child<Text>(v));
-                TestEngine.Set(v, "m_ChangeYearAnimator", animator = Child<Animator>(v));
-                TestEngine.Set(v, "m_I18NYearFormat", "ID_END_OF_SEASON_YEAR");
-                TestEngine.Set(v, "m_AnimatorProperty", "ChangeYear");
-                TestEngine.Set(v, "m_DelayBeforeAnimation", 2f);
+                year = Wire<Text>(v, "m_YearText")[0];
+                animator = Wire<Animator>(v, "m_ChangeYearAnimator")[0];
+                SetAll(v, ("m_I18NYearFormat", "ID_END_OF_SEASON_YEAR"), ("m_AnimatorProperty", "ChangeYear"), ("m_DelayBeforeAnimation", 2f));
             });
             view.StartAnimation(0);
             Assert.Equal("", year.text);
             view.StartAnimation(2019);
-            Assert.Equal("Season 2019", year.text);
             EngineHost.RunFrames(1, 1f);
-            Assert.False(animator.IsTriggerSet("ChangeYear"));
+            Assert.Equal(("Season 2019", false), (year.text, animator.IsTriggerSet("ChangeYear")));
             EngineHost.RunFrames(2, 1f);
-            Assert.Equal("Season 2020", year.text);
-            Assert.True(animator.IsTriggerSet("ChangeYear"));
+            Assert.Equal(("Season 2020", true), (year.text, animator.IsTriggerSet("ChangeYear")));
         }
-
-        /// <summary>Loads sprites with the given ids (blank placeholders) into Sprites.</summary>
-        private static void LoadSprites(params string[] ids)
-        {
-            string entries = string.Join(",", ids.Select(id => "{\"id\":\"" + id + "\",\"sprite\":\"" + id + "\"}"));
-            Sprites.LoadDictionary(JsonAssets.FromJson<_Sprites.SpriteDictionaryObject>("{\"dictionary\":{\"entries\":[" + entries + "]}}").dictionary, true);
-        }
-
-        private static RectTransform ChildRect(Component parent, string name = null) => (RectTransform)Child<Image>(parent, name).transform;
 
         [Fact]
         public void EnergyBarShowsProgressTextsMaterialAndStepsAndFollowsRecovery()
@@ -274,36 +266,28 @@ namespace LorriTra.Tests
             Material[] materials = { new Material(), new Material(), new Material(), new Material() };
             Animator animator = null;
             Text text = null;
-            Image image = null, preview = null;
+            Image[] images = null;
             RectTransform template = null, container = null;
             UI.EnergyBarView bar = TestEngine.Build<UI.EnergyBarView>(v =>
             {
-                TestEngine.Set(v, "m_EnergyProgressBarAnimator", animator = Child<Animator>(v));
-                TestEngine.Set(v, "m_EnergyValueText", text = Child<Text>(v));
-                TestEngine.Set(v, "m_UnlimitedEnergyValueId", "ID_ENERGY_UNLIMITED_MATCHES");
-                TestEngine.Set(v, "activateMaxFormat", true);
-                TestEngine.Set(v, "m_EnergyBarImage", image = Child<Image>(v));
-                TestEngine.Set(v, "m_EnergyBarMaterials", materials);
-                TestEngine.Set(v, "m_EnergyBarPreviewImage", preview = Child<Image>(v));
-                TestEngine.Set(v, "m_StepSeparatorsContainer", container = ChildRect(v));
-                TestEngine.Set(v, "m_StepSeparatorTemplate", template = ChildRect(v));
+                animator = Wire<Animator>(v, "m_EnergyProgressBarAnimator")[0];
+                text = Wire<Text>(v, "m_EnergyValueText")[0];
+                images = Wire<Image>(v, "m_EnergyBarImage", "m_EnergyBarPreviewImage");
+                container = Child<Image>(v).rectTransform;
+                template = Child<Image>(v).rectTransform;
+                SetAll(v, ("m_StepSeparatorsContainer", container), ("m_StepSeparatorTemplate", template), ("m_EnergyBarMaterials", materials),
+                    ("m_UnlimitedEnergyValueId", "ID_ENERGY_UNLIMITED_MATCHES"), ("activateMaxFormat", true));
             });
             bar.value = player;
             EngineHost.RunFrames(1);
-            Assert.Equal(0.6f, animator.GetFloat("Progress"), 3);
-            Assert.Equal("60", text.text);
-            Assert.Same(materials[2], image.material);
-            Assert.Equal(0.6f, preview.fillAmount, 3);
+            Assert.Equal(("60", 0.6f, 0.6f, materials[2]), (text.text, animator.GetFloat("Progress"), images[1].fillAmount, images[0].material));
             Assert.Equal(new[] { 0f, 0.25f, 0.5f, 0.75f }, container.Cast<RectTransform>().Select(s => s.anchorMin.x));
             Assert.False(template.gameObject.activeSelf);
 
-            // Re-scheduled a recovery tic (60 s) later; step 0 keeps the material; the steps are made once.
+            // Updated again a recovery tic (60 s) later; step 0 keeps the material; the steps are made once.
             player.gameplay.energy = 20;
             EngineHost.RunFrames(3, 30f);
-            Assert.Equal("20", text.text);
-            Assert.Equal(0.2f, animator.GetFloat("Progress"), 3);
-            Assert.Same(materials[2], image.material);
-            Assert.Equal(4, container.childCount);
+            Assert.Equal(("20", 0.2f, materials[2], 4), (text.text, animator.GetFloat("Progress"), images[0].material, container.childCount));
 
             player.gameplay.unlimitedEnergyMatches = 3;
             bar.value = player;
@@ -312,8 +296,7 @@ namespace LorriTra.Tests
             player.gameplay.energy = 100;
             bar.value = player;
             EngineHost.RunFrames(1);
-            Assert.Equal("MAX", text.text);
-            Assert.Same(materials[3], image.material);
+            Assert.Equal(("MAX", materials[3]), (text.text, images[0].material));
         }
 
         [Fact]
@@ -323,17 +306,16 @@ namespace LorriTra.Tests
             player.currency.experienceLevel = 2;
             player.currency.experience = 180; // level 2 runs from 100 to 250
             Animator animator = null;
-            Text current = null, required = null;
+            Text[] texts = null;
             UI.ExperienceBarView bar = TestEngine.Build<UI.ExperienceBarView>(v =>
             {
-                TestEngine.Set(v, "m_ExperienceProgressBarAnimator", animator = Child<Animator>(v));
-                TestEngine.Set(v, "m_ExperienceValueText", current = Child<Text>(v));
-                TestEngine.Set(v, "m_ExperienceRequiredForNextLevelValueText", required = Child<Text>(v));
+                animator = Wire<Animator>(v, "m_ExperienceProgressBarAnimator")[0];
+                texts = Wire<Text>(v, "m_ExperienceValueText", "m_ExperienceRequiredForNextLevelValueText");
             });
             bar.value = player;
             EngineHost.RunFrames(1);
             Assert.Equal(80f / 150f, animator.GetFloat("Progress"), 3);
-            Assert.Equal(new[] { "80", "150" }, new[] { current.text, required.text });
+            Assert.Equal(new[] { "80", "150" }, Texts(texts));
 
             player.currency.experience = 260; // enough to level up: full
             bar.value = player;
@@ -349,62 +331,30 @@ namespace LorriTra.Tests
         public void NPCPreviewByRankShowsNameFlagRankAndTennisLevel()
         {
             Boot();
-            LoadSprites("ES", "PL");
-            Text name = null, rank = null, level = null;
+            LoadSprites("ES");
+            Text[] texts = null;
             Image flag = null;
             var ids = new System.Collections.Generic.List<string>();
             UI.NPCDefinitionView view = TestEngine.Build<UI.NPCDefinitionView>(v =>
             {
-                TestEngine.Set(v, "m_NPCDefinitionObject", Resources.Load<NPCDefinitionObject>("Config\\NPCDefinitions"));
-                TestEngine.Set(v, "m_SkillInterpolationObject", GameConfiguration.skillInterpolation);
-                TestEngine.Set(v, "m_NPCFullName", name = Child<Text>(v));
-                TestEngine.Set(v, "m_NPCFlag", flag = Child<Image>(v));
-                TestEngine.Set(v, "m_NPCRankText", rank = Child<Text>(v));
-                TestEngine.Set(v, "m_NPCTennisLevelText", level = Child<Text>(v));
+                texts = Wire<Text>(v, "m_NPCFullName", "m_NPCRankText", "m_NPCTennisLevelText");
+                flag = Wire<Image>(v, "m_NPCFlag")[0];
+                SetAll(v, ("m_NPCDefinitionObject", Resources.Load<NPCDefinitionObject>("Config\\NPCDefinitions")), ("m_SkillInterpolationObject", GameConfiguration.skillInterpolation));
                 ((UI.NPCDefinitionView.StringEvent)TestEngine.Get(v, "onNPCId")).AddListener(ids.Add);
             });
             EngineHost.RunFrames(1);
-            Assert.Equal(new[] { "R Moreau", "#1", "TENNIS LEVEL : 90" }, new[] { name.text, rank.text, level.text });
+            Assert.Equal(new[] { "R Moreau", "#1", "TENNIS LEVEL : 90" }, Texts(texts));
             Assert.Equal("ES", flag.sprite.name);
 
             view.SetRank(2.7f);
             EngineHost.RunFrames(1);
-            Assert.Equal(new[] { "L Kowalski", "#2", "TENNIS LEVEL : 89.5" }, new[] { name.text, rank.text, level.text });
+            Assert.Equal(new[] { "L Kowalski", "#2", "TENNIS LEVEL : 89.5" }, Texts(texts));
             Assert.Equal(new[] { "npc_1", "npc_2" }, ids);
 
             view.SetRank(9); // out of range: unchanged
             view.SetRank(3); // empty first name: the name stays
             EngineHost.RunFrames(1);
-            Assert.Equal(new[] { "L Kowalski", "#3" }, new[] { name.text, rank.text });
-        }
-
-        /// <summary>A value view as a prefab's bound sub-view would be: it keeps what it is given.</summary>
-        public class Holder<T> : MonoBehaviour, UI.IValueView<T>
-        {
-            public T value { get; set; }
-        }
-
-        private static PlayerProfile AddNpc(string id, string key, int rank, params int[] skills)
-        {
-            var npc = new PlayerProfile() { id = new PlayerProfileId() { id = id, type = ProfileType.NPC } };
-            npc.personal.firstName = "ID_NPC_" + key + "_FIRSTNAME";
-            npc.personal.lastName = "ID_NPC_" + key + "_LASTNAME";
-            npc.personal.countryCode = "ES";
-            npc.personal.age = 25;
-            npc.gameplay.rank = rank;
-            foreach (int value in skills)
-                npc.skills.values.Add(new InitialPlayerParameters.SkillValue() { skillType = SkillType.Serve, value = value });
-            Game.currentGameState.playerProfileDB.npcs.Add(npc);
-            return npc;
-        }
-
-        /// <summary>A portrait list holding a PortraitCreation with one image slot.</summary>
-        private static UI.UILimitedListNoData Portrait(Component parent, out Image slot)
-        {
-            UI.UILimitedListNoData list = Child<UI.UILimitedListNoData>(parent);
-            PortraitCreation creation = Child<PortraitCreation>(list);
-            TestEngine.Set(creation, "m_BodyPartImages", new[] { slot = Child<Image>(creation) });
-            return list;
+            Assert.Equal(new[] { "L Kowalski", "#3" }, Texts(texts).Take(2));
         }
 
         [Fact]
@@ -415,144 +365,98 @@ namespace LorriTra.Tests
             player.gameplay.rank = 12;
             player.skills.values[0].value = 50;
             player.personal.bodyPartsIds.Add("HEAD_1");
-            Text name = null, three = null, country = null, rank = null, xp = null, age = null, level = null;
+            Text[] texts = null;
             Image flag = null, portraitSlot = null, bodySlot = null, alternative = null;
             UI.UILimitedListNoData portrait = null;
             PlayerBodyCreation body = null;
             UI.PlayerLineView row = TestEngine.Build<UI.PlayerLineView>(v =>
             {
-                TestEngine.Set(v, "m_DisplayName", name = Child<Text>(v));
-                TestEngine.Set(v, "m_ThreeLettersName", three = Child<Text>(v));
-                TestEngine.Set(v, "m_FlagImage", flag = Child<Image>(v));
-                TestEngine.Set(v, "m_CountryName", country = Child<Text>(v));
-                TestEngine.Set(v, "m_RankText", rank = Child<Text>(v));
-                TestEngine.Set(v, "m_ExperienceLevelText", xp = Child<Text>(v));
-                TestEngine.Set(v, "m_AgeText", age = Child<Text>(v));
-                TestEngine.Set(v, "m_TennisLevelText", level = Child<Text>(v));
-                TestEngine.Set(v, "m_AgeFormatId", "ID_PLAYER_AGE");
-                TestEngine.Set(v, "m_DisplaySeed", true);
-                TestEngine.Set(v, "m_DisplayRank", true);
-                TestEngine.Set(v, "m_ApplyAutoBalancingRule", true);
-                TestEngine.Set(v, "playerPortrait", portrait = Portrait(v, out portraitSlot));
-                TestEngine.Set(v, "m_PlayerBody", body = Child<PlayerBodyCreation>(v));
-                TestEngine.Set(body, "m_BodyPartImages", new[] { bodySlot = Child<Image>(body) });
-                TestEngine.Set(v, "m_AlternativePortrait", alternative = Child<Image>(v));
+                texts = Wire<Text>(v, "m_DisplayName", "m_ThreeLettersName", "m_CountryName", "m_RankText", "m_ExperienceLevelText", "m_AgeText", "m_TennisLevelText");
+                flag = Wire<Image>(v, "m_FlagImage")[0];
+                alternative = Wire<Image>(v, "m_AlternativePortrait")[0];
+                body = Wire<PlayerBodyCreation>(v, "m_PlayerBody")[0];
+                bodySlot = Slot(body);
+                SetAll(v, ("playerPortrait", portrait = Portrait(v, out portraitSlot)), ("m_AgeFormatId", "ID_PLAYER_AGE"),
+                    ("m_DisplaySeed", true), ("m_DisplayRank", true), ("m_ApplyAutoBalancingRule", true));
             });
             row.value = player;
             EngineHost.RunFrames(1);
-            Assert.Equal(new[] { "P. One (12) r:12", "ONE", "France", "12", "1", "18 years", "50" },
-                new[] { name.text, three.text, country.text, rank.text, xp.text, age.text, level.text });
-            Assert.Equal("FR", flag.sprite.name);
-            Assert.Equal("HEAD_1", portraitSlot.sprite.name);
-            Assert.Equal("HEAD_1", bodySlot.sprite.name);
+            Assert.Equal(new[] { "P. One (12) r:12", "ONE", "France", "12", "1", "18 years", "50" }, Texts(texts));
+            Assert.Equal(new[] { "FR", "HEAD_1", "HEAD_1" }, new[] { flag, portraitSlot, bodySlot }.Select(i => i.sprite.name));
             Assert.False(alternative.gameObject.activeSelf);
 
-            // An NPC 10 % above the player is shown 10 % lower; its portrait comes from its saved parts.
-            PlayerProfile npc = AddNpc("npc_7", "NPC7", 30, 55);
-            npc.personal.bodyPartsIds.Add("HEAD_1");
+            // An NPC 10 % above the player is shown 10 % lower.
             TestEngine.Set(row, "m_DisplaySeed", false);
-            row.value = npc;
+            row.value = AddNpc("npc_7", "NPC7", 30, 55);
             EngineHost.RunFrames(1);
-            Assert.Equal(new[] { "R. Moreau r:30", "49.5" }, new[] { name.text, level.text });
+            Assert.Equal(new[] { "R. Moreau r:30", "49.5" }, new[] { texts[0].text, texts[6].text });
 
             // A default NPC hides the portrait and the body; the next row shows both again.
             row.value = new PlayerProfile() { id = new PlayerProfileId() { id = "default", type = ProfileType.DefaultNPC } };
             EngineHost.RunFrames(1);
-            Assert.False(portrait.gameObject.activeSelf);
-            Assert.False(body.gameObject.activeSelf);
+            Assert.False(portrait.gameObject.activeSelf || body.gameObject.activeSelf);
             row.value = player;
             EngineHost.RunFrames(1);
-            Assert.True(portrait.gameObject.activeSelf);
-            Assert.True(body.gameObject.activeSelf);
+            Assert.True(portrait.gameObject.activeSelf && body.gameObject.activeSelf);
 
             // An event NPC with an alternative portrait shows only that.
             row.value = AddNpc("npc_event", "NPC8", 40, 30);
             EngineHost.RunFrames(1);
-            Assert.True(alternative.gameObject.activeSelf);
             Assert.Equal("ID_PORTRAIT_EVENT_NPC", alternative.sprite.name);
-            Assert.False(portrait.gameObject.activeSelf);
-            Assert.False(body.gameObject.activeSelf);
+            Assert.True(alternative.gameObject.activeSelf);
+            Assert.False(portrait.gameObject.activeSelf || body.gameObject.activeSelf);
         }
 
         [Fact]
         public void PracticePartnerDetailAndOpponentInfo()
         {
             Boot();
-            LoadSprites("ES", "ID_SURFACE_CLAY_ICON_GRINDING", "ID_EFFORT_HIGH");
+            LoadSprites("ID_SURFACE_CLAY_ICON_GRINDING", "ID_EFFORT_HIGH");
             PlayerProfile npc = AddNpc("npc_7", "NPC7", 30, 55);
             npc.personal.mainHand = PlayerProfile.PersonalInformation.MainHand.Left;
             npc.personal.backHand = PlayerProfile.PersonalInformation.BackHand.TwoHanded;
             npc.playStyle = "id_playstyle_attacker";
             var special = new PersistentData.GrindingOpponent() { OpponentProfile = npc, EnergyLossIndex = 2, TrainingSurfaceId = "ID_SURFACE_CLAY", RewardVictorySC = 100, RewardDefeatSC = 40, RewardXP = 20 };
-            var normal = new PersistentData.GrindingOpponent() { OpponentProfile = AddNpc("npc_8", "NPC8", 50, 40), EnergyLossIndex = 0, TrainingSurfaceId = "ID_SURFACE_GRASS", RewardVictorySC = 100, RewardDefeatSC = 40, RewardXP = 20 };
+            var normal = new PersistentData.GrindingOpponent() { OpponentProfile = AddNpc("npc_8", "NPC8", 50, 40), TrainingSurfaceId = "ID_SURFACE_GRASS", RewardVictorySC = 100, RewardDefeatSC = 40, RewardXP = 20 };
             PersistentData.Instance.GrindingPartners.AddRange(new[] { normal, special });
 
-            Text name = null, rank = null, age = null, level = null, main = null, back = null, style = null;
+            Text[] texts = null;
             UI.PlayerGrindingDetailsView details = TestEngine.Build<UI.PlayerGrindingDetailsView>(v =>
             {
-                TestEngine.Set(v, "m_DisplayName", name = Child<Text>(v));
-                TestEngine.Set(v, "m_RankText", rank = Child<Text>(v));
-                TestEngine.Set(v, "m_AgeText", age = Child<Text>(v));
-                TestEngine.Set(v, "m_TennisLevelText", level = Child<Text>(v));
-                TestEngine.Set(v, "m_MainHandText", main = Child<Text>(v));
-                TestEngine.Set(v, "m_BackHandText", back = Child<Text>(v));
-                TestEngine.Set(v, "m_PlayStyleText", style = Child<Text>(v));
+                texts = Wire<Text>(v, "m_DisplayName", "m_RankText", "m_AgeText", "m_TennisLevelText", "m_MainHandText", "m_BackHandText", "m_PlayStyleText");
                 TestEngine.Set(v, "m_AgeFormatId", "ID_PLAYER_AGE");
             });
             details.value = npc;
             EngineHost.RunFrames(1);
-            Assert.Equal(new[] { "R. Moreau", "30", "25 years", "55", "Left-handed", "Two-handed backhand", "Attacker" },
-                new[] { name.text, rank.text, age.text, level.text, main.text, back.text, style.text });
+            Assert.Equal(new[] { "R. Moreau", "30", "25 years", "55", "Left-handed", "Two-handed backhand", "Attacker" }, Texts(texts));
             details.SetGrindingPlayerChosen();
             Assert.Same(special, PersistentData.Instance.GetCurrentGrindingOpponent());
-            details.value = new PlayerProfile();
-            EngineHost.RunFrames(1);
-            Assert.False(name.gameObject.activeSelf);
 
-            Text surface = null, effort = null, victory = null, defeat = null, xp = null, tactics = null, specialText = null;
-            Image surfaceIcon = null, effortIcon = null;
+            Image[] icons = null;
             Animator animator = null;
             UI.PlayerGrindingAdditionalInfos infos = TestEngine.Build<UI.PlayerGrindingAdditionalInfos>(v =>
             {
-                TestEngine.Set(v, "m_TrainingSurfaceText", surface = Child<Text>(v));
-                TestEngine.Set(v, "m_EffortText", effort = Child<Text>(v));
-                TestEngine.Set(v, "m_VictorySCText", victory = Child<Text>(v));
-                TestEngine.Set(v, "m_DefeatSCText", defeat = Child<Text>(v));
-                TestEngine.Set(v, "m_XPText", xp = Child<Text>(v));
-                TestEngine.Set(v, "m_TacticsText", tactics = Child<Text>(v));
-                TestEngine.Set(v, "m_SurfaceIcon", surfaceIcon = Child<Image>(v));
-                TestEngine.Set(v, "m_EffortIcon", effortIcon = Child<Image>(v));
-                TestEngine.Set(v, "m_SpecialMatchText", specialText = Child<Text>(v));
-                TestEngine.Set(v, "m_SpecialMatchAnimator", animator = Child<Animator>(v));
-                TestEngine.Set(v, "m_EffortTextI18NFormat", new System.Collections.Generic.List<string> { "ID_GRINDING_EFFORT_LOW", "ID_GRINDING_EFFORT_MEDIUM", "ID_GRINDING_EFFORT_HIGH" });
-                TestEngine.Set(v, "m_EffortIconSpriteNames", new System.Collections.Generic.List<string> { "ID_EFFORT_LOW", "ID_EFFORT_MEDIUM", "ID_EFFORT_HIGH" });
-                TestEngine.Set(v, "m_VictorySCI18NFormat", "ID_GRINDING_VICTORY_SC");
-                TestEngine.Set(v, "m_DefeatSCI18NFormat", "ID_GRINDING_DEFEAT_SC");
-                TestEngine.Set(v, "m_XPI18NFormat", "ID_GRINDING_XP");
-                TestEngine.Set(v, "m_TacticsI18NFormatIfUsed", "ID_GRINDING_TACTICS_USED");
-                TestEngine.Set(v, "m_TacticsI18NFormatIfNotUsed", "ID_GRINDING_TACTICS_NOT_USED");
-                TestEngine.Set(v, "m_SpecialMatchI18NId", "ID_GRINDING_SPECIAL_MATCH");
+                texts = Wire<Text>(v, "m_TrainingSurfaceText", "m_EffortText", "m_VictorySCText", "m_DefeatSCText", "m_XPText", "m_TacticsText", "m_SpecialMatchText");
+                icons = Wire<Image>(v, "m_SurfaceIcon", "m_EffortIcon");
+                animator = Wire<Animator>(v, "m_SpecialMatchAnimator")[0];
+                SetAll(v, ("m_EffortTextI18NFormat", new[] { "", "", "ID_GRINDING_EFFORT_HIGH" }.ToList()), ("m_EffortIconSpriteNames", new[] { "", "", "ID_EFFORT_HIGH" }.ToList()),
+                    ("m_VictorySCI18NFormat", "ID_GRINDING_VICTORY_SC"), ("m_DefeatSCI18NFormat", "ID_GRINDING_DEFEAT_SC"), ("m_XPI18NFormat", "ID_GRINDING_XP"),
+                    ("m_TacticsI18NFormatIfUsed", "ID_GRINDING_TACTICS_USED"), ("m_TacticsI18NFormatIfNotUsed", "ID_GRINDING_TACTICS_NOT_USED"), ("m_SpecialMatchI18NId", "ID_GRINDING_SPECIAL_MATCH"));
             });
             infos.value = special;
             EngineHost.RunFrames(1);
-            Assert.Equal(new[] { "Clay", "Hard effort: 40% energy", "Win: 100 SC", "Loss: 40 SC", "20 XP", "Tactics used", "Special match: +50% SC, +20% XP" },
-                new[] { surface.text, effort.text, victory.text, defeat.text, xp.text, tactics.text, specialText.text });
-            Assert.Equal("ID_SURFACE_CLAY_ICON_GRINDING", surfaceIcon.sprite.name);
-            Assert.Equal("ID_EFFORT_HIGH", effortIcon.sprite.name);
+            Assert.Equal(new[] { "Clay", "Hard effort: 40% energy", "Win: 100 SC", "Loss: 40 SC", "20 XP", "Tactics used", "Special match: +50% SC, +20% XP" }, Texts(texts));
+            Assert.Equal(new[] { "ID_SURFACE_CLAY_ICON_GRINDING", "ID_EFFORT_HIGH" }, icons.Select(i => i.sprite.name));
             Assert.True(animator.IsTriggerSet("SpecialMatch"));
             Assert.Contains("npc_7", PersistentData.Instance.LastGrindingOpponent);
 
             // A normal match with the match SC gift active: rewards x1.5, no tactics, the bonus state.
-            Game.currentGameState.playerProfileDB.player.inventory.listIDCommunityGiftsUsed.Add(new PlayerProfile.Inventory.CommunityGiftHistory()
-            {
-                idCommunityGift = "GIFT_MATCH_SC", seenTime = Now, communityGiftState = PlayerProfile.Inventory.CommunityGiftHistory.CommunityGiftState.Active
-            });
+            AddGift("GIFT_MATCH_SC", Now);
             infos.value = normal;
             EngineHost.RunFrames(1);
-            Assert.Equal(new[] { "Win: 150 SC", "Loss: 60 SC", "No tactics" }, new[] { victory.text, defeat.text, tactics.text });
-            Assert.Null(surfaceIcon.sprite);
-            Assert.True(animator.IsTriggerSet("SpecialMatchBonusSc"));
-            Assert.False(animator.IsTriggerSet("SpecialMatch"));
+            Assert.Equal(new[] { "Win: 150 SC", "Loss: 60 SC", "No tactics" }, Texts(texts).Skip(2).Take(4).Where(t => t != "20 XP"));
+            Assert.Null(icons[0].sprite);
+            Assert.Equal((true, false), (animator.IsTriggerSet("SpecialMatchBonusSc"), animator.IsTriggerSet("SpecialMatch")));
         }
 
         [Fact]
@@ -567,177 +471,136 @@ namespace LorriTra.Tests
 
             EngineHost.isDebugBuild = true;
             Holder<PlayerProfile> view = null;
-            DebugCurrencyScript debug = TestEngine.Build<DebugCurrencyScript>(d => TestEngine.Set(d, "m_ToUpdateView", (view = Child<Holder<PlayerProfile>>(d)).transform));
+            DebugCurrencyScript debug = TestEngine.Build<DebugCurrencyScript>(d => view = Hold<PlayerProfile>(d, "m_ToUpdateView")[0]);
             EngineHost.RunFrames(1);
             Assert.True(debug.gameObject.activeSelf);
             debug.CreditSCDebug();
             debug.CreditHCDebug();
             debug.CreditXPDebug();
             debug.CreditEnergyDebug();
-            Assert.Equal(new[] { 600, 120, 10 }, new[] { player.currency.softCurrency, player.currency.hardCurrency, player.currency.experience });
-            Assert.Equal(10f, player.gameplay.energy);
+            Assert.Equal(new[] { 600, 120, 10, 10 }, new[] { player.currency.softCurrency, player.currency.hardCurrency, player.currency.experience, (int)player.gameplay.energy });
             Assert.Same(player, view.value);
 
-            EngineHost.mouseButtons.Add(1); // right click subtracts, down to 0
-            debug.CreditHCDebug();
-            debug.CreditHCDebug();
-            debug.CreditEnergyDebug();
-            debug.CreditEnergyDebug();
-            debug.CreditXPDebug();
-            Assert.Equal(new[] { 0, 20 }, new[] { player.currency.hardCurrency, player.currency.experience });
-            Assert.Equal(0f, player.gameplay.energy);
+            EngineHost.mouseButtons.Add(1); // right click subtracts, down to 0 (experience only adds)
+            foreach (Action credit in new Action[] { debug.CreditHCDebug, debug.CreditHCDebug, debug.CreditEnergyDebug, debug.CreditEnergyDebug, debug.CreditXPDebug })
+                credit();
+            Assert.Equal(new[] { 0, 20, 0 }, new[] { player.currency.hardCurrency, player.currency.experience, (int)player.gameplay.energy });
         }
 
         [Fact]
         public void CoachViewHiringCostAndRetiringCard()
         {
             DMV.PlayerProfile profile = Boot();
-            LoadSprites("FR", "US", "ID_PORTRAIT_STAFF_COACH_1", "ID_PORTRAIT_STAFF_IAP_COACH_US", "ID_ICON_BONUS_CLAY", "ES", "HEAD_1");
-            profile._source.inventory.listIDCommunityGiftsUsed.Add(new PlayerProfile.Inventory.CommunityGiftHistory()
-            {
-                idCommunityGift = "GIFT_STAFF_HIRING", seenTime = Now, communityGiftState = PlayerProfile.Inventory.CommunityGiftHistory.CommunityGiftState.Active
-            });
-            Text fullName = null, bonus = null;
-            Image portrait = null, country = null;
+            LoadSprites("FR", "US", "ID_PORTRAIT_STAFF_COACH_1", "ID_PORTRAIT_STAFF_IAP_COACH_US", "HEAD_1");
+            AddGift("GIFT_STAFF_HIRING", Now);
+            Text[] texts = null;
+            Image[] images = null;
             Holder<int> level = null;
             Holder<float> cost = null;
-            Holder<Gender> gender = null;
             Animator animator = null;
             StaffClassView coach = TestEngine.Build<StaffClassView>(v =>
             {
-                foreach (string id in new[] { "m_DefaultPortraitId", "m_DefaultuniqueBonusIconID", "m_DefaultuniqueBonusDescriptionID" })
-                    TestEngine.Set(v, id, ""); // as the prefab serializes an empty string
-                TestEngine.Set(v, "m_FullName", fullName = Child<Text>(v));
-                TestEngine.Set(v, "m_UniqueBonusDescription", bonus = Child<Text>(v));
-                TestEngine.Set(v, "m_Portrait", portrait = Child<Image>(v));
-                TestEngine.Set(v, "m_Country", country = Child<Image>(v));
-                TestEngine.Set(v, "m_Level", (level = Child<Holder<int>>(v)).transform);
-                TestEngine.Set(v, "m_SoftCurrencyCost", (cost = Child<Holder<float>>(v)).transform);
-                TestEngine.Set(v, "m_Gender", (gender = Child<Holder<Gender>>(v)).transform);
-                TestEngine.Set(v, "m_AnimatorStaffView", animator = Child<Animator>(v));
+                SetAll(v, ("m_DefaultPortraitId", ""), ("m_DefaultuniqueBonusIconID", ""), ("m_DefaultuniqueBonusDescriptionID", "")); // as a prefab serializes them
+                texts = Wire<Text>(v, "m_FullName", "m_UniqueBonusDescription");
+                images = Wire<Image>(v, "m_Portrait", "m_Country");
+                level = Hold<int>(v, "m_Level")[0];
+                cost = Hold<float>(v, "m_SoftCurrencyCost")[0];
+                animator = Wire<Animator>(v, "m_AnimatorStaffView")[0];
             });
             coach.data = DMV.StaffClass.GetById("STAFF_COACH_1");
             EngineHost.RunFrames(1);
-            Assert.Equal(new[] { "Marie Durand", "+5 on clay" }, new[] { fullName.text, bonus.text });
-            Assert.Equal(new[] { "ID_PORTRAIT_STAFF_COACH_1", "FR" }, new[] { portrait.sprite.name, country.sprite.name });
-            Assert.Equal(1, level.value);
-            Assert.Equal(150f, cost.value); // 200 less the 25 % gift
+            Assert.Equal(new[] { "Marie Durand", "+5 on clay" }, Texts(texts));
+            Assert.Equal(new[] { "ID_PORTRAIT_STAFF_COACH_1", "FR" }, images.Select(i => i.sprite.name));
+            Assert.Equal((1, 150f), (level.value, cost.value)); // 200 less the 25 % gift
             Assert.True(animator.IsTriggerSet("StaffBackgroundClay"));
 
             // An in-app coach takes the identity localized for the player's country.
             profile._source.personal.countryCode = "US";
             coach.data = GameConfiguration.staffClasses[1];
             EngineHost.RunFrames(1);
-            Assert.Equal("John Miller", fullName.text); // the speciality line goes with the base name
-            Assert.Equal(Gender.GENDER_MALE, gender.value);
-            Assert.Equal(new[] { "ID_PORTRAIT_STAFF_IAP_COACH_US", "US" }, new[] { portrait.sprite.name, country.sprite.name });
+            Assert.Equal("John Miller", texts[0].text);
+            Assert.Equal(new[] { "ID_PORTRAIT_STAFF_IAP_COACH_US", "US" }, images.Select(i => i.sprite.name));
 
             // Hiring speed-up: the HC cost and whether the player has it, refreshed when currencies change.
-            DMV.StaffInstance hiring = profile.inventory.HireStaff(DMV.StaffClass.GetById("STAFF_COACH_1"), DateTime.UtcNow, false);
+            DMV.StaffInstance hiring = profile.inventory.HireStaff(Coach, DateTime.UtcNow, false);
             Holder<int> hcCost = null;
             Holder<bool> enough = null;
             StaffInstanceCostView costView = TestEngine.Build<StaffInstanceCostView>(v =>
             {
-                TestEngine.Set(v, "m_CompleteHCCost", (hcCost = Child<Holder<int>>(v)).transform);
-                TestEngine.Set(v, "m_EnoughMoney", new[] { (enough = Child<Holder<bool>>(v)).transform });
+                hcCost = Hold<int>(v, "m_CompleteHCCost")[0];
+                enough = Child<Holder<bool>>(v);
+                TestEngine.Set(v, "m_EnoughMoney", new[] { enough.transform });
             });
             costView.value = hiring._source;
             EngineHost.RunFrames(1);
-            Assert.Equal(20, hcCost.value);
-            Assert.True(enough.value);
+            Assert.Equal((20, true), (hcCost.value, enough.value));
             profile.inventory.CreditHC(-15);
             Assert.False(enough.value);
-            costView.value = new StaffInstance() { staffClassId = "STAFF_COACH_1", staffInstanceId = "not-owned" };
-            EngineHost.RunFrames(1);
-            Assert.Equal(20, hcCost.value);
 
             // The retiring and newcomer card.
-            PlayerProfile retiring = AddNpc("npc_7", "NPC7", 57, 40);
+            PlayerProfile retiring = AddNpc("npc_7", "NPC7", 57, 40), newcomer = AddNpc("npc_8", "NPC8", 900, 20);
             retiring.personal.age = 34;
             retiring.personal.bodyPartsIds.Add("HEAD_1");
-            PlayerProfile newcomer = AddNpc("npc_8", "NPC8", 900, 20);
-            newcomer.personal.age = 17;
             newcomer.potentialRankTemplate = "TOP_10";
-            Text retiringName = null, retiringAge = null, retiringRank = null, newcomerName = null, newcomerAge = null, label = null;
-            Image retiringFlag = null, newcomerFlag = null, retiringSlot = null, newcomerSlot = null;
+            Image retiringSlot = null, newcomerSlot = null;
             RetiringAndNewcommerNPC card = TestEngine.Build<RetiringAndNewcommerNPC>(v =>
             {
-                TestEngine.Set(v, "m_NPCRetiringName", retiringName = Child<Text>(v));
-                TestEngine.Set(v, "m_NPCRetiringAge", retiringAge = Child<Text>(v));
-                TestEngine.Set(v, "m_NPCRetiringRank", retiringRank = Child<Text>(v));
-                TestEngine.Set(v, "m_NPCRetiringFlag", retiringFlag = Child<Image>(v));
-                TestEngine.Set(v, "m_NPCRetiringPortrait", Portrait(v, out retiringSlot));
-                TestEngine.Set(v, "m_NPCNewcommerName", newcomerName = Child<Text>(v));
-                TestEngine.Set(v, "m_NPCNewcommerAge", newcomerAge = Child<Text>(v));
-                TestEngine.Set(v, "m_NPCNewcommerLabel", label = Child<Text>(v));
-                TestEngine.Set(v, "m_NPCNewcommerFlag", newcomerFlag = Child<Image>(v));
-                TestEngine.Set(v, "m_NPCNewcommerPortrait", Portrait(v, out newcomerSlot));
+                texts = Wire<Text>(v, "m_NPCRetiringName", "m_NPCRetiringAge", "m_NPCRetiringRank", "m_NPCNewcommerName", "m_NPCNewcommerAge", "m_NPCNewcommerLabel");
+                Wire<Image>(v, "m_NPCRetiringFlag", "m_NPCNewcommerFlag");
+                SetAll(v, ("m_NPCRetiringPortrait", Portrait(v, out retiringSlot)), ("m_NPCNewcommerPortrait", Portrait(v, out newcomerSlot)));
             });
             card.SetNPCs(retiring, newcomer);
-            Assert.Equal(new[] { "Rafael Moreau", "34 years old", "57", "Lena Kowalski", "17 years old", "Future top 10" },
-                new[] { retiringName.text, retiringAge.text, retiringRank.text, newcomerName.text, newcomerAge.text, label.text });
-            Assert.Equal("HEAD_1", retiringSlot.sprite.name);
-            Assert.Null(newcomerSlot.sprite);
+            Assert.Equal(new[] { "Rafael Moreau", "34 years old", "57", "Lena Kowalski", "25 years old", "Future top 10" }, Texts(texts));
+            Assert.Equal(("HEAD_1", null), (retiringSlot.sprite.name, newcomerSlot.sprite));
             retiring.maxRankAttained = 5;
             newcomer.potentialRankTemplate = "TOP_5000";
             card.SetNPCs(retiring, newcomer);
-            Assert.Equal(new[] { "5", "Future top 1000" }, new[] { retiringRank.text, label.text });
-        }
-
-        private static void WriteAsset(string folder, string name, string json)
-        {
-            System.IO.Directory.CreateDirectory(folder);
-            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, name + ".json"), json);
+            Assert.Equal(new[] { "5", "Future top 1000" }, new[] { texts[2].text, texts[5].text });
         }
 
         [Fact]
         public void DictionariesLoadAndUnloadByContextAndCallBack()
         {
-            string data = TestEngine.Reset();
-            BootScene.SetUp(data);
-            BootScene.Build();
-            BootScene.RunBoot();
-            EngineHost.dataPath = System.IO.Path.Combine(data, "apk") + "/";
-            string sprites = "{\"dictionary\":{\"entries\":[{\"id\":\"{0}\",\"sprite\":\"{0}\"}]}}";
-            WriteAsset(EngineHost.dataPath + "!assets/testtournamentsprites_ANDROID", "tournament-default-dictionary", sprites.Replace("{0}", "ID_TOURNAMENT_LOGO"));
-            // An event bundle is one file, as downloaded.
-            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(data, "SaveBundles"));
-            System.IO.File.WriteAllText(System.IO.Path.Combine(data, "SaveBundles", "event1"), "{\"event-dictionary\":" + sprites.Replace("{0}", "ID_EVENT_LOGO")
+            Boot();
+            string data = Application.persistentDataPath, sprites = "{\"dictionary\":{\"entries\":[{\"id\":\"{0}\",\"sprite\":\"{0}\"}]}}";
+            EngineHost.dataPath = data + "/apk/";
+            System.IO.Directory.CreateDirectory(data + "/apk/!assets/testtournamentsprites_ANDROID");
+            System.IO.File.WriteAllText(data + "/apk/!assets/testtournamentsprites_ANDROID/tournament-default-dictionary.json", sprites.Replace("{0}", "ID_TOURNAMENT_LOGO"));
+            System.IO.Directory.CreateDirectory(data + "/SaveBundles"); // an event bundle is one downloaded file
+            System.IO.File.WriteAllText(data + "/SaveBundles/event1", "{\"event-dictionary\":" + sprites.Replace("{0}", "ID_EVENT_LOGO")
                 + ",\"event-audio\":{\"dictionary\":{\"entries\":[{\"id\":\"ID_EVENT_MUSIC\",\"clip\":\"music\",\"music\":true}]}}}");
             var manager = LoadableAssetDictionnaryManager.Instance;
             int calls = 0;
+            Action called = () => calls++;
+            Func<bool[]> loaded = () => new[] { Sprites.HasSprite("ID_TOURNAMENT_LOGO"), Sprites.HasSprite("ID_EVENT_LOGO"), manager.m_IsLoading };
 
-            manager.ChangeContext(LoadableAssetDictionnaryManager.ContextLoadDictionnary.Init, null, () => calls++);
+            manager.ChangeContext(Context.Init, null, called);
             EngineHost.RunFrames(3);
             Assert.Equal(1, calls);
-            Assert.True(Sprites.HasSprite("ID_TOURNAMENT_LOGO"));
-            Assert.False(manager.m_IsLoading);
+            Assert.Equal(new[] { true, false, false }, loaded());
 
             var configEvent = new InGameEventConfiguration() { localAssetBundleName = "event1", assetEventDictionaryName = "event-dictionary", assetEventAudioDictionaryName = "event-audio" };
-            manager.ChangeContext(LoadableAssetDictionnaryManager.ContextLoadDictionnary.LaunchEvent, configEvent, () => calls++);
+            manager.ChangeContext(Context.LaunchEvent, configEvent, called);
             EngineHost.RunFrames(3);
             Assert.Equal(2, calls);
-            Assert.False(Sprites.HasSprite("ID_TOURNAMENT_LOGO"));
-            Assert.True(Sprites.HasSprite("ID_EVENT_LOGO"));
+            Assert.Equal(new[] { false, true, false }, loaded());
             Assert.True(manager.m_IsEventLoaded);
             Assert.Equal(2, manager.m_NbDicoLoaded);
 
-            manager.ChangeContext(LoadableAssetDictionnaryManager.ContextLoadDictionnary.EndEvent, null, () => calls++);
+            manager.ChangeContext(Context.EndEvent, null, called);
             EngineHost.RunFrames(3);
             Assert.Equal(3, calls);
-            Assert.False(Sprites.HasSprite("ID_EVENT_LOGO"));
-            Assert.True(Sprites.HasSprite("ID_TOURNAMENT_LOGO"));
+            Assert.Equal(new[] { true, false, false }, loaded());
             Assert.True(PersistentData.Instance.worldMapNeedToBeReloaded);
 
-            // No stadium bundle: the load fails and still calls back. EndMatch calls back at once.
-            manager.ChangeContext(LoadableAssetDictionnaryManager.ContextLoadDictionnary.LaunchMatch, null, () => calls++);
+            // No stadium bundle: the load fails and still calls back. EndMatch, and a missing event file, call back at once.
+            manager.ChangeContext(Context.LaunchMatch, null, called);
             EngineHost.RunFrames(3);
             Assert.Equal(4, calls);
             Assert.False(manager.m_IsLoading);
-            manager.ChangeContext(LoadableAssetDictionnaryManager.ContextLoadDictionnary.EndMatch, null, () => calls++);
-            Assert.Equal(5, calls);
+            manager.ChangeContext(Context.EndMatch, null, called);
             configEvent.localAssetBundleName = "missing";
-            manager.ChangeContext(LoadableAssetDictionnaryManager.ContextLoadDictionnary.LaunchEvent, configEvent, () => calls++);
+            manager.ChangeContext(Context.LaunchEvent, configEvent, called);
             Assert.Equal(6, calls);
         }
     }

@@ -270,12 +270,17 @@ namespace LorriTra.DataModelView
 
             #region Trainings
             /// <summary>
-            /// A training needs a free training slot and the class's experience level; unless free it
-            /// is paid in soft currency. It then runs from now for the class's duration.
+            /// A training needs a free training slot (trainings past their end are completed first) and
+            /// the class's experience level; unless free it is paid in soft currency. It then runs from
+            /// now for the class's duration.
             /// </summary>
             public CanStartTrainingResult StartTraining(TrainingClass trainingClass, DateTime now, bool free)
             {
                 DataModel.TrainingClass source = trainingClass._source;
+                foreach (DataModel.TrainingInstance training in m_Source.inventory.inventoryTrainings)
+                {
+                    new TrainingInstance(training).UpdateStatus();
+                }
                 if (m_Source.inventory.freeTrainingSlotCount == 0)
                 {
                     return CanStartTrainingResult.NoFreeTrainingSlot;

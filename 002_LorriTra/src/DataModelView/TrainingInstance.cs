@@ -24,11 +24,19 @@ namespace LorriTra.DataModelView
         {
             get
             {
-                if (_source.status == DataModel.TrainingInstance.Status.InProgress && UnixTime.Now >= _source.endTime)
-                {
-                    _source.status = DataModel.TrainingInstance.Status.Completed;
-                }
+                UpdateStatus();
                 return _source.status;
+            }
+        }
+
+        /// <summary>
+        /// Completes the training once its end time has passed.
+        /// </summary>
+        internal void UpdateStatus()
+        {
+            if (_source.status == DataModel.TrainingInstance.Status.InProgress && UnixTime.Now >= _source.endTime)
+            {
+                _source.status = DataModel.TrainingInstance.Status.Completed;
             }
         }
 
