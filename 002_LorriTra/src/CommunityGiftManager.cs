@@ -49,7 +49,7 @@ namespace LorriTra
             {
                 return 0f;
             }
-            double now = (DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+            double now = DataModelView.UnixTime.Now;
             float best = 0f;
             foreach (DataModel.PlayerProfile.Inventory.CommunityGiftHistory history in profile._source.inventory.listIDCommunityGiftsUsed)
             {

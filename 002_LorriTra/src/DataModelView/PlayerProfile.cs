@@ -212,14 +212,14 @@ namespace LorriTra.DataModelView
             }
 
             /// <summary>
-            /// Pays the hiring price (the class's soft-currency cost less the staff-hiring community gift)
-            /// and starts the negotiation: the new member is hiring until now + negociationTime.
+            /// Pays the hiring price (the class's soft-currency cost less the staff-hiring community gift,
+            /// rounded as the coach view shows it) and starts the negotiation: the new member is hiring until now + negociationTime.
             /// </summary>
             public StaffInstance HireStaff(StaffClass staffClass, DateTime now, bool free)
             {
                 DataModel.StaffClass source = staffClass._source;
                 float reduction = CommunityGiftManager.Instance.GetPriceReductionBonus(DataModel.CommunityGift.CommunityGiftType.WeekStaffHiringPrice, source.category, DataModel.TrainingCategory.TRAINING_CATEGORY_UNDEFINED, true);
-                int cost = (int)Math.Round(source.softCurrencyCost * (1 - reduction));
+                int cost = global::Util.Round(source.softCurrencyCost * (1 - reduction));
                 if (!SpendSC(cost, free))
                 {
                     return null;
@@ -258,7 +258,7 @@ namespace LorriTra.DataModelView
             public bool ExtendStaffContract(StaffInstance staffInstance, bool free)
             {
                 DataModel.StaffClass source = staffInstance.staffClass._source;
-                int salary = (int)Math.Round(source.softCurrencyCost * source.salaryPercent / 100f);
+                int salary = global::Util.Round(source.softCurrencyCost * source.salaryPercent / 100f);
                 if (!SpendSC(salary, free))
                 {
                     return false;
