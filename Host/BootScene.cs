@@ -36,6 +36,7 @@ namespace LorriTra.Host
             EngineHost.Build(() =>
             {
                 root = new GameObject("Boot");
+                root.AddComponent<PersistentData>();
                 Wire(Wire(root.AddComponent<UnityI18N>(), "m_Instance"), "m_TranslateSystem", Resources.Load<DataModel.I18NTranslateSystem>("I18N/default.TranslateSystem"));
                 Wire(Wire(root.AddComponent<UnityUIUX>(), "m_Instance"), "m_Configuration", Resources.Load<UIUXConfigurationObject>("Config/Default.uiux"));
                 root.AddComponent<UnityDevTools>();
