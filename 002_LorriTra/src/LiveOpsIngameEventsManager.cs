@@ -101,6 +101,7 @@ namespace LorriTra
             }
             Directory.CreateDirectory(bundlesPath);
             File.WriteAllBytes(Path.Combine(bundlesPath, config.filename), www.bytes);
+            PersistentData.Instance.MustDownloadPersistentSprites = false;
             m_CurrentState = LiveOpsIngameEventDownloadState.AllDownloadsCompletedSuccess;
         }
     }

@@ -50,6 +50,37 @@ namespace LorriTra
         public bool worldMapNeedToBeReloaded = false;
 
         /// <summary>
+        /// The settings tab open; None while the settings screen is closed.
+        /// </summary>
+        public SettingsTab currentSettingsTab = SettingsTab.None;
+
+        /// <summary>
+        /// Whether the persistent sprites still have to be downloaded (set when the live-ops data
+        /// names a bundle not downloaded yet; cleared once it is).
+        /// </summary>
+        public bool MustDownloadPersistentSprites = false;
+
+        /// <summary>
+        /// Whether the settings' code area was checked against the segmentation this session, and
+        /// the answer; ShouldForceDisplayCode shows it anyway in a debug build.
+        /// </summary>
+        public bool codeContentAreaInitialized = false;
+
+        public bool isCodeAreaActive = false;
+
+        public bool ShouldForceDisplayCode = false;
+
+        /// <summary>
+        /// A restoration of store purchases asked this session, where from, and the store's
+        /// platform.
+        /// </summary>
+        public bool StorePurchaseRestorationStarted = false;
+
+        public string StorePurchaseRestorationTriggerSource = string.Empty;
+
+        public string StorePurchaseRestorationPlatform = "GooglePlay";
+
+        /// <summary>
         /// The first instance is the one; a later one destroys itself.
         /// </summary>
         private void Awake()

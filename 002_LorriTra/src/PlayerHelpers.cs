@@ -94,5 +94,17 @@ namespace LorriTra
         {
             return I18N.GetFormat("ID_COUNTRY_" + countryCode);
         }
+
+        /// <summary>
+        /// The support e-mail's body: format with {0} the app version, {1} the device model, {2}
+        /// its operating system, {3} the device id and {4} the managed player's name (empty with no
+        /// game loaded).
+        /// </summary>
+        public static string FormatBody(string format)
+        {
+            DataModelView.PlayerProfile profile = GetManagedPlayerProfile();
+            string playerName = profile != null ? profile._source.personal.fullName : string.Empty;
+            return string.Format(format, UnityEngine.Application.version, UnityEngine.SystemInfo.deviceModel, UnityEngine.SystemInfo.operatingSystem, UnityEngine.SystemInfo.deviceUniqueIdentifier, playerName);
+        }
     }
 }
