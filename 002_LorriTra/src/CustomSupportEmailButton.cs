@@ -1,7 +1,6 @@
 namespace LorriTra
 {
 	using UnityEngine;
-	using LorriTra.Textdatabase;
 
 	public class CustomSupportEmailButton : EmailShareButton
 	{
