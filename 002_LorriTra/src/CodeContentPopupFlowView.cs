@@ -852,10 +852,8 @@ namespace LorriTra
     		if (!m_Dismissed) {
 				if (requestLevelUp) {
 					// The level-up animation has priority over the reward-type-based choice.
-					// m_CurrentCodeContent must be non-null when this runs, and Initialize's
-					// earlier dismiss paths leave it null only before the first conversion.
 					m_AnimatorTriggerProperty_Dismiss = m_DismissLevelingUp;
-				} else if (m_CurrentCodeContent.reward_type == CodeContentType.ERROR || m_CurrentCodeContent.reward_type == CodeContentType.FREE_STAFF || m_CurrentCodeContent.reward_type == CodeContentType.None) {
+				} else if (m_CurrentCodeContent == null || m_CurrentCodeContent.reward_type == CodeContentType.ERROR || m_CurrentCodeContent.reward_type == CodeContentType.FREE_STAFF || m_CurrentCodeContent.reward_type == CodeContentType.None) {
 					m_AnimatorTriggerProperty_Dismiss = m_InstantDismissTrigger;
 				} else {
 					m_AnimatorTriggerProperty_Dismiss = m_DelayedDismissTrigger;

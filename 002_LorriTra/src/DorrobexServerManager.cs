@@ -32,7 +32,7 @@ namespace LorriTra
 		
         private const string m_ServerTimeUrl = "https://dr-validation.example/api.php";
         private int m_sendServerTimeRequestInterval = 30000;
-		private DateTime m_lastServerTimeRequestSent = DateTime.Now;
+		private DateTime m_lastServerTimeRequestSent = DateTime.MinValue;
 
         private const string m_ServerLiveOpsUpdateUrl = "https://ts-segment.example/sync.php";
 
@@ -343,7 +343,7 @@ namespace LorriTra
 		
         public static void UpdateLastServerTime(WWW result, bool success, string content)
         {
-            PersistentData.Instance.UpdateLastServerTime(content);
+            PersistentData.Instance.UpdateLastServerTime(success ? (string)GetResponseContent(result.text)["content"] : content);
         }
 		
 		
@@ -1202,6 +1202,12 @@ namespace LorriTra
 						Dictionary<string, object> reqSaveData = reqData["save_data"] as Dictionary<string,object>;
 						
 						CloudInfoBase cloudInfoBase = GetCloudInfoBaseFromRequest(reqSaveData);
+						if (cloudInfoBase == null)
+						{
+							if(m_FacebookCloudReadMetaDataCallback!=null)
+								m_FacebookCloudReadMetaDataCallback(false, content, null);
+							return;
+						}
 						LorriTra.DataModel.PlayerProfile playerProfile = GetPlayerProfileFromRequest(reqSaveData);
 						cloudInfoBase.CloudPlayerProfile = playerProfile;
 						
@@ -1298,10 +1304,10 @@ namespace LorriTra
 					{
 		                LogManager.DebugLog("DownloadAndRestoreCloudSaveDataCallback> Exception " + e.ToString());
 						forceSaveGame = true;
+		                GlobalEvents.PushEvent<bool>(GlobalEventsIds.GEVENT_ICLOUD_SAVE_RESTORED, false);
 					}
 					finally
 					{
-		                GlobalEvents.PushEvent<bool>(GlobalEventsIds.GEVENT_ICLOUD_SAVE_RESTORED, false);
 		                if(fileStream != null)
 		                {
 		                    fileStream.Dispose();

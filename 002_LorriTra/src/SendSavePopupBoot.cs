@@ -18,7 +18,7 @@ public class SendSavePopupBoot : MonoBehaviour
     private bool m_UploadStarted = false;
 
     [SerializeField]
-    private UI.UILimitedListNoData m_ErrorPopupParent;
+    private LorriTra.UI.UILimitedListNoData m_ErrorPopupParent;
 
     [SerializeField]
     private Text m_MailDisplay;

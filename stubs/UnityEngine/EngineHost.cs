@@ -40,6 +40,17 @@ namespace UnityEngine
         /// <summary>Adds a crash report as one kept from an earlier run (UnityEngine.CrashReport.reports).</summary>
         public static void AddCrashReport(DateTime time, string text) => CrashReport.s_Reports.Add(new CrashReport(time, text));
 
+        /// <summary>A score reported to a leaderboard (Social.ReportScore).</summary>
+        public readonly struct ReportedScore
+        {
+            public readonly string board;
+            public readonly long score;
+            public ReportedScore(string board, long score) { this.board = board; this.score = score; }
+        }
+
+        /// <summary>The scores reported to leaderboards, oldest first.</summary>
+        public static List<ReportedScore> reportedScores { get; } = new List<ReportedScore>();
+
         public static IReadOnlyList<string> logs => s_Logs;
         public static List<string> openedUrls { get; } = new List<string>();
         public static bool quitRequested { get; set; }
@@ -53,6 +64,7 @@ namespace UnityEngine
             Time.Reset();
             lock (s_Logs) s_Logs.Clear();
             openedUrls.Clear();
+            reportedScores.Clear();
             serverBaseUrl = null;
             CrashReport.s_Reports.Clear();
             guiButtons.Clear();
