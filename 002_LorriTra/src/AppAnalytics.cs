@@ -215,6 +215,65 @@ namespace LorriTra
             Send(eventName.ToString());
         }
 
+        public static void gameSaveUploadPopupDisplayed(string saveType, bool advertisingIdModified, bool displayed)
+        {
+            Send("game_save_upload_popup_displayed", "save_type", saveType, "advertising_id_modified", advertisingIdModified, "displayed", displayed);
+        }
+
+        public static void gameSaveUploadStarted(string saveType, bool advertisingIdModified)
+        {
+            Send("game_save_upload_started", "save_type", saveType, "advertising_id_modified", advertisingIdModified);
+        }
+
+        /// <summary>
+        /// The name a code reward type is reported under.
+        /// </summary>
+        public static string GetContentCodeTypeValue(DataModel.CodeContentType type)
+        {
+            return type.ToString();
+        }
+
+        /// <summary>
+        /// What identifies the device and the application in the requests sent to the game's server.
+        /// </summary>
+        public static Dictionary<string, string> GetUserParameters()
+        {
+            return new Dictionary<string, string>
+            {
+                { "device_uuid", UnityEngine.SystemInfo.deviceUniqueIdentifier },
+                { "app_version", UnityEngine.Application.version },
+                { "platform", UnityEngine.Application.platform.ToString() },
+            };
+        }
+
+        /// <summary>
+        /// Adds what is known of the player to data sent to the game's server: the application's
+        /// language and, with segmentation, the segment the player belongs to.
+        /// </summary>
+        public static void AddCommonUserData(Dictionary<string, string> data, bool segmentation = false)
+        {
+            data["language"] = I18N.isAvailable ? I18N.GetCurrentLanguage() : UnityEngine.Application.systemLanguage.ToString();
+            if (segmentation && Game.currentGameState != null && Game.currentGameState.segmentationData != null)
+            {
+                data["segment_id"] = Game.currentGameState.segmentationData.segmentId;
+            }
+        }
+
+        /// <summary>
+        /// Adds where the player's game stands to data sent to the game's server: the career, season
+        /// and week, the experience level and the currencies.
+        /// </summary>
+        public static void AddCommonGameData(Dictionary<string, string> data)
+        {
+            DataModel.PlayerProfile player = Game.currentGameState.playerProfileDB.player;
+            data["career"] = Game.currentGameState.currentCareer.ToString();
+            data["season"] = Game.currentGameState.currentSeason.ToString();
+            data["week"] = Game.currentGameState.currentWeek.ToString();
+            data["xp_level"] = player.currency.experienceLevel.ToString();
+            data["sc"] = player.currency.softCurrency.ToString();
+            data["hc"] = player.currency.hardCurrency.ToString();
+        }
+
         /// <summary>
         /// Sends an event; keysAndValues alternate a parameter name and its value.
         /// </summary>
