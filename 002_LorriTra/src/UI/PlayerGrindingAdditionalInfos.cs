@@ -1,6 +1,5 @@
 using LorriTra._Scheduler;
 using LorriTra;
-using LorriTra.MessageBox;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
