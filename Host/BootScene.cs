@@ -37,6 +37,7 @@ namespace LorriTra.Host
             {
                 root = new GameObject("Boot");
                 root.AddComponent<PersistentData>();
+                root.AddComponent<DorrobexServerManager>();
                 Wire(Wire(root.AddComponent<UnityI18N>(), "m_Instance"), "m_TranslateSystem", Resources.Load<DataModel.I18NTranslateSystem>("I18N/default.TranslateSystem"));
                 Wire(Wire(root.AddComponent<UnityUIUX>(), "m_Instance"), "m_Configuration", Resources.Load<UIUXConfigurationObject>("Config/Default.uiux"));
                 root.AddComponent<UnityDevTools>();
@@ -55,10 +56,16 @@ namespace LorriTra.Host
             return root;
         }
 
-        /// <summary>Runs frames until boot is done; false when it never ends.</summary>
+        /// <summary>
+        /// Runs frames until boot is done; false when it never ends. The boot points reached are kept
+        /// in PlayerPrefs (SendSaveToDorrobex), as the game marks them.
+        /// </summary>
         public static bool RunBoot()
         {
+            SendSaveToDorrobex.Instance.SetPlayerPrefAsPointAttained(SendSaveToDorrobex.BootPointAchieved.FirstFlowInitialisationBegan);
             EngineHost.RunUntil(() => BootGame.isDone);
+            if (BootGame.isDone)
+                SendSaveToDorrobex.Instance.SetPlayerPrefAsPointAttained(SendSaveToDorrobex.BootPointAchieved.FirstFlowInitialisationFinished);
             return BootGame.isDone;
         }
 

@@ -1,13 +1,14 @@
 using System;
 using System.IO;
 using LorriTra.DataModel;
+using LorriTra.Stubs.GameServer;
 using UnityEngine;
 
 namespace LorriTra.Host
 {
     /// <summary>
-    /// The program's start: sets the engine stand-in up, builds the boot scene, runs frames until
-    /// boot is done and prints what it produced.
+    /// The program's start: sets the engine stand-in up, starts the game-server stand-in on a free
+    /// port, builds the boot scene, runs frames until boot is done and prints what it produced.
     /// </summary>
     public static class Program
     {
@@ -15,13 +16,19 @@ namespace LorriTra.Host
         {
             string dataPath = args.Length > 0 ? args[0] : Path.Combine(Directory.GetCurrentDirectory(), "LorriTraData");
             BootScene.SetUp(dataPath);
-            BootScene.Build();
-            if (!BootScene.RunBoot())
+            using (GameServer server = new GameServer().Start())
             {
-                Console.WriteLine("Boot did not finish.");
-                return 1;
+                EngineHost.serverBaseUrl = server.BaseUrl;
+                BootScene.Build();
+                if (!BootScene.RunBoot())
+                {
+                    Console.WriteLine("Boot did not finish.");
+                    return 1;
+                }
+                // The server's answer to the time request sent at start is read on a later frame.
+                EngineHost.RunUntil(() => PersistentData.Instance.LastServerTime != DateTime.MinValue, 10);
+                Print(Console.Out);
             }
-            Print(Console.Out);
             return 0;
         }
 
@@ -39,6 +46,9 @@ namespace LorriTra.Host
                 + ", " + player.skills.values.Count + " skills, " + player.inventory.tacticInstances.Count + " tactics");
             foreach (PlayerProfile npc in state.playerProfileDB.npcs)
                 output.WriteLine("Profile " + npc.id.id + ": " + npc.personal.fullName);
+            DateTime serverTime = PersistentData.Instance.LastServerTime;
+            output.WriteLine("Server time: " + (serverTime == DateTime.MinValue ? "not received" : serverTime.ToString("yyyy-MM-dd HH:mm:ss") + " UTC"));
+            output.WriteLine("Boot point: " + SendSaveToDorrobex.Instance.GetPlayerPrefAsPointAttained());
             foreach (string line in EngineHost.logs)
                 output.WriteLine(line);
         }

@@ -25,6 +25,7 @@ namespace LorriTra.Tests
             Facebook.Unity.FB.Reset();
             UnityEngine.Purchasing.StandInStore.Reset();
             AdinCubeStandIn.Reset();
+            Helpshift.HelpshiftSdk.Reset();
             Game.currentGameState = null;
             return dataPath;
         }

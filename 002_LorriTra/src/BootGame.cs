@@ -55,8 +55,8 @@ namespace LorriTra
             player.currency.hardCurrency = initial.playerHC;
             player.currency.experienceLevel = initial.xpLevel;
             player.currency.experience = initial.xp;
-            player.skills.values.AddRange(initial.skillValues);
-            player.inventory.tacticInstances.AddRange(initial.inventoryTactics);
+            player.skills.values.AddRange(initial.skillValues.ConvertAll(value => ProtoBuf.Serializer.DeepClone(value)));
+            player.inventory.tacticInstances.AddRange(initial.inventoryTactics.ConvertAll(tactic => ProtoBuf.Serializer.DeepClone(tactic)));
 
             DataModel.GameState state = new DataModel.GameState();
             state.playerProfileDB.player = player;

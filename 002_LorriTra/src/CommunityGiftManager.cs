@@ -42,6 +42,26 @@ namespace LorriTra
                         : (!history.trainingCategoryOverride || history.trainingCategory == trainingCategory));
         }
 
+        /// <summary>
+        /// Starts a community gift for the managed player from now: an Active history entry whose
+        /// duration (seconds) and discount (a percentage) override the gift's, limited to one staff
+        /// category and/or one training category when their override flag is set.
+        /// </summary>
+        public void CommunityGiftHasBeenUsed(string giftId, int duration, int discountPercent, bool staffCategoryOverride, DataModel.StaffCategory staffCategory, bool trainingCategoryOverride, DataModel.TrainingCategory trainingCategory)
+        {
+            DataModel.PlayerProfile.Inventory.CommunityGiftHistory history = new DataModel.PlayerProfile.Inventory.CommunityGiftHistory();
+            history.idCommunityGift = giftId;
+            history.communityGiftState = DataModel.PlayerProfile.Inventory.CommunityGiftHistory.CommunityGiftState.Active;
+            history.seenTime = DataModelView.UnixTime.Now;
+            history.overrideDuration = duration;
+            history.overrideDiscountAmount = discountPercent / 100f;
+            history.staffCategoryOverride = staffCategoryOverride;
+            history.staffCategoryType = staffCategory;
+            history.trainingCategoryOverride = trainingCategoryOverride;
+            history.trainingCategory = trainingCategory;
+            PlayerHelpers.GetManagedPlayerProfile()._source.inventory.listIDCommunityGiftsUsed.Add(history);
+        }
+
         private float GetBestActiveAmount(DataModel.CommunityGift.CommunityGiftType type, Func<DataModel.PlayerProfile.Inventory.CommunityGiftHistory, bool> applies)
         {
             DataModelView.PlayerProfile profile = PlayerHelpers.GetManagedPlayerProfile();

@@ -18,6 +18,17 @@ namespace LorriTra
             public int hardCurrencyReward;
         }
 
+        /// <summary>
+        /// The chest that a chest id gives to players ranked rank or better (a smaller number).
+        /// </summary>
+        [Serializable]
+        public class RankedChest
+        {
+            public string baseChestId;
+            public int rank;
+            public string chestClassId;
+        }
+
         [SerializeField]
         private ExperienceLevel[] m_ExperienceLevels = new ExperienceLevel[] { };
 
@@ -31,6 +42,20 @@ namespace LorriTra
             get
             {
                 return m_ExperienceLevels;
+            }
+        }
+
+        [SerializeField]
+        private DataModel.ChestClass[] m_ChestClasses = new DataModel.ChestClass[] { };
+
+        [SerializeField]
+        private RankedChest[] m_RankedChests = new RankedChest[] { };
+
+        public DataModel.ChestClass[] chestClasses
+        {
+            get
+            {
+                return m_ChestClasses;
             }
         }
 
@@ -73,6 +98,23 @@ namespace LorriTra
                 return 0;
             }
             return (int)Math.Ceiling(remainingSeconds / 3600.0 * speedUpHardCurrencyPerHour);
+        }
+
+        /// <summary>
+        /// The chest a chest id gives at a rank: of its ranked chests, the one of the best rank the
+        /// player still reaches; the id itself when it has none the player reaches.
+        /// </summary>
+        public string GetChestIDAfterRank(string chestId, int rank)
+        {
+            RankedChest found = null;
+            foreach (RankedChest rankedChest in m_RankedChests)
+            {
+                if (rankedChest.baseChestId == chestId && rank <= rankedChest.rank && (found == null || rankedChest.rank < found.rank))
+                {
+                    found = rankedChest;
+                }
+            }
+            return found != null ? found.chestClassId : chestId;
         }
     }
 }

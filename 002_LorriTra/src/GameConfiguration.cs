@@ -125,5 +125,33 @@ namespace LorriTra
                 return Load(ref m_GrindingTactics, "GrindingTactics");
             }
         }
+
+        private static CodeContentObject m_CodeContentObject;
+        public static CodeContentObject codeContentObject {
+            get {
+                return Load(ref m_CodeContentObject, "CodeContent");
+            }
+        }
+
+        private static CodeConfigurationObject m_CodeConfigurationObject;
+        public static CodeConfigurationObject codeConfigurationObject {
+            get {
+                return Load(ref m_CodeConfigurationObject, "CodeConfiguration");
+            }
+        }
+
+        private static MatchTacticCardClassObject m_MatchTacticCardClassObject;
+        public static DataModel.MatchTacticCardClass[] matchTacticCardClasses {
+            get {
+                return Load(ref m_MatchTacticCardClassObject, "MatchTacticCardClasses").definitions;
+            }
+        }
+
+        private static SocialConfigurationObject m_SocialConfigurationObject;
+        public static SocialConfigurationObject socialConfigurationObject {
+            get {
+                return Load(ref m_SocialConfigurationObject, "SocialConfiguration");
+            }
+        }
     }
 }

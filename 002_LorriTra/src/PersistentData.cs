@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -21,6 +22,16 @@ namespace LorriTra
             public int RewardVictorySC;
             public int RewardDefeatSC;
             public int RewardXP;
+        }
+
+        /// <summary>
+        /// What the tennis club shows a friend doing.
+        /// </summary>
+        public enum TennisClubAction
+        {
+            GetGift,
+            Encourage,
+            LeaveMessage
         }
 
         private static PersistentData m_Instance = null;
@@ -48,6 +59,54 @@ namespace LorriTra
         public bool GrindingMatchStarted = false;
 
         public bool worldMapNeedToBeReloaded = false;
+
+        /// <summary>
+        /// The server's time at the last answer to a time request (UTC); MinValue until one came.
+        /// </summary>
+        public DateTime LastServerTime = DateTime.MinValue;
+
+        /// <summary>
+        /// A device that uses the test servers.
+        /// </summary>
+        public bool m_IsTestDevice = false;
+
+        /// <summary>
+        /// The cloud save is looked for after the next account creation or update on the server.
+        /// </summary>
+        public bool MustCheckFacebookCloud = false;
+
+        /// <summary>
+        /// When the tennis club's friends data was last asked for (UTC).
+        /// </summary>
+        public DateTime LastRefreshClubDate = DateTime.MinValue;
+
+        /// <summary>
+        /// The club actions done with each friend this session, by Facebook id.
+        /// </summary>
+        public Dictionary<string, List<TennisClubAction>> TennisClubFriendActions = new Dictionary<string, List<TennisClubAction>>();
+
+        /// <summary>
+        /// The code rewards still to show, in order (the reward popup takes them from the front).
+        /// </summary>
+        public List<Dictionary<string, string>> codeContentData;
+
+        /// <summary>
+        /// The backup-restored notice is to be shown / is showing.
+        /// </summary>
+        public bool BackupPopupToShow = false;
+
+        public bool BackupPopupShown = false;
+
+        public DorrobexCloudPopupState CloudPopUpCurrentState = DorrobexCloudPopupState.None;
+
+        public bool InternetAvailability = true;
+
+        public bool PlayerHasSentSaveThisSession = false;
+
+        /// <summary>
+        /// The device's advertising id changed since the last session.
+        /// </summary>
+        public bool m_AdvertisingIdModified = false;
 
         /// <summary>
         /// The first instance is the one; a later one destroys itself.
@@ -80,6 +139,27 @@ namespace LorriTra
                 return null;
             }
             return GrindingPartners[GrindingPlayerIndex];
+        }
+
+        /// <summary>
+        /// Takes the time a time request answered (Unix seconds, as text); an answer that is not a
+        /// number leaves the last time as it was.
+        /// </summary>
+        public void UpdateLastServerTime(string content)
+        {
+            long seconds;
+            if (long.TryParse(content, out seconds))
+            {
+                LastServerTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(seconds);
+            }
+        }
+
+        public void CreateTennisClubFriendDataStructureIfNecessary(string facebookId)
+        {
+            if (!TennisClubFriendActions.ContainsKey(facebookId))
+            {
+                TennisClubFriendActions.Add(facebookId, new List<TennisClubAction>());
+            }
         }
     }
 }

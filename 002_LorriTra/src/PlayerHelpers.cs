@@ -94,5 +94,28 @@ namespace LorriTra
         {
             return I18N.GetFormat("ID_COUNTRY_" + countryCode);
         }
+
+        /// <summary>
+        /// The managed player's tennis level.
+        /// </summary>
+        public static float GetTennisLevel()
+        {
+            return GetPlayersTennisLevel(GetManagedPlayerProfile()._source);
+        }
+
+        /// <summary>
+        /// The value of a social setting; 0 when the configuration has none.
+        /// </summary>
+        public static float GetSocialConfigurationValueById(SocialconfigurationID id)
+        {
+            foreach (SocialConfigurationObject.SocialConfiguration configuration in GameConfiguration.socialConfigurationObject.definitions)
+            {
+                if (configuration.id == id)
+                {
+                    return configuration.value;
+                }
+            }
+            return 0f;
+        }
     }
 }
