@@ -548,9 +548,7 @@ namespace LorriTra.Tests
             ClaimAll(router);
 
             PlayerProfile saved = Game.LoadGameState(UserData.GetSavegamePath(BootGame.savegameId)).playerProfileDB.player;
-            Assert.Equal(2, saved.currency.experienceLevel);
-            Assert.Equal(sc + 1000 + 100, saved.currency.softCurrency);
-            Assert.Equal(hc + 30 + 2, saved.currency.hardCurrency);
+            Assert.Equal((2, sc + 1000 + 100, hc + 30 + 2), (saved.currency.experienceLevel, saved.currency.softCurrency, saved.currency.hardCurrency));
             Assert.Equal(DataModel.StaffInstance.Status.Hired, Assert.Single(saved.inventory.inventoryStaff).status);
             Assert.Contains(saved.inventory.inventoryTrainings, t => t.trainingClassId == "TRAINING_PHYSICAL_1");
             Assert.Equal(tactics + 3, saved.inventory.tacticInstances.Single(t => t.tacticClassId == "TACTIC_BASELINE").count);
@@ -572,8 +570,7 @@ namespace LorriTra.Tests
             EngineHost.RunFrames(2);
 
             CodeContentPopupFlowView view = Popup(router);
-            Assert.Equal(message, ((Text)TestEngine.Get(view, "m_ErrorMessage")).text);
-            Assert.True(view.animator.IsTriggerSet("ShowError"));
+            Assert.Equal((message, true), (((Text)TestEngine.Get(view, "m_ErrorMessage")).text, view.animator.IsTriggerSet("ShowError")));
             ClaimAll(router);
         }
 
@@ -588,8 +585,7 @@ namespace LorriTra.Tests
             CodeContentPopupFlowView view = Popup(router);
             Assert.True(view.animator.IsTriggerSet("InstantDismiss"));
             view.SendRouteToNewPopup();
-            Assert.Null(PersistentData.Instance.codeContentData);
-            Assert.Equal("/home/settings", router.history.Last().url);
+            Assert.Equal((null, "/home/settings"), (PersistentData.Instance.codeContentData, router.history.Last().url));
         }
 
         [Fact]
