@@ -3,7 +3,7 @@
 using System;
 using System.Collections.Generic;
 using LorriTra.DataModel;
-using LorriTra.DataModel.GameState;
+using static LorriTra.DataModel.GameState;
 using LorriTra.DataModelView;
 using LorriTra.UI;
 using UnityEngine;
@@ -296,11 +296,10 @@ namespace LorriTra
                 locaToFormatDescription = string.Format(locaToFormatDescription, Game.currentGameState.settings.playerWantMPH ? "MPH" : "KMH");
             }
             // The plural/singular token in the id is swapped for a constant before lookup. Any
-            // target of 1 or more takes the plural constant, and only 0 or below takes the
-            // singular one.
+            // target above 1 takes the plural constant, and 1 or below takes the singular one.
             if (locaToFormatDescription.Contains(DorrobexConstants.TokenFindI18NPlurialSingle))
             {
-                if (validationInt >= 1)
+                if (validationInt > 1)
                 {
                     locaToFormatDescription = locaToFormatDescription.Replace(
                         DorrobexConstants.TokenFindI18NPlurialSingle,

@@ -1,4 +1,5 @@
 using UnityEngine;
+using LorriTra;
 using LorriTra.DataModel;
 using LorriTra.Tennis;
 
@@ -50,7 +51,7 @@ public class MatchAchievementValidator : MonoBehaviour {
 		// Counts only a tie-break that decides a set, won by the player, outside grinding and
 		// event tournaments.
 		if(stepLog.setLog.hasAWinner == true
-		&& stepLog.gameLog.gameType == GameLog.GameType.TIEBREAK 
+		&& stepLog.gameLog.gameType == GameLog.GameType.TieBreak 
 		&& !PersistentData.Instance.GrindingMatchStarted
 		&& !Tournaments.IsEventTournament()
 		&& stepLog.setLog.winningPlayerIndex == m_SimulationRunner.playerIndex
@@ -62,7 +63,7 @@ public class MatchAchievementValidator : MonoBehaviour {
 
 	void DetectAchievementBreakpointInSameSet(MatchSimulator.StepLog stepLog)
 	{
-		if(stepLog.gameLog.gameType == GameLog.GameType.NORMAL)
+		if(stepLog.gameLog.gameType == GameLog.GameType.Normal)
 		{
 			// Point types are bit flags. A point counts if it carries SERVICE, FAULT or LET, or if
 			// it closes a set.
@@ -101,7 +102,7 @@ public class MatchAchievementValidator : MonoBehaviour {
 
 	void DetectAchievementSaveBreakpointInSameSet(MatchSimulator.StepLog stepLog)
 	{
-		if(stepLog.gameLog.gameType == GameLog.GameType.NORMAL)
+		if(stepLog.gameLog.gameType == GameLog.GameType.Normal)
 		{
 			if((stepLog.pointLog.pointType & PointLog.PointType.SERVICE) != 0 
 			||(stepLog.pointLog.pointType & PointLog.PointType.FAULT) != 0 

@@ -17,6 +17,14 @@ namespace LorriTra.DataModel
             SERVICE = 1,
             FAULT = 2,
             LET = 4,
+            /// <summary>The serve was not returned.</summary>
+            ACE = 8,
+            /// <summary>Both serves were faults (FAULT is set too).</summary>
+            DOUBLE_FAULT = 16,
+            /// <summary>The winner of the point hit a shot the other could not reach.</summary>
+            WINNER = 32,
+            /// <summary>The loser of the point missed a playable ball.</summary>
+            UNFORCED_ERROR = 64,
         }
 
         [UnityEngine.SerializeField] private PointLog.PointType _pointType = PointLog.PointType.NONE;
@@ -24,6 +32,10 @@ namespace LorriTra.DataModel
         [UnityEngine.SerializeField] private int _servingPlayerIndex = -1;
 
         [UnityEngine.SerializeField] private int _winningPlayerIndex = -1;
+
+        [UnityEngine.SerializeField] private float _firstServeSpeed = default(float);
+
+        [UnityEngine.SerializeField] private float _secondServeSpeed = default(float);
 
         private IExtension extensionObject;
 
@@ -46,6 +58,26 @@ namespace LorriTra.DataModel
         {
             get { return _winningPlayerIndex; }
             set { _winningPlayerIndex = value; }
+        }
+
+        /// <summary>
+        /// In km/h; 0 when the point had no serve.
+        /// </summary>
+        [ProtoMember(4, IsRequired = false, Name = @"firstServeSpeed", DataFormat = DataFormat.FixedSize), DefaultValue(default(float))]
+        public float firstServeSpeed
+        {
+            get { return _firstServeSpeed; }
+            set { _firstServeSpeed = value; }
+        }
+
+        /// <summary>
+        /// In km/h; 0 unless the first serve was a FAULT.
+        /// </summary>
+        [ProtoMember(5, IsRequired = false, Name = @"secondServeSpeed", DataFormat = DataFormat.FixedSize), DefaultValue(default(float))]
+        public float secondServeSpeed
+        {
+            get { return _secondServeSpeed; }
+            set { _secondServeSpeed = value; }
         }
 
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)

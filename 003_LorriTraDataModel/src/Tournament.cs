@@ -16,6 +16,7 @@ namespace LorriTra.DataModel
             Normal = 0,
             MTFFinalFrench = 1,
             MTFFinalGold = 2,
+            Event = 3,
         }
 
         [UnityEngine.SerializeField] private TournamentDefinition _definition = null;
@@ -27,6 +28,12 @@ namespace LorriTra.DataModel
         [UnityEngine.SerializeField] private int _weekNumber = default(int);
 
         [UnityEngine.SerializeField] private int _seasonNumber = default(int);
+
+        [UnityEngine.SerializeField] private List<GroupPhaseResult> _groupPhaseResults = new List<GroupPhaseResult>();
+
+        [UnityEngine.SerializeField] private int _groupDayCount = default(int);
+
+        [UnityEngine.SerializeField] private int _playerGroup = default(int);
 
         private IExtension extensionObject;
 
@@ -62,6 +69,72 @@ namespace LorriTra.DataModel
         {
             get { return _seasonNumber; }
             set { _seasonNumber = value; }
+        }
+
+        /// <summary>
+        /// One standings table a group, in group order; empty for a knockout tournament.
+        /// </summary>
+        [ProtoMember(6, Name = @"groupPhaseResults", DataFormat = DataFormat.Default)]
+        public List<GroupPhaseResult> groupPhaseResults
+        {
+            get { return _groupPhaseResults; }
+        }
+
+        /// <summary>
+        /// The group-stage day being played, from 0.
+        /// </summary>
+        [ProtoMember(7, IsRequired = false, Name = @"groupDayCount", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+        public int groupDayCount
+        {
+            get { return _groupDayCount; }
+            set { _groupDayCount = value; }
+        }
+
+        /// <summary>
+        /// The managed player's group, from 1; 0 when the player is in none.
+        /// </summary>
+        [ProtoMember(8, IsRequired = false, Name = @"playerGroup", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+        public int playerGroup
+        {
+            get { return _playerGroup; }
+            set { _playerGroup = value; }
+        }
+
+        /// <summary>
+        /// The last turn, counted from 1, that holds a match of that profile; 0 when none does. With
+        /// finishedOnly, only matches whose log has a winner count.
+        /// </summary>
+        public int GetLastTurnOf(PlayerProfileId playerProfileId, bool finishedOnly)
+        {
+            for (int i = turns.Count - 1; i >= 0; --i)
+            {
+                foreach (TournamentMatch match in turns[i].matches)
+                {
+                    if (match.IsParticipant(playerProfileId) && (!finishedOnly || (match.matchLog && match.matchLog.hasAWinner)))
+                        return i + 1;
+                }
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Index, from 0, of the last turn that holds a match of the managed player (the Player
+        /// profile); the last turn when no turn does.
+        /// </summary>
+        public int GetCurrentPlayerTurnIndex()
+        {
+            for (int i = turns.Count - 1; i >= 0; --i)
+            {
+                foreach (TournamentMatch match in turns[i].matches)
+                {
+                    foreach (TournamentMatch.Participant participant in match.participants)
+                    {
+                        if (participant.profileId != null && participant.profileId.type == ProfileType.Player)
+                            return i;
+                    }
+                }
+            }
+            return Math.Max(turns.Count - 1, 0);
         }
 
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)

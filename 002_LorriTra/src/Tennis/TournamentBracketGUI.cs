@@ -788,7 +788,7 @@ namespace LorriTra.Tennis
 				{
 					for (int i = 0; i < nbPlayersPerGroup; i++)
 					{
-						nbNeededTemplateItems += i - 1;
+						nbNeededTemplateItems += i;
 					}
 				}
 			}
@@ -1059,7 +1059,7 @@ namespace LorriTra.Tennis
 				if (this.m_ActiveTournament.definition.groupCount > 0)
 				{
 					heightForGroup = (float)this.m_GroupPadding.top + this.m_GroupStageTemplate.rect.height;
-					totalBottomDaySeparatorHeight = (float)this.m_DaySeparatorItems.Length * ((float)this.m_DaySeparatorPadding.top + this.m_GroupStageDaySeparatorTemplate.rect.height - (float)this.m_DaySeparatorPadding.bottom);
+					totalBottomDaySeparatorHeight = (float)this.m_DaySeparatorTemplates.Count * ((float)this.m_DaySeparatorPadding.top + this.m_GroupStageDaySeparatorTemplate.rect.height - (float)this.m_DaySeparatorPadding.bottom);
 					spaceUnitTemp = this.m_GroupStageItemSpacing;
 					multiplierForSpaceUnit = 1f;
 				}
@@ -1127,7 +1127,7 @@ namespace LorriTra.Tennis
 			this.m_Trophy.anchorMax = Vector2.one;
 			// Reads the single item of the last knockout round. Its y places the trophy half a
 			// trophy height above that match.
-			RectTransform matchItem = this.GetMatchItem(this.m_ActiveTournament.definition.turnCount - 1, 0);
+			RectTransform matchItem = this.GetMatchItem(this.m_ActiveTournament.definition.groupCount + this.m_ActiveTournament.definition.turnCount - 1, 0);
 			this.m_Trophy.anchoredPosition = new Vector2((float)this.m_ItemPadding.left, matchItem.anchoredPosition.y + this.m_Trophy.rect.height * 0.5f);
 			this.m_Trophy.sizeDelta = new Vector2((float)(-(float)this.m_ItemPadding.left - this.m_ItemPadding.right), this.m_Trophy.sizeDelta.y);
 			this.m_Tracker.Add(this, this.m_Trophy, DrivenTransformProperties.Anchors | DrivenTransformProperties.AnchoredPosition | DrivenTransformProperties.SizeDelta);
@@ -1246,7 +1246,7 @@ namespace LorriTra.Tennis
 				{
 					rectTransform2.GetComponent<LateUpdateAnimatorTrigger>().SetTrigger(this.m_TriggerHeaderTrophy);
 				}
-				Tournament.TournamentType tournamentType = Tournaments.instance.GetTournamentType(this.m_ActiveTournament.definition.categoryId);
+				Tournament.TournamentType tournamentType = Tournaments.GetTournamentType(this.m_ActiveTournament.definition.categoryId);
 				Tournament.TournamentType tournamentType2 = tournamentType;
 				if (tournamentType2 != Tournament.TournamentType.MTFFinalFrench)
 				{
@@ -1312,7 +1312,7 @@ namespace LorriTra.Tennis
 			if (this.m_ActiveTournament.definition.groupCount > 0)
 			{
 				num3 = (float)this.m_GroupPadding.top + this.m_GroupStageTemplate.rect.height;
-				num4 = (float)this.m_DaySeparatorItems.Length * ((float)this.m_DaySeparatorPadding.top + this.m_GroupStageDaySeparatorTemplate.rect.height - (float)this.m_DaySeparatorPadding.bottom);
+				num4 = (float)this.m_DaySeparatorTemplates.Count * ((float)this.m_DaySeparatorPadding.top + this.m_GroupStageDaySeparatorTemplate.rect.height - (float)this.m_DaySeparatorPadding.bottom);
 				num6 = this.m_GroupStageItemSpacing;
 				num5 = 1f;
 			}
