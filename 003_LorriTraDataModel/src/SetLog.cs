@@ -42,5 +42,13 @@ namespace LorriTra.DataModel
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
             => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
         public static implicit operator bool(SetLog exists) { return exists != null; }
+
+        /// <summary>
+        /// Only the team index decides, as for GameLog.
+        /// </summary>
+        public bool hasAWinner
+        {
+            get { return winningTeamIndex != -1; }
+        }
     }
 }

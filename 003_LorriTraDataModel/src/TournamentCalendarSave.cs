@@ -17,6 +17,10 @@ namespace LorriTra.DataModel
 
         [UnityEngine.SerializeField] private string _tournamentDefinitionId = "";
 
+        [UnityEngine.SerializeField] private int _rankBeforeTournament = default(int);
+
+        [UnityEngine.SerializeField] private int _rankAfterTournament = default(int);
+
         private IExtension extensionObject;
 
         [ProtoMember(1, Name = @"playerTournamentMatchs", DataFormat = DataFormat.Default)]
@@ -37,6 +41,26 @@ namespace LorriTra.DataModel
         {
             get { return _tournamentDefinitionId; }
             set { _tournamentDefinitionId = value; }
+        }
+
+        /// <summary>
+        /// The player's rank the week the tournament started; 0 when unknown.
+        /// </summary>
+        [ProtoMember(4, IsRequired = false, Name = @"rankBeforeTournament", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+        public int rankBeforeTournament
+        {
+            get { return _rankBeforeTournament; }
+            set { _rankBeforeTournament = value; }
+        }
+
+        /// <summary>
+        /// The player's rank once the tournament's points counted; 0 when unknown.
+        /// </summary>
+        [ProtoMember(5, IsRequired = false, Name = @"rankAfterTournament", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+        public int rankAfterTournament
+        {
+            get { return _rankAfterTournament; }
+            set { _rankAfterTournament = value; }
         }
 
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)

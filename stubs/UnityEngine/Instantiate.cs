@@ -8,8 +8,8 @@ using UnityEngine.Events;
 namespace UnityEngine
 {
     /// <summary>
-    /// Clones a GameObject subtree: new GameObjects and components; every instance field of a component (declared below
-    /// the engine base classes, except [NonSerialized] ones) is copied. References to objects of the subtree, also inside
+    /// Clones a GameObject subtree: new GameObjects and components; the serialized fields of a component (declared below
+    /// the engine base classes: public or [SerializeField], not readonly or [NonSerialized]) are copied. References to objects of the subtree, also inside
     /// arrays and lists of objects, point to the clones; UnityEvents become new events without listeners;
     /// other references are shared.
     /// </summary>
@@ -73,7 +73,7 @@ namespace UnityEngine
             const BindingFlags Declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
             for (var type = source.GetType(); !s_EngineBases.Contains(type); type = type.BaseType)
                 foreach (var field in type.GetFields(Declared))
-                    if (!field.IsDefined(typeof(NonSerializedAttribute), false)) field.SetValue(target, Remap(field.GetValue(source), map));
+                    if (IsSerialized(field)) field.SetValue(target, Remap(field.GetValue(source), map));
         }
 
         static object Remap(object value, Dictionary<object, object> map)
@@ -96,6 +96,13 @@ namespace UnityEngine
             }
             return value;
         }
+
+        /// <summary>
+        /// Unity's rule: public or [SerializeField] fields, neither readonly nor [NonSerialized]. The others keep the
+        /// values the clone's own constructor gave them (a private list is the clone's own, not the original's).
+        /// </summary>
+        static bool IsSerialized(FieldInfo field) =>
+            (field.IsPublic || field.IsDefined(typeof(SerializeField), false)) && !field.IsInitOnly && !field.IsDefined(typeof(NonSerializedAttribute), false);
 
         static bool HoldsObjects(Type elementType) => typeof(Object).IsAssignableFrom(elementType) || elementType.IsInterface;
     }
