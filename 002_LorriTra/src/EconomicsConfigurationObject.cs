@@ -18,6 +18,24 @@ namespace LorriTra
             public int hardCurrencyReward;
         }
 
+        /// <summary>
+        /// A rank-specific chest: below or at maxRank (from the best rank, 1) the base chest is
+        /// replaced by chestId.
+        /// </summary>
+        [Serializable]
+        public class ChestAfterRank
+        {
+            public string baseChestId;
+            public int maxRank;
+            public string chestId;
+        }
+
+        [SerializeField]
+        private DataModel.ChestClass[] m_ChestClasses = new DataModel.ChestClass[] { };
+
+        [SerializeField]
+        private ChestAfterRank[] m_ChestsAfterRank = new ChestAfterRank[] { };
+
         [SerializeField]
         private ExperienceLevel[] m_ExperienceLevels = new ExperienceLevel[] { };
 
@@ -73,6 +91,34 @@ namespace LorriTra
                 return 0;
             }
             return (int)Math.Ceiling(remainingSeconds / 3600.0 * speedUpHardCurrencyPerHour);
+        }
+
+        /// <summary>
+        /// The configured chests.
+        /// </summary>
+        public DataModel.ChestClass[] chestClasses
+        {
+            get
+            {
+                return m_ChestClasses;
+            }
+        }
+
+        /// <summary>
+        /// The chest that replaces the base chest at that rank: the row of that base chest with the
+        /// smallest maxRank not below the rank; the base chest itself when none fits.
+        /// </summary>
+        public string GetChestIDAfterRank(string baseChestId, int rank)
+        {
+            ChestAfterRank best = null;
+            foreach (ChestAfterRank row in m_ChestsAfterRank)
+            {
+                if (row.baseChestId == baseChestId && rank <= row.maxRank && (best == null || row.maxRank < best.maxRank))
+                {
+                    best = row;
+                }
+            }
+            return best != null ? best.chestId : baseChestId;
         }
     }
 }

@@ -50,6 +50,30 @@ namespace LorriTra
         public bool worldMapNeedToBeReloaded = false;
 
         /// <summary>
+        /// Set by the tournament bracket once its end animations are over: the twister message
+        /// (the week's news) may show.
+        /// </summary>
+        public bool TournamentBracketMustDisplayTwisterMessage = false;
+
+        /// <summary>
+        /// True while the twister message shows; the bracket waits for it to close.
+        /// </summary>
+        public bool TwisterMessageIsDisplaying = false;
+
+        /// <summary>
+        /// When set, the bracket starts the player's next match as soon as it is shown.
+        /// </summary>
+        public bool AutoLaunchMatch = false;
+
+        /// <summary>
+        /// The week the calendar's details page shows, set by the calendar before it opens the
+        /// page.
+        /// </summary>
+        public int CalendarDetailsSeason = 1;
+
+        public int CalendarDetailsWeek = 1;
+
+        /// <summary>
         /// The first instance is the one; a later one destroys itself.
         /// </summary>
         private void Awake()

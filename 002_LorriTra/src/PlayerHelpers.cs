@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using UnityEngine;
+
 namespace LorriTra
 {
     /// <summary>
@@ -93,6 +96,164 @@ namespace LorriTra
         public static string GetCountryNameLocalized(string countryCode)
         {
             return I18N.GetFormat("ID_COUNTRY_" + countryCode);
+        }
+
+        /// <summary>
+        /// The player's calendar save of the tournament played that week of that season; null when
+        /// there is none.
+        /// </summary>
+        public static DataModel.TournamentCalendarSave GetTournamentCalendarSaveBySeasonTime(int season, int week)
+        {
+            foreach (DataModel.TournamentCalendarSave save in Game.currentGameState.calendarTournaments)
+            {
+                if (save.seasonNumber != season)
+                {
+                    continue;
+                }
+                DataModel.TournamentDefinition definition = Tournaments.GetTournament(save.seasonNumber, save.tournamentDefinitionId);
+                if (definition != null && definition.weekNumber == week)
+                {
+                    return save;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Whether the player won the tournament: the saved matches reach its final (every group
+        /// match, then every round) and the last one was won.
+        /// </summary>
+        public static bool HasPlayerWonTheTournament(DataModel.TournamentCalendarSave save, DataModel.TournamentDefinition definition)
+        {
+            int groupMatches = definition.groupCount > 0 ? definition.totalGroupParticipants / definition.groupCount - 1 : 0;
+            List<DataModel.TournamentMatchCalendarSave> matches = save.playerTournamentMatchs;
+            return matches.Count >= groupMatches + definition.turnCount && matches[matches.Count - 1].playerWon;
+        }
+
+        /// <summary>
+        /// The ranking points of the tournament's category for the rounds reached: the category's
+        /// roundPoints entry for the last round reached, or the one after the last round for the
+        /// winner (the nearest entry when the list is shorter); 0 without a category or a round.
+        /// </summary>
+        public static int GetScoreOfTournamentByCategory(DataModel.TournamentDefinition definition, int roundsReached, bool won)
+        {
+            DataModel.TournamentCategory category = Tournaments.GetTournamentCategoryConfiguration(definition);
+            int index = won ? roundsReached : roundsReached - 1;
+            if (category == null || category.roundPoints.Count == 0 || index < 0)
+            {
+                return 0;
+            }
+            return category.roundPoints[Mathf.Min(index, category.roundPoints.Count - 1)];
+        }
+
+        /// <summary>
+        /// The player's ranking points at that week: the points of the tournaments played over the
+        /// year that ends then (that season up to the week, and the previous season after it). With
+        /// includeThatWeek false, the tournament of that very week is left out.
+        /// </summary>
+        public static int GetScoreAt(int season, int week, bool includeThatWeek)
+        {
+            int score = 0;
+            foreach (DataModel.TournamentCalendarSave save in Game.currentGameState.calendarTournaments)
+            {
+                DataModel.TournamentDefinition definition = Tournaments.GetTournament(save.seasonNumber, save.tournamentDefinitionId);
+                if (definition == null)
+                {
+                    continue;
+                }
+                bool inYear = (save.seasonNumber == season && (definition.weekNumber < week || (includeThatWeek && definition.weekNumber == week)))
+                    || (save.seasonNumber == season - 1 && definition.weekNumber > week);
+                if (inYear)
+                {
+                    score += GetScoreOfTournamentByCategory(definition, save.playerTournamentMatchs.Count, HasPlayerWonTheTournament(save, definition));
+                }
+            }
+            return score;
+        }
+
+        /// <summary>
+        /// The last week before that week of the season that has a tournament, jumping the weeks
+        /// without one; 0 when there is none.
+        /// </summary>
+        public static int GetPrevWeekJumpHole(int season, int week)
+        {
+            for (int previous = week - 1; previous >= 1; previous--)
+            {
+                if (Tournaments.GetTournaments(season, previous).Length > 0)
+                {
+                    return previous;
+                }
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// The player's rank before and after the tournament of that week (the calendar save);
+        /// null when the player played none.
+        /// </summary>
+        public static DataModel.TournamentCalendarSave GetAllChangesTournament(int season, int week)
+        {
+            return GetTournamentCalendarSaveBySeasonTime(season, week);
+        }
+
+        /// <summary>
+        /// The player's ranks over the career: after each tournament played (those known), then now.
+        /// </summary>
+        public static IEnumerable<int> GetRankEvolution()
+        {
+            foreach (DataModel.TournamentCalendarSave save in Game.currentGameState.calendarTournaments)
+            {
+                if (save.rankAfterTournament > 0)
+                {
+                    yield return save.rankAfterTournament;
+                }
+            }
+            yield return Game.currentGameState.playerProfileDB.player.gameplay.rank;
+        }
+
+        /// <summary>
+        /// The managed player's last match in the tournament (the latest turn holding one); null
+        /// without a tournament or a match.
+        /// </summary>
+        public static DataModel.TournamentMatch GetLastMatch(DataModel.Tournament tournament)
+        {
+            if (!tournament)
+            {
+                return null;
+            }
+            for (int i = tournament.turns.Count - 1; i >= 0; i--)
+            {
+                foreach (DataModel.TournamentMatch match in tournament.turns[i].matches)
+                {
+                    foreach (DataModel.TournamentMatch.Participant participant in match.participants)
+                    {
+                        if (participant.profileId != null && participant.profileId.type == DataModel.ProfileType.Player)
+                        {
+                            return match;
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// A speed in km/h as the player wants it shown: in miles per hour (rounded) when the
+        /// settings ask for MPH.
+        /// </summary>
+        public static int ConvertSpeedInMphByUserLanguage(int speedKmh)
+        {
+            PlayerPreferences.SetPlayerSettingsIfNull();
+            return Game.currentGameState.settings.playerWantMPH ? Mathf.RoundToInt(speedKmh * 0.621371f) : speedKmh;
+        }
+
+        /// <summary>
+        /// The unit of the speeds shown: "MPH" or "KMH".
+        /// </summary>
+        public static string GetMeasurementOfSpeed()
+        {
+            PlayerPreferences.SetPlayerSettingsIfNull();
+            return Game.currentGameState.settings.playerWantMPH ? "MPH" : "KMH";
         }
     }
 }

@@ -45,6 +45,17 @@ namespace LorriTra.DataModel
             return null;
         }
 
+        /// <summary>
+        /// The player's profile or the NPC's whose id string is that one (whatever its type); null
+        /// when none has it.
+        /// </summary>
+        public PlayerProfile GetPlayerProfile(string id)
+        {
+            if (player != null && player.id != null && player.id.id == id)
+                return player;
+            return npcs.Find(npc => npc.id != null && npc.id.id == id);
+        }
+
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
             => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
         public static implicit operator bool(PlayerProfileDB exists) { return exists != null; }

@@ -116,7 +116,7 @@ namespace LorriTra.DataModel {
 
   [global::ProtoBuf.ProtoContractAttribute(Name=@"ChestClass")]
   [global::System.Serializable]
-  public class ChestClass : global::ProtoBuf.IExtensible {
+  public partial class ChestClass : global::ProtoBuf.IExtensible {
     public ChestClass() { }
 
     public static implicit operator bool(ChestClass exists) {

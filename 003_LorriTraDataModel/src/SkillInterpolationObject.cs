@@ -52,5 +52,20 @@ namespace LorriTra.DataModel
             }
             return m_Definitions[m_Definitions.Length - 1].value;
         }
+
+        /// <summary>
+        /// The skills of a computer player of that rank: every skill at the interpolated value
+        /// (rounded). The three flags change nothing here: the table holds one value a rank.
+        /// </summary>
+        public Skills CreateSkillFor(int rank, bool forMatch, bool withVariation, bool isSpecialNPC)
+        {
+            Skills skills = new Skills();
+            int value = Mathf.RoundToInt(GetSkillValue(rank));
+            foreach (SkillType skillType in Enum.GetValues(typeof(SkillType)))
+            {
+                skills.values.Add(new InitialPlayerParameters.SkillValue() { skillType = skillType, value = value });
+            }
+            return skills;
+        }
     }
 }
