@@ -205,7 +205,6 @@ namespace LorriTra.Tests
             Assert.Equal("A. Moss (40)", Get<Text[]>(next.GetComponent<TournamentMatchItem>(), "m_Names")[0].text);
             Animator prompt = bracket.transform.Find("Prompt").GetComponent<Animator>();
             Assert.True(prompt.IsTriggerSet("PlayButton") && prompt.IsTriggerSet("EnergyTop"));
-            Assert.NotNull(Column(bracket, "Trophy").Find("Trophy"));
             Assert.True(Column(bracket, "Trophy").Find("Trophy").GetComponent<Animator>().IsTriggerSet("TrophyHide"));
 
             // The player wins: victory animation, dismissed; the twister message; then the user's turn.

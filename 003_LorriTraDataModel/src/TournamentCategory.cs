@@ -33,7 +33,8 @@ namespace LorriTra.DataModel
 
         /// <summary>
         /// Points for the rounds reached: entry n-1 for a player whose last round was n; the entry
-        /// after the last round is the winner's.
+        /// after the last round is the winner's. In a tournament with a group stage every group
+        /// match counts as a round.
         /// </summary>
         public List<int> roundPoints = new List<int>();
 
