@@ -19,15 +19,22 @@ namespace LorriTra
         }
 
         /// <summary>
-        /// The chest that a chest id gives to players ranked rank or better (a smaller number).
+        /// A rank-specific chest: below or at maxRank (from the best rank, 1) the base chest is
+        /// replaced by chestId.
         /// </summary>
         [Serializable]
-        public class RankedChest
+        public class ChestAfterRank
         {
             public string baseChestId;
-            public int rank;
-            public string chestClassId;
+            public int maxRank;
+            public string chestId;
         }
+
+        [SerializeField]
+        private DataModel.ChestClass[] m_ChestClasses = new DataModel.ChestClass[] { };
+
+        [SerializeField]
+        private ChestAfterRank[] m_ChestsAfterRank = new ChestAfterRank[] { };
 
         [SerializeField]
         private ExperienceLevel[] m_ExperienceLevels = new ExperienceLevel[] { };
@@ -42,20 +49,6 @@ namespace LorriTra
             get
             {
                 return m_ExperienceLevels;
-            }
-        }
-
-        [SerializeField]
-        private DataModel.ChestClass[] m_ChestClasses = new DataModel.ChestClass[] { };
-
-        [SerializeField]
-        private RankedChest[] m_RankedChests = new RankedChest[] { };
-
-        public DataModel.ChestClass[] chestClasses
-        {
-            get
-            {
-                return m_ChestClasses;
             }
         }
 
@@ -101,20 +94,31 @@ namespace LorriTra
         }
 
         /// <summary>
-        /// The chest a chest id gives at a rank: of its ranked chests, the one of the best rank the
-        /// player still reaches; the id itself when it has none the player reaches.
+        /// The configured chests.
         /// </summary>
-        public string GetChestIDAfterRank(string chestId, int rank)
+        public DataModel.ChestClass[] chestClasses
         {
-            RankedChest found = null;
-            foreach (RankedChest rankedChest in m_RankedChests)
+            get
             {
-                if (rankedChest.baseChestId == chestId && rank <= rankedChest.rank && (found == null || rankedChest.rank < found.rank))
+                return m_ChestClasses;
+            }
+        }
+
+        /// <summary>
+        /// The chest that replaces the base chest at that rank: the row of that base chest with the
+        /// smallest maxRank not below the rank; the base chest itself when none fits.
+        /// </summary>
+        public string GetChestIDAfterRank(string baseChestId, int rank)
+        {
+            ChestAfterRank best = null;
+            foreach (ChestAfterRank row in m_ChestsAfterRank)
+            {
+                if (row.baseChestId == baseChestId && rank <= row.maxRank && (best == null || row.maxRank < best.maxRank))
                 {
-                    found = rankedChest;
+                    best = row;
                 }
             }
-            return found != null ? found.chestClassId : chestId;
+            return best != null ? best.chestId : baseChestId;
         }
     }
 }
