@@ -27,6 +27,7 @@ namespace LorriTra.Tests
             AdinCubeStandIn.Reset();
             GooglePlayGames.PlayGames.Reset();
             LocalNotification.Reset();
+            Helpshift.HelpshiftSdk.Reset();
             Game.currentGameState = null;
             return dataPath;
         }

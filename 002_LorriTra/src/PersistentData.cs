@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -21,6 +22,16 @@ namespace LorriTra
             public int RewardVictorySC;
             public int RewardDefeatSC;
             public int RewardXP;
+        }
+
+        /// <summary>
+        /// What the tennis club shows a friend doing.
+        /// </summary>
+        public enum TennisClubAction
+        {
+            GetGift,
+            Encourage,
+            LeaveMessage
         }
 
         private static PersistentData m_Instance = null;
@@ -81,6 +92,86 @@ namespace LorriTra
         public string StorePurchaseRestorationPlatform = "GooglePlay";
 
         /// <summary>
+        /// The server's time at the last answer to a time request (UTC); MinValue until one came.
+        /// </summary>
+        public DateTime LastServerTime = DateTime.MinValue;
+
+        /// <summary>
+        /// A device that uses the test servers.
+        /// </summary>
+        public bool m_IsTestDevice = false;
+
+        /// <summary>
+        /// The cloud save is looked for after the next account creation or update on the server.
+        /// </summary>
+        public bool MustCheckFacebookCloud = false;
+
+        /// <summary>
+        /// When the tennis club's friends data was last asked for (UTC).
+        /// </summary>
+        public DateTime LastRefreshClubDate = DateTime.MinValue;
+
+        /// <summary>
+        /// The club actions done with each friend this session, by Facebook id.
+        /// </summary>
+        public Dictionary<string, List<TennisClubAction>> TennisClubFriendActions = new Dictionary<string, List<TennisClubAction>>();
+
+        /// <summary>
+        /// The code rewards still to show, in order (the reward popup takes them from the front).
+        /// </summary>
+        public List<Dictionary<string, string>> codeContentData;
+
+        /// <summary>
+        /// The backup-restored notice is to be shown / is showing.
+        /// </summary>
+        public bool BackupPopupToShow = false;
+
+        public bool BackupPopupShown = false;
+
+        public DorrobexCloudPopupState CloudPopUpCurrentState = DorrobexCloudPopupState.None;
+
+        public bool InternetAvailability = true;
+
+        /// <summary>
+        /// Reads InternetAvailability from the device's network reachability.
+        /// </summary>
+        public void UpdateInternetAvaibility()
+        {
+            InternetAvailability = Application.internetReachability != NetworkReachability.NotReachable;
+        }
+
+        public bool PlayerHasSentSaveThisSession = false;
+
+        /// <summary>
+        /// The device's advertising id changed since the last session.
+        /// </summary>
+        public bool m_AdvertisingIdModified = false;
+
+        /// <summary>
+        /// Set by the tournament bracket once its end animations are over: the twister message
+        /// (the week's news) may show.
+        /// </summary>
+        public bool TournamentBracketMustDisplayTwisterMessage = false;
+
+        /// <summary>
+        /// True while the twister message shows; the bracket waits for it to close.
+        /// </summary>
+        public bool TwisterMessageIsDisplaying = false;
+
+        /// <summary>
+        /// When set, the bracket starts the player's next match as soon as it is shown.
+        /// </summary>
+        public bool AutoLaunchMatch = false;
+
+        /// <summary>
+        /// The week the calendar's details page shows, set by the calendar before it opens the
+        /// page.
+        /// </summary>
+        public int CalendarDetailsSeason = 1;
+
+        public int CalendarDetailsWeek = 1;
+
+        /// <summary>
         /// The first instance is the one; a later one destroys itself.
         /// </summary>
         private void Awake()
@@ -111,6 +202,27 @@ namespace LorriTra
                 return null;
             }
             return GrindingPartners[GrindingPlayerIndex];
+        }
+
+        /// <summary>
+        /// Takes the time a time request answered (Unix seconds, as text); an answer that is not a
+        /// number leaves the last time as it was.
+        /// </summary>
+        public void UpdateLastServerTime(string content)
+        {
+            long seconds;
+            if (long.TryParse(content, out seconds))
+            {
+                LastServerTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(seconds);
+            }
+        }
+
+        public void CreateTennisClubFriendDataStructureIfNecessary(string facebookId)
+        {
+            if (!TennisClubFriendActions.ContainsKey(facebookId))
+            {
+                TennisClubFriendActions.Add(facebookId, new List<TennisClubAction>());
+            }
         }
     }
 }
