@@ -200,5 +200,23 @@ namespace LorriTra.Tests
             PlayGames.isAuthenticated = true;
             Assert.False(PlayGames.HasSavedGame("LorriTraSave"));
         }
+            // ---- Support e-mail --------------------------------------------------------------------------------------
+
+        [Fact]
+        public void SupportEmailIsComposedWithTheAppVersionAndThePlayer()
+        {
+            Boot();
+            CustomSupportEmailButton email = TestEngine.Build<CustomSupportEmailButton>(b =>
+            {
+                TestEngine.Set(b, "m_Tos", new[] { "ID_SUPPORT_EMAIL_TO", "lead@lorritra.invalid" });
+                TestEngine.Set(b, "m_Subject", "ID_SUPPORT_EMAIL_SUBJECT");
+                TestEngine.Set(b, "m_Body", "ID_SUPPORT_EMAIL_BODY");
+            });
+            EngineHost.version = "2.3.1";
+            email.OnClick();
+            string body = "Tell us what happened:\n\n\n---\nVersion 2.3.1, " + SystemInfo.deviceModel + " (" + SystemInfo.operatingSystem + ")\nDevice stand-in-device\nPlayer Player One";
+            Assert.Equal("mailto:support@lorritra.invalid,lead@lorritra.invalid?subject=" + System.Uri.EscapeDataString("LorriTra support (v2.3.1)")
+                + "&body=" + System.Uri.EscapeDataString(body), EngineHost.openedUrls.Last());
+        }
     }
 }
