@@ -49,6 +49,7 @@ namespace LorriTra.Host
             DateTime serverTime = PersistentData.Instance.LastServerTime;
             output.WriteLine("Server time: " + (serverTime == DateTime.MinValue ? "not received" : serverTime.ToString("yyyy-MM-dd HH:mm:ss") + " UTC"));
             output.WriteLine("Boot point: " + SendSaveToDorrobex.Instance.GetPlayerPrefAsPointAttained());
+            output.WriteLine("Notification session: " + (LocalNotificationsCallbacks.currentSessionId ?? "none"));
             foreach (string line in EngineHost.logs)
                 output.WriteLine(line);
         }

@@ -218,5 +218,20 @@ namespace LorriTra.Tests
             Assert.Equal("mailto:support@lorritra.invalid,lead@lorritra.invalid?subject=" + System.Uri.EscapeDataString("LorriTra support (v2.3.1)")
                 + "&body=" + System.Uri.EscapeDataString(body), EngineHost.openedUrls.Last());
         }
+            // ---- Start ------------------------------------------------------------------------------------------------
+
+        [Fact]
+        public void HostBootsEveryBootComponentAndPrintsItsSummary()
+        {
+            GameObject root = Boot(() => LocalNotification.sessionId = "session-7");
+            Assert.All(root.GetComponents<MonoBehaviour>(), component => Assert.True(component.isActiveAndEnabled));
+            Assert.NotNull(root.GetComponent<LocalNotificationsCallbacks>());
+            Assert.Same(root.GetComponent<LiveOpsIngameEventsManager>(), LiveOpsIngameEventsManager.Instance);
+            Assert.Same(root.GetComponent<GoogleCloudManager>(), GoogleCloudManager.Instance);
+            var output = new StringWriter();
+            Program.Print(output);
+            Assert.Contains("Player: Player One", output.ToString());
+            Assert.Contains("Notification session: session-7", output.ToString());
+        }
     }
 }
