@@ -20,5 +20,19 @@ namespace LorriTra
                 return Load(ref m_InitialPlayerParameters, "InitialPlayerParameters");
             }
         }
+
+        private static BankPurchasesObject m_BankPurchasesObject;
+        public static DataModel.BankPurchasesDefinition[] bankPurchases {
+            get {
+                return Load(ref m_BankPurchasesObject, "BankPurchases").definitions;
+            }
+        }
+
+        private static SpecialOfferLayoutObject m_SpecialOfferLayoutObject;
+        public static SpecialOfferLayoutObject specialOfferLayoutObject {
+            get {
+                return Load(ref m_SpecialOfferLayoutObject, "SpecialOfferLayouts");
+            }
+        }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using ProtoBuf;
 
 namespace LorriTra.DataModel
@@ -10,7 +12,7 @@ namespace LorriTra.DataModel
     public class AppStatistics : IExtensible
     {
         /// <summary>
-        /// First-time user experience steps.
+        /// One first-time user experience step: whether the player went through it or skipped it.
         /// </summary>
         [Serializable, ProtoContract(Name = @"FTUE")]
         public class FTUE : IExtensible
@@ -21,14 +23,52 @@ namespace LorriTra.DataModel
                 FullTimeForecast_1_WithPetit = 1,
             }
 
+            [UnityEngine.SerializeField] private FTUEType _type = FTUEType.FullTimeForecast_1;
+
+            [UnityEngine.SerializeField] private bool _performed = default(bool);
+
+            [UnityEngine.SerializeField] private bool _skipped = default(bool);
+
             private IExtension extensionObject;
+
+            [ProtoMember(1, IsRequired = false, Name = @"type", DataFormat = DataFormat.TwosComplement), DefaultValue(FTUEType.FullTimeForecast_1)]
+            public FTUEType type
+            {
+                get { return _type; }
+                set { _type = value; }
+            }
+
+            [ProtoMember(2, IsRequired = false, Name = @"performed", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+            public bool performed
+            {
+                get { return _performed; }
+                set { _performed = value; }
+            }
+
+            [ProtoMember(3, IsRequired = false, Name = @"skipped", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+            public bool skipped
+            {
+                get { return _skipped; }
+                set { _skipped = value; }
+            }
 
             IExtension IExtensible.GetExtensionObject(bool createIfMissing)
                 => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
             public static implicit operator bool(FTUE exists) { return exists != null; }
         }
 
+        [UnityEngine.SerializeField] private List<FTUE> _ftues = new List<FTUE>();
+
         private IExtension extensionObject;
+
+        /// <summary>
+        /// The steps met so far, one entry a type.
+        /// </summary>
+        [ProtoMember(1, Name = @"ftues", DataFormat = DataFormat.Default)]
+        public List<FTUE> ftues
+        {
+            get { return _ftues; }
+        }
 
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
             => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);

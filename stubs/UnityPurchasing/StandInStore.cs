@@ -46,6 +46,9 @@ namespace UnityEngine.Purchasing
             prices["com.dorrobex.topseedtennis.pack_sc_2"] = 4.99m;
             prices["com.dorrobex.topseedtennis.unlimited_energy"] = 7.99m;
             prices["com.dorrobex.topseedtennis.additional_staff"] = 3.49m;
+            prices["com.dorrobex.topseedtennis.pack_chest_1"] = 2.99m;
+            prices["com.dorrobex.topseedtennis.energy_drink_1"] = 0.99m;
+            prices["com.dorrobex.topseedtennis.starter_pack"] = 2.99m;
         }
 
         /// <summary>Test side: the next purchase of storeId is paid and carries this receipt payload.</summary>
