@@ -185,37 +185,6 @@ namespace LorriTra
             Send("fb_purchase", "product_id", productId, "store_price", storePrice);
         }
 
-        /// <summary>
-        /// The end of a purchase, paid or not (errorType "None" when paid), with the player's state
-        /// and the product's.
-        /// </summary>
-        public static void storePurchaseFinished(string source, string screen, string errorType, float duration, string result, string productId, string productName,
-                                                 int contentCount, float storePrice, int inGameLevel, int inGameRank, float tennisLevel, int cardCount, int softCurrency,
-                                                 int hardCurrency, int season, int week, int totalPlayedHours, int totalCalendarDays, string currency, float price,
-                                                 string tierAndroid, string tierIOS, int totalPlayedSeconds, string segmentId, string segmentTags,
-                                                 string promotionProductId, int discount)
-        {
-            Send("store_purchase_finished", "source", source, "screen", screen, "error_type", errorType, "duration", duration, "result", result,
-                 "product_id", productId, "product_name", productName, "content_count", contentCount, "store_price", storePrice,
-                 "in_game_level", inGameLevel, "in_game_rank", inGameRank, "tennis_level", tennisLevel, "card_count", cardCount,
-                 "soft_currency", softCurrency, "hard_currency", hardCurrency, "season", season, "week", week,
-                 "total_played_hours", totalPlayedHours, "total_calendar_days", totalCalendarDays, "currency", currency, "price", price,
-                 "tier_android", tierAndroid, "tier_ios", tierIOS, "total_played_seconds", totalPlayedSeconds, "segment_id", segmentId,
-                 "segment_tags", segmentTags, "promotion_product_id", promotionProductId, "discount", discount);
-        }
-
-        /// <summary>
-        /// A paid purchase, for the attribution service.
-        /// </summary>
-        public static void afPurchase(string currency, float price, int contentCount, string productId, float storePrice, int totalPlayedHours, int totalCalendarDays,
-                                      string tierAndroid, string tierIOS, int totalPlayedSeconds, string segmentId, string segmentTags, float amountPaidInApp, string transactionId)
-        {
-            Send("af_purchase", "currency", currency, "price", price, "content_count", contentCount, "product_id", productId, "store_price", storePrice,
-                 "total_played_hours", totalPlayedHours, "total_calendar_days", totalCalendarDays, "tier_android", tierAndroid, "tier_ios", tierIOS,
-                 "total_played_seconds", totalPlayedSeconds, "segment_id", segmentId, "segment_tags", segmentTags,
-                 "amount_paid_in_app", amountPaidInApp, "transaction_id", transactionId);
-        }
-
         public static void IapFirstFeedbackFromStore(string result, string productId, string productName, int contentCount, float price, string currency, string transactionId)
         {
             Send("iap_first_feedback_from_store", "result", result, "product_id", productId, "product_name", productName,
