@@ -105,5 +105,18 @@ namespace LorriTra.Tests
             state.segmentationData.serverDiscountsHC.Add(now);
             Assert.Same(now, DiscountBankManager.Instance.GetCurrentAppliableDiscountDefinition(false));
         }
+
+        [Fact]
+        public void AChestFamilyGivesTheChestOfThePlayersRank()
+        {
+            TestEngine.Reset();
+            EconomicsConfigurationObject economics = GameConfiguration.economicsConfigurationObject;
+            Assert.Equal("CHEST_GOLD_1", economics.GetChestIDAfterRank("CHEST_DAILY", 10));
+            Assert.Equal("CHEST_SILVER_1", economics.GetChestIDAfterRank("CHEST_DAILY", 11));
+            Assert.Equal("CHEST_BRONZE_1", economics.GetChestIDAfterRank("CHEST_DAILY", 500000));
+            Assert.Equal("CHEST_BRONZE_1", economics.GetChestIDAfterRank("CHEST_DAILY", 0));
+            Assert.Equal("CHEST_PREMIUM_1", economics.GetChestIDAfterRank("CHEST_PREMIUM_1", 3));
+            Assert.Contains(economics.chestClasses, chest => chest.chestClassId == "CHEST_PREMIUM_1");
+        }
     }
 }

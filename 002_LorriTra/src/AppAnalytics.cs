@@ -197,6 +197,15 @@ namespace LorriTra
                  "content_count", contentCount, "price", price, "currency", currency, "transaction_id", transactionId);
         }
 
+        /// <summary>
+        /// The managed player's tennis level, as sent with purchases; 0 without a game.
+        /// </summary>
+        public static float GetTennisLevelAnalytics()
+        {
+            DataModelView.PlayerProfile player = PlayerHelpers.GetManagedPlayerProfile();
+            return player != null ? PlayerHelpers.GetPlayersTennisLevel(player._source) : 0f;
+        }
+
         public static void storePurchaseFinished(string brandSegment, string screen, string errorType, float durationSeconds, string result,
             string productId, string productName, int contentCount, float storePrice, int level, int rank, float tennisLevel,
             int cardCount, int softCurrency, int hardCurrency, int season, int week, int hoursPlayed, int calendarDaysPlayed,

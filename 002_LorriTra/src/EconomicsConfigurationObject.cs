@@ -18,8 +18,26 @@ namespace LorriTra
             public int hardCurrencyReward;
         }
 
+        /// <summary>
+        /// One step of a chest family: players ranked rankMax or better (a lower number) get that
+        /// chest class.
+        /// </summary>
+        [Serializable]
+        public class ChestByRank
+        {
+            public string chestFamilyId;
+            public int rankMax;
+            public string chestClassId;
+        }
+
         [SerializeField]
         private ExperienceLevel[] m_ExperienceLevels = new ExperienceLevel[] { };
+
+        [SerializeField]
+        private DataModel.ChestClass[] m_ChestClasses = new DataModel.ChestClass[] { };
+
+        [SerializeField]
+        private ChestByRank[] m_ChestsByRank = new ChestByRank[] { };
 
         /// <summary>
         /// Hard currency for one hour of hiring or training time skipped.
@@ -32,6 +50,45 @@ namespace LorriTra
             {
                 return m_ExperienceLevels;
             }
+        }
+
+        public DataModel.ChestClass[] chestClasses
+        {
+            get
+            {
+                return m_ChestClasses;
+            }
+        }
+
+        /// <summary>
+        /// The chest class a chest id gives at that rank: for a chest family, the class of its
+        /// step with the smallest rankMax the rank reaches (the last step past them all, and for an
+        /// unranked player, rank 0); any other id is a chest class id already and is given back.
+        /// </summary>
+        public string GetChestIDAfterRank(string itemId, int rank)
+        {
+            ChestByRank chosen = null;
+            ChestByRank last = null;
+            foreach (ChestByRank row in m_ChestsByRank)
+            {
+                if (row.chestFamilyId != itemId)
+                {
+                    continue;
+                }
+                if (last == null || row.rankMax > last.rankMax)
+                {
+                    last = row;
+                }
+                if (rank > 0 && rank <= row.rankMax && (chosen == null || row.rankMax < chosen.rankMax))
+                {
+                    chosen = row;
+                }
+            }
+            if (chosen == null)
+            {
+                chosen = last;
+            }
+            return chosen != null ? chosen.chestClassId : itemId;
         }
 
         /// <summary>

@@ -14,6 +14,11 @@ namespace LorriTra
     {
         public static DataModel.GameState currentGameState { get; set; }
 
+        /// <summary>
+        /// The running game's log, kept beside the state in a backup.
+        /// </summary>
+        public static DataModel.GameStateLogs.Log gameLogs { get; set; }
+
         private static DataModelView.GameStateView m_GameState;
 
         /// <summary>

@@ -50,6 +50,17 @@ namespace LorriTra
         public bool worldMapNeedToBeReloaded = false;
 
         /// <summary>
+        /// Debug builds: every purchase is treated as refused by the receipt check.
+        /// </summary>
+        public bool m_ForceInvalidIAP = false;
+
+        /// <summary>
+        /// PlayerPrefs key of the products bought (or restored) while the first-time steps were not
+        /// done, kept outside the save.
+        /// </summary>
+        public string KeyPlayerPrefExternalPurchaseRestoredFTUE = "EXTERNAL_PURCHASE_RESTORED_FTUE";
+
+        /// <summary>
         /// The first instance is the one; a later one destroys itself.
         /// </summary>
         private void Awake()

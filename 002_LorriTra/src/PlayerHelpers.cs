@@ -1,3 +1,5 @@
+using System;
+
 namespace LorriTra
 {
     /// <summary>
@@ -93,6 +95,52 @@ namespace LorriTra
         public static string GetCountryNameLocalized(string countryCode)
         {
             return I18N.GetFormat("ID_COUNTRY_" + countryCode);
+        }
+
+        /// <summary>
+        /// Whether the managed game went through that first-time step; a skipped step counts when
+        /// countSkipped is set.
+        /// </summary>
+        public static bool WasFtuePerformed(DataModel.AppStatistics.FTUE.FTUEType type, bool countSkipped)
+        {
+            if (Game.currentGameState == null || Game.currentGameState.appStatistics == null)
+            {
+                return false;
+            }
+            DataModel.AppStatistics.FTUE step = Game.currentGameState.appStatistics.ftues.Find(ftue => ftue.type == type);
+            return step != null && (step.performed || (countSkipped && step.skipped));
+        }
+
+        /// <summary>
+        /// Time played over all sessions (AppStatistics), in seconds.
+        /// </summary>
+        public static int GetTotalTimePlayedInSeconds()
+        {
+            if (Game.currentGameState == null || Game.currentGameState.appStatistics == null)
+            {
+                return 0;
+            }
+            return (int)Game.currentGameState.appStatistics.totalTimePlayedInSeconds;
+        }
+
+        /// <summary>
+        /// Time played over all sessions, in whole hours.
+        /// </summary>
+        public static int GetTotalTimePlayedInHours()
+        {
+            return GetTotalTimePlayedInSeconds() / 3600;
+        }
+
+        /// <summary>
+        /// Whole days since the game was first launched (AppStatistics); 0 when unknown.
+        /// </summary>
+        public static int GetCalendarTimePlayedInDays()
+        {
+            if (Game.currentGameState == null || Game.currentGameState.appStatistics == null || Game.currentGameState.appStatistics.firstLaunchDate <= 0)
+            {
+                return 0;
+            }
+            return Math.Max(0, (int)(DateTime.UtcNow - DateTime.FromOADate(Game.currentGameState.appStatistics.firstLaunchDate)).TotalDays);
         }
     }
 }

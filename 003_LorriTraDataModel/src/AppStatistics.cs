@@ -59,6 +59,10 @@ namespace LorriTra.DataModel
 
         [UnityEngine.SerializeField] private List<FTUE> _ftues = new List<FTUE>();
 
+        [UnityEngine.SerializeField] private long _totalTimePlayedInSeconds = default(long);
+
+        [UnityEngine.SerializeField] private double _firstLaunchDate = default(double);
+
         private IExtension extensionObject;
 
         /// <summary>
@@ -68,6 +72,26 @@ namespace LorriTra.DataModel
         public List<FTUE> ftues
         {
             get { return _ftues; }
+        }
+
+        /// <summary>
+        /// Time played over all sessions, in seconds.
+        /// </summary>
+        [ProtoMember(2, IsRequired = false, Name = @"totalTimePlayedInSeconds", DataFormat = DataFormat.TwosComplement), DefaultValue(default(long))]
+        public long totalTimePlayedInSeconds
+        {
+            get { return _totalTimePlayedInSeconds; }
+            set { _totalTimePlayedInSeconds = value; }
+        }
+
+        /// <summary>
+        /// When the game was first launched, a UTC OLE date; 0 when unknown.
+        /// </summary>
+        [ProtoMember(3, IsRequired = false, Name = @"firstLaunchDate", DataFormat = DataFormat.TwosComplement), DefaultValue(default(double))]
+        public double firstLaunchDate
+        {
+            get { return _firstLaunchDate; }
+            set { _firstLaunchDate = value; }
         }
 
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
