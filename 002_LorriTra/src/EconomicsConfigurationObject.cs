@@ -19,25 +19,25 @@ namespace LorriTra
         }
 
         /// <summary>
-        /// One step of a chest family: players ranked rankMax or better (a lower number) get that
-        /// chest class.
+        /// A rank-specific chest: below or at maxRank (from the best rank, 1) the base chest is
+        /// replaced by chestId.
         /// </summary>
         [Serializable]
-        public class ChestByRank
+        public class ChestAfterRank
         {
-            public string chestFamilyId;
-            public int rankMax;
-            public string chestClassId;
+            public string baseChestId;
+            public int maxRank;
+            public string chestId;
         }
-
-        [SerializeField]
-        private ExperienceLevel[] m_ExperienceLevels = new ExperienceLevel[] { };
 
         [SerializeField]
         private DataModel.ChestClass[] m_ChestClasses = new DataModel.ChestClass[] { };
 
         [SerializeField]
-        private ChestByRank[] m_ChestsByRank = new ChestByRank[] { };
+        private ChestAfterRank[] m_ChestsAfterRank = new ChestAfterRank[] { };
+
+        [SerializeField]
+        private ExperienceLevel[] m_ExperienceLevels = new ExperienceLevel[] { };
 
         /// <summary>
         /// Hard currency for one hour of hiring or training time skipped.
@@ -50,45 +50,6 @@ namespace LorriTra
             {
                 return m_ExperienceLevels;
             }
-        }
-
-        public DataModel.ChestClass[] chestClasses
-        {
-            get
-            {
-                return m_ChestClasses;
-            }
-        }
-
-        /// <summary>
-        /// The chest class a chest id gives at that rank: for a chest family, the class of its
-        /// step with the smallest rankMax the rank reaches (the last step past them all, and for an
-        /// unranked player, rank 0); any other id is a chest class id already and is given back.
-        /// </summary>
-        public string GetChestIDAfterRank(string itemId, int rank)
-        {
-            ChestByRank chosen = null;
-            ChestByRank last = null;
-            foreach (ChestByRank row in m_ChestsByRank)
-            {
-                if (row.chestFamilyId != itemId)
-                {
-                    continue;
-                }
-                if (last == null || row.rankMax > last.rankMax)
-                {
-                    last = row;
-                }
-                if (rank > 0 && rank <= row.rankMax && (chosen == null || row.rankMax < chosen.rankMax))
-                {
-                    chosen = row;
-                }
-            }
-            if (chosen == null)
-            {
-                chosen = last;
-            }
-            return chosen != null ? chosen.chestClassId : itemId;
         }
 
         /// <summary>
@@ -130,6 +91,34 @@ namespace LorriTra
                 return 0;
             }
             return (int)Math.Ceiling(remainingSeconds / 3600.0 * speedUpHardCurrencyPerHour);
+        }
+
+        /// <summary>
+        /// The configured chests.
+        /// </summary>
+        public DataModel.ChestClass[] chestClasses
+        {
+            get
+            {
+                return m_ChestClasses;
+            }
+        }
+
+        /// <summary>
+        /// The chest that replaces the base chest at that rank: the row of that base chest with the
+        /// smallest maxRank not below the rank; the base chest itself when none fits.
+        /// </summary>
+        public string GetChestIDAfterRank(string baseChestId, int rank)
+        {
+            ChestAfterRank best = null;
+            foreach (ChestAfterRank row in m_ChestsAfterRank)
+            {
+                if (row.baseChestId == baseChestId && rank <= row.maxRank && (best == null || row.maxRank < best.maxRank))
+                {
+                    best = row;
+                }
+            }
+            return best != null ? best.chestId : baseChestId;
         }
     }
 }
