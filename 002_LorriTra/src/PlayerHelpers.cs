@@ -99,6 +99,29 @@ namespace LorriTra
         }
 
         /// <summary>
+        /// The managed player's tennis level.
+        /// </summary>
+        public static float GetTennisLevel()
+        {
+            return GetPlayersTennisLevel(GetManagedPlayerProfile()._source);
+        }
+
+        /// <summary>
+        /// The value of a social setting; 0 when the configuration has none.
+        /// </summary>
+        public static float GetSocialConfigurationValueById(SocialconfigurationID id)
+        {
+            foreach (SocialConfigurationObject.SocialConfiguration configuration in GameConfiguration.socialConfigurationObject.definitions)
+            {
+                if (configuration.id == id)
+                {
+                    return configuration.value;
+                }
+            }
+            return 0f;
+        }
+
+        /// <summary>
         /// The player's calendar save of the tournament played that week of that season; null when
         /// there is none.
         /// </summary>
