@@ -52,6 +52,29 @@ namespace LorriTra.Host
                 Wire(localization, "m_LocalizationFrench", Resources.Load<I18NDictionaryObject>("I18N/System.fr_FR.i18n"));
 
                 root.AddComponent<BootGame>();
+
+                // The bank: the store (InAppManager) set up by BankManager once the game is loaded,
+                // with the popups the scene holds (bank messages, IAP error, chest opening).
+                BankPopup bankPopup = new GameObject("BankPopup", typeof(RectTransform)).AddComponent<BankPopup>();
+                bankPopup.transform.SetParent(root.transform, false);
+                foreach (string text in new[] { "m_InfoText", "m_InfoLowerText" })
+                {
+                    Text popupText = new GameObject(text, typeof(RectTransform)).AddComponent<Text>();
+                    popupText.transform.SetParent(bankPopup.transform, false);
+                    Wire(bankPopup, text, popupText);
+                }
+                bankPopup.gameObject.SetActive(false);
+                BaseAnimatorAppFlowView bankIAPErrorPopup = new GameObject("BankIAPErrorPopup", typeof(RectTransform)).AddComponent<BaseAnimatorAppFlowView>();
+                bankIAPErrorPopup.transform.SetParent(root.transform, false);
+                bankIAPErrorPopup.gameObject.SetActive(false);
+                GameObject chestOpeningPopup = new GameObject("ChestOpeningPopup", typeof(RectTransform));
+                chestOpeningPopup.transform.SetParent(root.transform, false);
+                chestOpeningPopup.SetActive(false);
+                BankManager bank = root.AddComponent<BankManager>();
+                Wire(bank, "m_InAppManager", root.AddComponent<InAppManager>());
+                Wire(bank, "m_BankPopup", bankPopup);
+                Wire(bank, "m_BankIAPErrorPopup", bankIAPErrorPopup);
+                Wire(bank, "m_ChestOpeningPopup", chestOpeningPopup);
             });
             return root;
         }
@@ -66,6 +89,9 @@ namespace LorriTra.Host
             EngineHost.RunUntil(() => BootGame.isDone);
             if (BootGame.isDone)
                 SendSaveToDorrobex.Instance.SetPlayerPrefAsPointAttained(SendSaveToDorrobex.BootPointAchieved.FirstFlowInitialisationFinished);
+            // The store is set up once the game is loaded; it retries every 5 s when it fails.
+            if (BootGame.isDone)
+                EngineHost.RunUntil(() => BankManager.Instance.InAppManager.IsInitialized(), 300);
             return BootGame.isDone;
         }
 

@@ -49,6 +49,9 @@ namespace LorriTra.Host
             DateTime serverTime = PersistentData.Instance.LastServerTime;
             output.WriteLine("Server time: " + (serverTime == DateTime.MinValue ? "not received" : serverTime.ToString("yyyy-MM-dd HH:mm:ss") + " UTC"));
             output.WriteLine("Boot point: " + SendSaveToDorrobex.Instance.GetPlayerPrefAsPointAttained());
+            BankManager bank = BankManager.Instance;
+            output.WriteLine("Store: " + (bank.InAppManager.IsInitialized() ? "initialised" : "not initialised")
+                + ", PACK_HC_1 at " + bank.GetPurchasePrice(BankManager.GetStoreId(bank.GetBankPurchaseDefinition("PACK_HC_1"))));
             foreach (string line in EngineHost.logs)
                 output.WriteLine(line);
         }

@@ -24,6 +24,8 @@ namespace LorriTra
         [SerializeField] private Animator m_Animator;
         [SerializeField] private string m_ShowTrigger = "Show";
 
+        public InAppManager m_InAppManager;
+
         private bool m_Interactable;
         private string m_ProductId = string.Empty;
 
@@ -83,11 +85,15 @@ namespace LorriTra
         }
 
         /// <summary>
-        /// Waits the frame that puts the popup on screen.
+        /// Waits the frame that puts the popup on screen, then lets the waiting purchase go on.
         /// </summary>
         private IEnumerator OnWaitDisplayed()
         {
             yield return null;
+            if (m_InAppManager != null)
+            {
+                m_InAppManager.BuyProductAfterWaitDisplayed();
+            }
         }
     }
 }

@@ -1,5 +1,6 @@
 using LorriTra.DataModel;
 using LorriTra.DataModelView;
+using PlayerProfile = LorriTra.DataModelView.PlayerProfile;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -961,7 +962,7 @@ namespace LorriTra
             BankPurchasesDefinition theBankPackDefinition = null;
             if (product != null && product.definition != null)
             {
-                theBankPackDefinition = BankManager.Instance.GetBankPurchaseDefinition(product.definition.id);
+                theBankPackDefinition = BankManager.Instance.GetBankPurchaseDefinition(product.definition.id.Remove(0, "com.dorrobex.topseedtennis.".Length).ToUpper());
             }
 
             // Only the most recently queued pack is cleared, which assumes the failure belongs to
