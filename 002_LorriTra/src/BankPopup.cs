@@ -27,7 +27,6 @@ namespace LorriTra
         public InAppManager m_InAppManager;
 
         private bool m_Interactable;
-        private string m_ProductId = string.Empty;
 
         /// <summary>
         /// Shows the popup; the icon state is set as an Animator trigger of its name, and the show
@@ -35,7 +34,6 @@ namespace LorriTra
         /// </summary>
         public void DisplayBankPopup(string info, string infoLower, bool interactable, bool skipAnimation, IconState icon, string productId)
         {
-            m_ProductId = productId;
             m_Interactable = interactable;
             gameObject.SetActive(true);
 
