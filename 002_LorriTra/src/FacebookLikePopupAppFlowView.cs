@@ -72,7 +72,7 @@ namespace LorriTra
                 else
                 {
                     animator.SetTrigger("FirstLike");
-                    m_CurrencyRewardLike.text = string.Format(I18N.GetFormat("ID_FACEBOOK_FIRST_LOGIN_REWARD_SYMBOL"), PlayerHelpers.GetSocialFirstLikeReward().ToString());
+                    m_CurrencyRewardLike.text = string.Format(I18N.GetFormat("ID_FACEBOOK_FIRST_LIKE_REWARD_SYMBOL"), PlayerHelpers.GetSocialFirstLikeReward().ToString());
                 }
             }
             else

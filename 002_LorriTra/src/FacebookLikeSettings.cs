@@ -3,7 +3,6 @@ namespace LorriTra
 	using UnityEngine;
 	using UnityEngine.UI;
 	using LorriTra.UI;
-	using Constants;
 
 	/// <summary>
 	/// Drives the like button animator between three states: first like (with the reward amount

@@ -5,8 +5,6 @@ using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using LorriTra.DataModel;
-using LorriTra.Network.Akamai;
-using LorriTra.Webservices;
 using LorriTra._Router;
 
 namespace LorriTra

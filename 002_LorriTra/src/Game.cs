@@ -20,6 +20,9 @@ namespace LorriTra
             }
         }
 
+        /// <summary>
+        /// Writes the state to the savegame file, then pushes GEVENT_SAVE_END (true).
+        /// </summary>
         public static void SaveGameState()
         {
             string path = UserData.GetSavegamePath(BootGame.savegameId);
@@ -28,6 +31,7 @@ namespace LorriTra
             {
                 Serializer.Serialize(stream, currentGameState);
             }
+            GlobalEvents.PushEvent(GlobalEventsIds.GEVENT_SAVE_END, true);
         }
 
         /// <summary>

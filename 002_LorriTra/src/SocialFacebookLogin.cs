@@ -3,7 +3,6 @@ namespace LorriTra
 	using UnityEngine;
 	using UnityEngine.UI;
 	using LorriTra.UI;
-	using Constants;
 	
 	/// <summary>
 	/// Shows login or logout state and mirrors the connection into the settings flow animator's

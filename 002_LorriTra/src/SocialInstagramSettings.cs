@@ -3,7 +3,7 @@ namespace LorriTra
 	using UnityEngine;
 	using UnityEngine.UI;
 	using LorriTra.UI;
-	using LorriTra.DataModel.GameState;
+	using static LorriTra.DataModel.GameState;
 
 	public class SocialInstagramSettings : ValueViewBase<bool>
 	{
