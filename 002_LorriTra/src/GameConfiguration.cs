@@ -125,5 +125,40 @@ namespace LorriTra
                 return Load(ref m_GrindingTactics, "GrindingTactics");
             }
         }
+
+        private static SocialRewardsConfigurationObject m_SocialRewardsConfiguration;
+        public static SocialRewardsConfigurationObject socialRewardsConfiguration {
+            get {
+                return Load(ref m_SocialRewardsConfiguration, "SocialRewardsConfiguration");
+            }
+        }
+
+        private static GDPRPopupsObject m_GDPRPopupsObject;
+        public static GDPRPopupsObject GDPRPopupsObject {
+            get {
+                return Load(ref m_GDPRPopupsObject, "GDPRPopups");
+            }
+        }
+
+        private static FUOILayoutObject m_FUOILayoutObject;
+        public static FUOILayoutObject fuoiLayoutObject {
+            get {
+                return Load(ref m_FUOILayoutObject, "FUOILayout");
+            }
+        }
+
+        private static SettingsBlocksObject m_SettingsBlocksObject;
+        public static SettingsBlocksObject SettingsBlocksObject {
+            get {
+                return Load(ref m_SettingsBlocksObject, "SettingsBlocks");
+            }
+        }
+
+        private static SettingsBlocksMailingListObject m_SettingsBlocksMailingListObject;
+        public static SettingsBlocksMailingListObject SettingsBlocksMailingListObject {
+            get {
+                return Load(ref m_SettingsBlocksMailingListObject, "SettingsBlocksMailingList");
+            }
+        }
     }
 }

@@ -50,6 +50,22 @@ namespace LorriTra
         public bool worldMapNeedToBeReloaded = false;
 
         /// <summary>
+        /// The settings tab open (None while the settings screen is closed).
+        /// </summary>
+        public SettingsTab currentSettingsTab = SettingsTab.None;
+
+        /// <summary>
+        /// The consent popup asked for (a GDPRPopupsObject id: ID_POPUP_FACEBOOK or ID_POPUP_HELPSHIFT),
+        /// the screen that asked, whether it was opened from a flow (closing it then routes back to the
+        /// page before it), and what runs once the consent is saved. Set by
+        /// PlayerHelpers.GoToGDPRPopupIfNecessary before the popup opens.
+        /// </summary>
+        public static int GDPRPopupState = GDPRPopupsObject.ID_POPUP_FACEBOOK;
+        public static AppAnalytics.ScreenName GDPRComeFromScreen;
+        public static bool GDPRComeFromFlow = false;
+        public static System.Action GDPRNextAction;
+
+        /// <summary>
         /// The first instance is the one; a later one destroys itself.
         /// </summary>
         private void Awake()

@@ -94,5 +94,95 @@ namespace LorriTra
         {
             return I18N.GetFormat("ID_COUNTRY_" + countryCode);
         }
+
+        /// <summary>
+        /// Weeks in a season of the calendar, to count weeks played over seasons.
+        /// </summary>
+        private const int WeeksInSeason = 52;
+
+        /// <summary>
+        /// The hard currency given once for the first like of the Facebook page.
+        /// </summary>
+        public static int GetSocialFirstLikeReward()
+        {
+            return GameConfiguration.socialRewardsConfiguration.firstLikeHCReward;
+        }
+
+        /// <summary>
+        /// The hard currency given once for the first Facebook login.
+        /// </summary>
+        public static int GetSocialFirstLoginReward()
+        {
+            return GameConfiguration.socialRewardsConfiguration.firstLoginHCReward;
+        }
+
+        /// <summary>
+        /// Weeks played over all careers: the finished careers' last season and week, then the
+        /// current career's season and week (seasons of WeeksInSeason weeks). It only grows, so it
+        /// can date a later display. 0 with no game loaded.
+        /// </summary>
+        public static int GetTotalNumberWeekPlayed()
+        {
+            if (!Game.isAvailable)
+            {
+                return 0;
+            }
+            int weeks = 0;
+            foreach (DataModel.GameState.CareerHistory career in Game.currentGameState.careerHistory)
+            {
+                weeks += career.lastSeason * WeeksInSeason + career.lastWeek;
+            }
+            return weeks + Game.currentGameState.currentSeason * WeeksInSeason + Game.currentGameState.currentWeek;
+        }
+
+        /// <summary>
+        /// The text id to use for a count: the plural one above 1, else the singular one.
+        /// </summary>
+        public static string GetSinglOrPluralByValue(int value, string singularId, string pluralId)
+        {
+            return value > 1 ? pluralId : singularId;
+        }
+
+        /// <summary>
+        /// Before a step that needs the player's consent (a GDPRPopupsObject id): when the table
+        /// enables that consent popup and the consent is not in the save yet, records the request in
+        /// PersistentData (popup, screen, whether it comes from a flow, the step to run once the
+        /// consent is saved), opens the popup over the current screen (route /home/GDPRPopup) and
+        /// answers true. Otherwise runs the step at once and answers false.
+        /// </summary>
+        public static bool GoToGDPRPopupIfNecessary(int popupId, bool comeFromFlow, AppAnalytics.ScreenName comeFromScreen, System.Action nextAction)
+        {
+            if (GameConfiguration.GDPRPopupsObject.IsActive(popupId) && !HasGivenGDPRConsent(popupId))
+            {
+                PersistentData.GDPRPopupState = popupId;
+                PersistentData.GDPRComeFromFlow = comeFromFlow;
+                PersistentData.GDPRComeFromScreen = comeFromScreen;
+                PersistentData.GDPRNextAction = nextAction;
+                Router.ForwardTo(new _Router.Request("/home/GDPRPopup"));
+                return true;
+            }
+            nextAction();
+            return false;
+        }
+
+        /// <summary>
+        /// Whether the save holds the consent of that popup (Facebook or Helpshift; none for others).
+        /// </summary>
+        private static bool HasGivenGDPRConsent(int popupId)
+        {
+            if (!Game.isAvailable || Game.currentGameState.socialInfo == null)
+            {
+                return false;
+            }
+            if (popupId == GDPRPopupsObject.ID_POPUP_FACEBOOK)
+            {
+                return Game.currentGameState.socialInfo.gdprFacebookPopupAgreed;
+            }
+            if (popupId == GDPRPopupsObject.ID_POPUP_HELPSHIFT)
+            {
+                return Game.currentGameState.socialInfo.gdprHelpshiftPopupAgreed;
+            }
+            return false;
+        }
     }
 }
