@@ -52,6 +52,11 @@ namespace LorriTra.Host
                 Wire(localization, "m_LocalizationFrench", Resources.Load<I18NDictionaryObject>("I18N/System.fr_FR.i18n"));
 
                 root.AddComponent<BootGame>();
+
+                FacebookManager facebook = root.AddComponent<FacebookManager>();
+                Wire(facebook, "m_ConnectionLostPopUp", Popup(root, "ConnectionLostPopUp"));
+                Wire(facebook, "m_LogoutPopUp", Popup(root, "LogoutPopUp"));
+                Wire(facebook, "m_FirstLoginRewardPopUp", Popup(root, "FirstLoginRewardPopUp").AddComponent<FacebookFirstLoginRewardAppFlowView>());
             });
             return root;
         }
@@ -67,6 +72,15 @@ namespace LorriTra.Host
             if (BootGame.isDone)
                 SendSaveToDorrobex.Instance.SetPlayerPrefAsPointAttained(SendSaveToDorrobex.BootPointAchieved.FirstFlowInitialisationFinished);
             return BootGame.isDone;
+        }
+
+        /// <summary>A popup of the scene, hidden until shown.</summary>
+        private static GameObject Popup(GameObject parent, string name)
+        {
+            GameObject popup = new GameObject(name, typeof(RectTransform));
+            popup.transform.SetParent(parent.transform, false);
+            popup.SetActive(false);
+            return popup;
         }
 
         /// <summary>Sets a serialized field as the scene file would; returns its value.</summary>

@@ -4,6 +4,7 @@ using System.Linq;
 using Analytics;
 using LorriTra.DataModel;
 using LorriTra.Host;
+using LorriTra.Stubs.GameServer;
 using LorriTra._Router;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,12 +14,24 @@ using DMV = LorriTra.DataModelView;
 namespace LorriTra.Tests
 {
     /// <summary>The social part: Facebook login and like, the consent popups, Instagram and the mailing list.</summary>
-    public class SocialTests
+    public class SocialTests : IClassFixture<GameServerFixture>
     {
-        /// <summary>Boots the game as the start does (a new game, HC 20) and gives the managed profile.</summary>
-        private static DMV.PlayerProfile Boot()
+        private readonly GameServer m_Server;
+
+        public SocialTests(GameServerFixture fixture)
+        {
+            m_Server = fixture.Server;
+        }
+
+        /// <summary>
+        /// Boots the game as the start does (a new game, HC 20, the Facebook manager in the scene, the
+        /// game-server stand-in answering) and gives the managed profile.
+        /// </summary>
+        private DMV.PlayerProfile Boot()
         {
             BootScene.SetUp(TestEngine.Reset());
+            m_Server.Users.Clear();
+            EngineHost.serverBaseUrl = m_Server.BaseUrl;
             BootScene.Build();
             Assert.True(BootScene.RunBoot());
             AnalyticsService.Clear();
@@ -28,6 +41,61 @@ namespace LorriTra.Tests
         private static T Child<T>(string name = null) where T : Component
         {
             return new GameObject(name ?? typeof(T).Name, typeof(RectTransform)).AddComponent<T>();
+        }
+
+        /// <summary>A popup prefab (inactive, as an asset) with an Animator and its serialized parts as children.</summary>
+        private static TView Prefab<TView>(params (string field, Type type)[] parts) where TView : BaseAnimatorAppFlowView
+        {
+            GameObject prefab = new GameObject(typeof(TView).Name, typeof(RectTransform));
+            prefab.SetActive(false);
+            prefab.AddComponent<Animator>();
+            TView view = prefab.AddComponent<TView>();
+            foreach ((string field, Type type) in parts)
+            {
+                GameObject part = new GameObject(field, typeof(RectTransform));
+                part.transform.SetParent(prefab.transform, false);
+                TestEngine.Set(view, field, part.GetComponent(type) ?? part.AddComponent(type));
+            }
+            return view;
+        }
+
+        private static TFlow Flow<TFlow>(Router router, string route, BaseAnimatorAppFlowView prefab) where TFlow : AppFlow
+        {
+            return TestEngine.Build<TFlow>(f => { TestEngine.Set(f, "m_Route", route); TestEngine.Set(f, "m_Prefab", prefab); }, router.transform, route);
+        }
+
+        private static T Part<T>(AppFlow flow, string field) where T : Component
+        {
+            return (T)TestEngine.Get(TestEngine.Get(flow, "m_Instance"), field);
+        }
+
+        /// <summary>A router with the screens the social popups go back to.</summary>
+        private static Router Screens()
+        {
+            Router router = TestEngine.Build<Router>();
+            foreach (string route in new[] { "/home", "/home/settings", "/home/tennisClub" })
+                Flow<XPLevelUpAppFlow>(router, route, Prefab<BaseAnimatorAppFlowView>());
+            return router;
+        }
+
+        private static FacebookLikePopupAppFlow LikePopupFlow(Router router)
+        {
+            return Flow<FacebookLikePopupAppFlow>(router, "/home/facebookLikePopup", Prefab<FacebookLikePopupAppFlowView>(
+                ("m_CurrencyRewardLogin", typeof(Text)), ("m_CurrencyRewardLike", typeof(Text))));
+        }
+
+        private static FacebookLikeSuccessPopupAppFlow SuccessFlow(Router router)
+        {
+            return Flow<FacebookLikeSuccessPopupAppFlow>(router, "/home/facebookLikeSuccessPopup", Prefab<FacebookLikeSuccessPopupAppFlowView>(
+                ("m_nameField", typeof(Text)), ("m_currencyReward", typeof(Text))));
+        }
+
+        /// <summary>Signs the local user in with the Facebook consent already given.</summary>
+        private static void LogIn()
+        {
+            FacebookManager.Instance.CheckSaveSocialInfo();
+            Game.currentGameState.socialInfo.gdprFacebookPopupAgreed = true;
+            FacebookManager.Instance.SendFacebookLogin();
         }
 
         private static bool Sent(string eventName, string source)
@@ -120,13 +188,188 @@ namespace LorriTra.Tests
             Assert.True(Sent("mailing_list_url_displayed", "Settings"));
         }
 
+        [Fact]
+        public void LoginBlockAsksForConsentThenLogsInSyncsTheAccountShowsTheUserAndLogsOut()
+        {
+            DMV.PlayerProfile profile = Boot();
+            Router router = Screens();
+            Router.DispatchTo(new Request("/home/settings"), true);
+            Animator block = Child<Animator>(), settings = Child<Animator>();
+            Image picture = Child<Image>();
+            Text name = Child<Text>(), reward = Child<Text>();
+            SocialFacebookLogin login = TestEngine.Build<SocialFacebookLogin>(l =>
+            {
+                TestEngine.Set(l, "m_SocialFacebookLoginAnimator", block);
+                TestEngine.Set(l, "m_SettingsFlowAnimator", settings);
+                TestEngine.Set(l, "m_UserPicture", picture);
+                TestEngine.Set(l, "m_UserName", name);
+                TestEngine.Set(l, "m_CurrencyReward", reward);
+            });
+            EngineHost.RunFrames(1);
+            login.DoPerformUpdate();
+            Assert.True(block.IsTriggerSet("FirstLogin"));
+            Assert.Equal("+15 HC", reward.text);
+
+            login.OnFacebookLoginRequestedFromSettingsGameSave();
+            Assert.False(FacebookManager.Instance.IsFacebookReady());
+            Assert.Equal("/home/GDPRPopup", router.history.Last().url);
+            Game.currentGameState.socialInfo.gdprFacebookPopupAgreed = true; // the consent popup's part
+            PersistentData.GDPRNextAction();
+            EngineHost.RunFrames(2);
+            Assert.True(FacebookManager.Instance.IsFacebookReady());
+            Assert.Equal("Local Player", m_Server.Users["FB_10000000000001"].Name);
+            Assert.Equal(35, profile.inventory.hardCurrency);
+            Assert.True(Reloaded().socialInfo.firstLoginHcRewardCollected);
+            Assert.Equal(new[] { "Local Player", "Local Player" }, new[] { name.text, picture.sprite.name });
+            Assert.True(block.IsTriggerSet("Logout"));
+            Assert.True(settings.GetBool("FacebookConnected"));
+
+            login.OnFacebookLogOutRequested();
+            Assert.True(((GameObject)TestEngine.Get(FacebookManager.Instance, "m_LogoutPopUp")).activeSelf);
+            FacebookManager.Instance.OnLogoutConfirmed();
+            Assert.False(FacebookManager.Instance.IsFacebookReady());
+            Assert.True(block.IsTriggerSet("NormalLogin"));
+            Assert.False(settings.GetBool("FacebookConnected"));
+
+            // The consent is saved: the next login needs no popup and pays no second reward.
+            login.OnFacebookLoginRequestedFromSettingsGameSave();
+            Assert.True(FacebookManager.Instance.IsFacebookReady());
+            Assert.Equal(35, profile.inventory.hardCurrency);
+        }
+
+        [Fact]
+        public void LikePopupShowsByItsTablesCreditsTheFirstLikeOnceAndWaitsItsLaterChoice()
+        {
+            DMV.PlayerProfile profile = Boot();
+            Router router = Screens();
+            FacebookLikePopupAppFlow flow = LikePopupFlow(router);
+            FacebookLikeSuccessPopupAppFlow success = SuccessFlow(router);
+            DataModel.FacebookLikePopupObject config = GameConfiguration.facebookLikePopupObject;
+            FacebookManager.Instance.CheckSaveSocialInfo();
+            Game.currentGameState.socialInfo.facebookLikePopupStatus = new GameState.FacebookLikePopupStatus();
+            Assert.False(config.CanDisplay()); // season 0, week 0: before the table's week 10 of season 1
+            Game.currentGameState.currentSeason = 1;
+            Game.currentGameState.currentWeek = 10;
+            Assert.True(config.CanDisplay());
+            Assert.Equal(0.20f, config.DisplayProbability(), 3);
+            Game.currentGameState.appRatingPopupStatus = new GameState.AppRatingPopupStatus { userRating = 5 };
+            LogIn();
+            Assert.Equal(0.35f, config.DisplayProbability(), 3);
+
+            Router.DispatchTo(new Request("/home/facebookLikePopup"), true);
+            Assert.True(Sent("fb_like_popup_displayed", "WorldMap"));
+            EngineHost.RunFrames(1);
+            Assert.Equal("Like: +10 HC", Part<Text>(flow, "m_CurrencyRewardLike").text);
+            FacebookLikePopupAppFlowView view = (FacebookLikePopupAppFlowView)TestEngine.Get(flow, "m_Instance");
+            view.OnFacebookFirstLikeRequest();
+            EngineHost.SendApplicationFocus(true);
+            Assert.Equal(20 + 15 + 10, profile.inventory.hardCurrency);
+            Assert.True(Reloaded().socialInfo.firstLikeHcRewardCollected);
+            Assert.Equal("/home/facebookLikeSuccessPopup", router.history.Last().url);
+
+            // Later: the row of 0 displays waits 4 weeks from week 62 played (season 1 of 52 weeks, week 10).
+            Assert.Equal(66, Game.currentGameState.socialInfo.facebookLikePopupStatus.weekToWaitBeforeDisplay);
+            Assert.False(config.CanDisplay());
+            Game.currentGameState.currentWeek = 14;
+            Assert.True(config.CanDisplay());
+
+            ((FacebookLikeSuccessPopupAppFlowView)TestEngine.Get(success, "m_Instance")).OnClickButton();
+            Assert.Equal("/home", router.history.Last().url);
+            view.OnFacebookNormalLikeRequest();
+            EngineHost.SendApplicationFocus(true);
+            Assert.Equal(45, profile.inventory.hardCurrency);
+
+            view.OnNerverAgainRequest();
+            Assert.True(Reloaded().socialInfo.facebookLikePopupStatus.neverAskAgain);
+            Assert.False(config.CanDisplay());
+        }
+
+        [Fact]
+        public void LikeButtonInSettingsCreditsTheFirstLikeAndTheSuccessPopupReturnsToSettings()
+        {
+            DMV.PlayerProfile profile = Boot();
+            Router router = Screens();
+            FacebookLikeSuccessPopupAppFlow success = SuccessFlow(router);
+            LogIn();
+            Router.DispatchTo(new Request("/home/settings"), true);
+            Animator animator = Child<Animator>();
+            Text reward = Child<Text>();
+            FacebookLikeSettings like = TestEngine.Build<FacebookLikeSettings>(l =>
+            {
+                TestEngine.Set(l, "m_FacebookLikeSettingsAnimator", animator);
+                TestEngine.Set(l, "m_CurrencyReward", reward);
+            });
+            EngineHost.RunFrames(1);
+            like.DoPerformUpdate();
+            Assert.True(animator.IsTriggerSet("FirstLike"));
+            Assert.Equal("Like: +10 HC", reward.text);
+            like.OnFacebookPageOpen();
+            Assert.Equal("https://www.facebook.com/LorriTra", Facebook.Unity.FB.openedPages.Single());
+
+            like.OnFacebookFirstLikeRequested();
+            EngineHost.SendApplicationFocus(true);
+            Assert.Equal(45, profile.inventory.hardCurrency);
+            Assert.True(Reloaded().socialInfo.facebookLikePopupStatus.neverAskAgain);
+            Assert.True(animator.IsTriggerSet("Liked"));
+            Assert.True(Sent("fb_like_welcome_to_fb_community_popup", "Settings"));
+            Assert.Equal("Welcome to the community, Local Player!", Part<Text>(success, "m_nameField").text);
+            Assert.Equal("+10 HC", Part<Text>(success, "m_currencyReward").text);
+            ((FacebookLikeSuccessPopupAppFlowView)TestEngine.Get(success, "m_Instance")).OnClickButton();
+            Assert.Equal("/home/settings", router.history.Last().url);
+        }
+
         // ----- Rules the jobs rest on -----
+
+        [Fact]
+        public void FailedLoginShowsTheConnectionLostPopupAndACancelledOneChangesNothing()
+        {
+            DMV.PlayerProfile profile = Boot();
+            GameObject connectionLost = (GameObject)TestEngine.Get(FacebookManager.Instance, "m_ConnectionLostPopUp");
+            Facebook.Unity.FB.loginCancelled = true;
+            LogIn();
+            Assert.False(connectionLost.activeSelf);
+            Facebook.Unity.FB.loginCancelled = false;
+            Facebook.Unity.FB.loginFails = true;
+            LogIn();
+            EngineHost.RunFrames(2);
+            Assert.True(connectionLost.activeSelf);
+            Assert.False(FacebookManager.Instance.IsFacebookReady());
+            Assert.Empty(m_Server.Users);
+            Assert.Equal(20, profile.inventory.hardCurrency);
+            Assert.False(Game.currentGameState.socialInfo.firstLoginHcRewardCollected);
+        }
+
+        [Fact]
+        public void WithoutLikeCheckingComingBackCountsAsTheLikeAndTheLikePopupThenClosesAtOnce()
+        {
+            DMV.PlayerProfile profile = Boot();
+            Router router = Screens();
+            FacebookLikePopupAppFlow flow = LikePopupFlow(router);
+            TestEngine.Set(FacebookManager.Instance, "m_CheckFacebookUserLike", false);
+            LogIn();
+            Router.DispatchTo(new Request("/home/facebookLikePopup"), true);
+            FacebookLikePopupAppFlowView view = (FacebookLikePopupAppFlowView)TestEngine.Get(flow, "m_Instance");
+            Animator animator = view.animator;
+            Assert.False(animator.IsTriggerSet("Dismiss"));
+            view.OnFacebookFirstLikeRequest();
+            Facebook.Unity.FB.Reset(); // the like never reaches the SDK
+            EngineHost.SendApplicationFocus(true);
+            Assert.Equal(45, profile.inventory.hardCurrency);
+
+            // Shown more often than the later-choice table has rows: its last row's wait.
+            Game.currentGameState.socialInfo.facebookLikePopupStatus.numberOfDisplayTimes = 7;
+            Router.DispatchTo(new Request("/home/facebookLikePopup"), true);
+            Assert.True(animator.IsTriggerSet("Dismiss"));
+            Assert.Equal("/home", router.history.Last().url);
+            Assert.Equal(16, Game.currentGameState.socialInfo.facebookLikePopupStatus.weekToWaitBeforeDisplay);
+        }
+
 
         [Fact]
         public void InstagramFollowGoesThroughThePopupWhenTheLayoutSaysSoAndHidesTheRewardOnceFollowed()
         {
             Boot();
-            Router router = TestEngine.Build<Router>();
+            Router router = Screens();
             Text reward = Child<Text>();
             reward.text = "before";
             Game.currentGameState.socialInfo = new GameState.SocialInfo { instagramPopupStatus = new GameState.InstagramPopupStatus { instagramFollowed = true } };
@@ -200,7 +443,7 @@ namespace LorriTra.Tests
         public void ConsentGateOpensThePopupOnlyWhenItsRowIsOnAndNoConsentIsSaved()
         {
             Boot();
-            Router router = TestEngine.Build<Router>();
+            Router router = Screens();
             List<string> ran = new List<string>();
             Game.currentGameState.socialInfo = new GameState.SocialInfo();
 

@@ -59,11 +59,14 @@ namespace LorriTra
                 return;
             }
 
-            if (dismissCurrent && m_Current != null && m_Current != flow)
-            {
-                m_Current.Dismiss();
-            }
+            // The new flow is current before the old one is dismissed: a view that routes on its
+            // dismissal (home) then doesn't dismiss itself again.
+            AppFlow previous = m_Current;
             m_Current = flow;
+            if (dismissCurrent && previous != null && previous != flow)
+            {
+                previous.Dismiss();
+            }
             flow.Dispatch(request);
         }
 

@@ -126,10 +126,10 @@ namespace LorriTra
             }
         }
 
-        private static SocialRewardsConfigurationObject m_SocialRewardsConfiguration;
-        public static SocialRewardsConfigurationObject socialRewardsConfiguration {
+        private static DataModel.FacebookLikePopupObject m_FacebookLikePopupObject;
+        public static DataModel.FacebookLikePopupObject facebookLikePopupObject {
             get {
-                return Load(ref m_SocialRewardsConfiguration, "SocialRewardsConfiguration");
+                return Load(ref m_FacebookLikePopupObject, "FacebookLikePopupObject");
             }
         }
 

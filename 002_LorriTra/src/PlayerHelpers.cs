@@ -108,7 +108,7 @@ namespace LorriTra
         /// </summary>
         public static int GetSocialFirstLikeReward()
         {
-            return GameConfiguration.socialRewardsConfiguration.firstLikeHCReward;
+            return (int)GetSocialConfigurationValueById(SocialconfigurationID.FIRST_LIKE_REWARD);
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace LorriTra
         /// </summary>
         public static int GetSocialFirstLoginReward()
         {
-            return GameConfiguration.socialRewardsConfiguration.firstLoginHCReward;
+            return (int)GetSocialConfigurationValueById(SocialconfigurationID.FIRST_LOGIN_REWARD);
         }
 
         /// <summary>
