@@ -78,6 +78,15 @@ namespace LorriTra.Tests
             return router;
         }
 
+        private static GDPRPopupAppFlow ConsentFlow(Router router)
+        {
+            return Flow<GDPRPopupAppFlow>(router, "/home/GDPRPopup", Prefab<GDPRPopupAppFlowView>(
+                ("m_loginButton", typeof(Button)), ("m_firstLoginButton", typeof(Button)), ("m_animator", typeof(Animator)),
+                ("m_OptIn", typeof(Toggle)), ("m_noConnectionPopupAnimator", typeof(Animator)), ("m_titleText", typeof(Text)),
+                ("m_subtitleText", typeof(Text)), ("m_textText", typeof(Text)), ("m_optinText", typeof(Text)),
+                ("m_closeText", typeof(Text)), ("m_CanvasGroup", typeof(CanvasGroup))));
+        }
+
         private static FacebookLikePopupAppFlow LikePopupFlow(Router router)
         {
             return Flow<FacebookLikePopupAppFlow>(router, "/home/facebookLikePopup", Prefab<FacebookLikePopupAppFlowView>(
@@ -189,10 +198,11 @@ namespace LorriTra.Tests
         }
 
         [Fact]
-        public void LoginBlockAsksForConsentThenLogsInSyncsTheAccountShowsTheUserAndLogsOut()
+        public void LoginBlockLogsInThroughTheConsentPopupSyncsTheAccountShowsTheUserAndLogsOut()
         {
             DMV.PlayerProfile profile = Boot();
             Router router = Screens();
+            GDPRPopupAppFlow consent = ConsentFlow(router);
             Router.DispatchTo(new Request("/home/settings"), true);
             Animator block = Child<Animator>(), settings = Child<Animator>();
             Image picture = Child<Image>();
@@ -212,9 +222,11 @@ namespace LorriTra.Tests
 
             login.OnFacebookLoginRequestedFromSettingsGameSave();
             Assert.False(FacebookManager.Instance.IsFacebookReady());
-            Assert.Equal("/home/GDPRPopup", router.history.Last().url);
-            Game.currentGameState.socialInfo.gdprFacebookPopupAgreed = true; // the consent popup's part
-            PersistentData.GDPRNextAction();
+            GDPRPopupAppFlowView view = (GDPRPopupAppFlowView)TestEngine.Get(consent, "m_Instance");
+            Toggle optIn = Part<Toggle>(consent, "m_OptIn");
+            optIn.isOn = true;
+            view.OnOptInValueChanged(optIn);
+            view.OnLoginClick();
             EngineHost.RunFrames(2);
             Assert.True(FacebookManager.Instance.IsFacebookReady());
             Assert.Equal("Local Player", m_Server.Users["FB_10000000000001"].Name);
@@ -318,6 +330,33 @@ namespace LorriTra.Tests
             Assert.Equal("/home/settings", router.history.Last().url);
         }
 
+        [Fact]
+        public void ConsentPopupEnablesLoginOnOptInSavesTheConsentThenRunsTheNextStep()
+        {
+            Boot();
+            Router router = Screens();
+            GDPRPopupAppFlow flow = ConsentFlow(router);
+            FacebookManager.Instance.CheckSaveSocialInfo();
+            Router.DispatchTo(new Request("/home/tennisClub"), true);
+            List<string> ran = new List<string>();
+            Assert.True(PlayerHelpers.GoToGDPRPopupIfNecessary(GDPRPopupsObject.ID_POPUP_HELPSHIFT, true, AppAnalytics.ScreenName.TennisClub,
+                () => ran.Add(Reloaded().socialInfo.gdprHelpshiftPopupAgreed ? "after the save" : "before the save")));
+            GDPRPopupAppFlowView view = (GDPRPopupAppFlowView)TestEngine.Get(flow, "m_Instance");
+            Button login = Part<Button>(flow, "m_loginButton");
+            Assert.Equal("Customer support", Part<Text>(flow, "m_titleText").text);
+            Assert.True(Sent("helpshift_gdpr_popup_displayed", "TennisClub"));
+            Assert.False(login.interactable);
+
+            Toggle optIn = Part<Toggle>(flow, "m_OptIn");
+            optIn.isOn = true;
+            view.OnOptInValueChanged(optIn);
+            Assert.True(login.interactable);
+            Assert.True(Sent("helpshift_gdpr_optin_checked", "TennisClub"));
+            view.OnLoginClick();
+            Assert.Equal(new[] { "after the save" }, ran);
+            Assert.Equal("/home/tennisClub", router.history.Last().url);
+        }
+
         // ----- Rules the jobs rest on -----
 
         [Fact]
@@ -362,6 +401,32 @@ namespace LorriTra.Tests
             Assert.True(animator.IsTriggerSet("Dismiss"));
             Assert.Equal("/home", router.history.Last().url);
             Assert.Equal(16, Game.currentGameState.socialInfo.facebookLikePopupStatus.weekToWaitBeforeDisplay);
+        }
+
+        [Fact]
+        public void ConsentPopupClosesBackToThePreviousRouteAndWithoutConnectionRecordsNoConsent()
+        {
+            Boot();
+            Router router = Screens();
+            GDPRPopupAppFlow flow = ConsentFlow(router);
+            FacebookManager.Instance.CheckSaveSocialInfo();
+            Router.DispatchTo(new Request("/home/tennisClub"), true);
+            List<string> ran = new List<string>();
+            PlayerHelpers.GoToGDPRPopupIfNecessary(GDPRPopupsObject.ID_POPUP_FACEBOOK, true, AppAnalytics.ScreenName.TennisClub, () => ran.Add("login"));
+            GDPRPopupAppFlowView view = (GDPRPopupAppFlowView)TestEngine.Get(flow, "m_Instance");
+            Assert.Equal("Facebook login", Part<Text>(flow, "m_titleText").text);
+            Assert.False(Part<Button>(flow, "m_firstLoginButton").interactable);
+            view.OnCloseClick();
+            Assert.Equal("/home/tennisClub", router.history.Last().url);
+
+            PlayerHelpers.GoToGDPRPopupIfNecessary(GDPRPopupsObject.ID_POPUP_FACEBOOK, true, AppAnalytics.ScreenName.TennisClub, () => ran.Add("login"));
+            PersistentData.Instance.InternetAvailability = false;
+            view.OnLoginClick();
+            Assert.True(Part<Animator>(flow, "m_noConnectionPopupAnimator").IsTriggerSet("Show"));
+            view.OnNoConnectionPopupClick();
+            Assert.Equal("/home/tennisClub", router.history.Last().url);
+            Assert.Empty(ran);
+            Assert.False(Game.currentGameState.socialInfo.gdprFacebookPopupAgreed);
         }
 
 
@@ -416,6 +481,30 @@ namespace LorriTra.Tests
                 row.isDisplayed = true;
             }
             Assert.False(mailing.gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void ConsentPopupOverTheBankHidesItsPageAndClosingGivesItBack()
+        {
+            Boot();
+            Router router = Screens();
+            GDPRPopupAppFlow flow = ConsentFlow(router);
+            FacebookManager.Instance.CheckSaveSocialInfo();
+            GameObject bankPage = new GameObject("BankMainPage", typeof(RectTransform));
+            CanvasGroup canvas = bankPage.AddComponent<CanvasGroup>();
+            BackButtonAndroidInvokeButton back = bankPage.AddComponent<BackButtonAndroidInvokeButton>();
+            BankManager.Instance.m_BankMainPageObject = bankPage;
+            Router.DispatchTo(new Request("/home"), true);
+            PlayerHelpers.GoToGDPRPopupIfNecessary(GDPRPopupsObject.ID_POPUP_FACEBOOK, false, AppAnalytics.ScreenName.Bank, () => { });
+            Assert.Equal(new object[] { 0f, false, false }, new object[] { canvas.alpha, canvas.interactable, back.enabled });
+
+            GDPRPopupAppFlowView view = (GDPRPopupAppFlowView)TestEngine.Get(flow, "m_Instance");
+            view.OnCloseClick();
+            Assert.Equal("/home/GDPRPopup", router.history.Last().url);
+            Assert.True(view.animator.IsTriggerSet("Dismiss"));
+            Assert.True(back.enabled);
+            view.gameObject.SetActive(false);
+            Assert.Equal(new object[] { 1f, true, true }, new object[] { canvas.alpha, canvas.interactable, canvas.blocksRaycasts });
         }
 
         [Fact]
