@@ -83,6 +83,11 @@ namespace LorriTra.Host
                 Wire(bank, "m_BankPopup", bankPopup);
                 Wire(bank, "m_BankIAPErrorPopup", bankIAPErrorPopup);
                 Wire(bank, "m_ChestOpeningPopup", chestOpeningPopup);
+
+                FacebookManager facebook = root.AddComponent<FacebookManager>();
+                Wire(facebook, "m_ConnectionLostPopUp", Popup(root, "ConnectionLostPopUp"));
+                Wire(facebook, "m_LogoutPopUp", Popup(root, "LogoutPopUp"));
+                Wire(facebook, "m_FirstLoginRewardPopUp", Popup(root, "FirstLoginRewardPopUp").AddComponent<FacebookFirstLoginRewardAppFlowView>());
             });
             return root;
         }
@@ -101,6 +106,15 @@ namespace LorriTra.Host
             if (BootGame.isDone)
                 EngineHost.RunUntil(() => BankManager.Instance.InAppManager.IsInitialized(), 300);
             return BootGame.isDone;
+        }
+
+        /// <summary>A popup of the scene, hidden until shown.</summary>
+        private static GameObject Popup(GameObject parent, string name)
+        {
+            GameObject popup = new GameObject(name, typeof(RectTransform));
+            popup.transform.SetParent(parent.transform, false);
+            popup.SetActive(false);
+            return popup;
         }
 
         /// <summary>Sets a serialized field as the scene file would; returns its value.</summary>

@@ -147,6 +147,41 @@ namespace LorriTra
             }
         }
 
+        private static DataModel.FacebookLikePopupObject m_FacebookLikePopupObject;
+        public static DataModel.FacebookLikePopupObject facebookLikePopupObject {
+            get {
+                return Load(ref m_FacebookLikePopupObject, "FacebookLikePopupObject");
+            }
+        }
+
+        private static GDPRPopupsObject m_GDPRPopupsObject;
+        public static GDPRPopupsObject GDPRPopupsObject {
+            get {
+                return Load(ref m_GDPRPopupsObject, "GDPRPopups");
+            }
+        }
+
+        private static FUOILayoutObject m_FUOILayoutObject;
+        public static FUOILayoutObject fuoiLayoutObject {
+            get {
+                return Load(ref m_FUOILayoutObject, "FUOILayout");
+            }
+        }
+
+        private static SettingsBlocksObject m_SettingsBlocksObject;
+        public static SettingsBlocksObject SettingsBlocksObject {
+            get {
+                return Load(ref m_SettingsBlocksObject, "SettingsBlocks");
+            }
+        }
+
+        private static SettingsBlocksMailingListObject m_SettingsBlocksMailingListObject;
+        public static SettingsBlocksMailingListObject SettingsBlocksMailingListObject {
+            get {
+                return Load(ref m_SettingsBlocksMailingListObject, "SettingsBlocksMailingList");
+            }
+        }
+
         private static CodeContentObject m_CodeContentObject;
         public static CodeContentObject codeContentObject {
             get {

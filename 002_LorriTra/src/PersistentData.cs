@@ -61,11 +61,6 @@ namespace LorriTra
         public bool worldMapNeedToBeReloaded = false;
 
         /// <summary>
-        /// The settings tab open; None while the settings screen is closed.
-        /// </summary>
-        public SettingsTab currentSettingsTab = SettingsTab.None;
-
-        /// <summary>
         /// Whether the persistent sprites still have to be downloaded (set when the live-ops data
         /// names a bundle not downloaded yet; cleared once it is).
         /// </summary>
@@ -90,6 +85,22 @@ namespace LorriTra
         public string StorePurchaseRestorationTriggerSource = string.Empty;
 
         public string StorePurchaseRestorationPlatform = "GooglePlay";
+
+        /// <summary>
+        /// The settings tab open (None while the settings screen is closed).
+        /// </summary>
+        public SettingsTab currentSettingsTab = SettingsTab.None;
+
+        /// <summary>
+        /// The consent popup asked for (a GDPRPopupsObject id: ID_POPUP_FACEBOOK or ID_POPUP_HELPSHIFT),
+        /// the screen that asked, whether it was opened from a flow (closing it then routes back to the
+        /// page before it), and what runs once the consent is saved. Set by
+        /// PlayerHelpers.GoToGDPRPopupIfNecessary before the popup opens.
+        /// </summary>
+        public static int GDPRPopupState = GDPRPopupsObject.ID_POPUP_FACEBOOK;
+        public static AppAnalytics.ScreenName GDPRComeFromScreen;
+        public static bool GDPRComeFromFlow = false;
+        public static System.Action GDPRNextAction;
 
         /// <summary>
         /// Debug builds: every purchase is treated as refused by the receipt check.

@@ -1,7 +1,7 @@
 namespace LorriTra
 {
     /// <summary>
-    /// The tabs of the settings screen; None while no tab is open.
+    /// The tabs of the settings screen; None while it is closed.
     /// </summary>
     public enum SettingsTab
     {
