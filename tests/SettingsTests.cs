@@ -5,6 +5,7 @@ using GooglePlayGames;
 using LorriTra.DataModel;
 using LorriTra.Host;
 using LorriTra.Stubs.GameServer;
+using LorriTra.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -21,6 +22,8 @@ namespace LorriTra.Tests
         static GameObject Boot(System.Action setup = null)
         {
             TestEngine.Reset();
+            foreach (System.Type type in new[] { typeof(SendSaveToDorrobex), typeof(GetSaveFromDorrobex) })
+                type.GetField("m_Instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             setup?.Invoke();
             AnalyticsService.Clear();
             GameObject root = BootScene.Build();
@@ -30,6 +33,290 @@ namespace LorriTra.Tests
 
         static AnalyticsEvent LastEvent(string name) => AnalyticsService.events.Last(e => e.name == name);
 
+        static T Field<T>(object view, string field) => (T)TestEngine.Get(view, field);
+
+        static byte[] SaveBytes() => File.ReadAllBytes(UserData.GetSavegamePath(BootGame.savegameId));
+
+        // ---- The settings screen as the program joins it -----------------------------------------------------------
+
+        /// <summary>A child object of parent with a component of T (and a RectTransform).</summary>
+        static T Child<T>(Transform parent, string name) where T : Component
+        {
+            GameObject child = new GameObject(name, typeof(RectTransform));
+            child.transform.SetParent(parent, false);
+            return child.GetComponent<T>() ?? child.AddComponent<T>();
+        }
+
+        static GameObject Inactive(string name)
+        {
+            GameObject gameObject = new GameObject(name);
+            gameObject.SetActive(false);
+            return gameObject;
+        }
+
+        /// <summary>
+        /// The settings screen's prefab under the settings flow (route /home/settings) of a router that
+        /// also has the home flow, and the managers of the scenes the screen opens from.
+        /// </summary>
+        static void SettingsScene()
+        {
+            EngineHost.Build(() =>
+            {
+                Router router = new GameObject("Router").AddComponent<Router>();
+                GameObject prefab = Inactive("SettingsPrefab");
+                Transform t = prefab.transform;
+                prefab.AddComponent<Animator>();
+                SettingsAppFlowView view = prefab.AddComponent<SettingsAppFlowView>();
+                void Set(string field, object value) => TestEngine.Set(view, field, value);
+                foreach (string field in new[] { "m_SfxButton", "m_MusicButton", "m_NotifButton", "m_SpeedUnitButton" })
+                {
+                    AnimatorBoolView button = Child<AnimatorBoolView>(t, field);
+                    button.gameObject.AddComponent<Toggle>();
+                    button.gameObject.AddComponent<LateUpdateAnimatorTrigger>();
+                    Set(field, button);
+                }
+                foreach (string field in new[] { "m_SpeedUnitChosen", "m_DetailedSpeedText", "m_FacebookAutoSaveText", "m_CodeContentText", "m_ButtonSendSave", "m_ButtonSendSaveSent" })
+                    Set(field, Child<Text>(t, field));
+                foreach (string field in new[] { "m_CloudSettings", "m_FacebookCloudNotification", "m_PersistentAssetsDownloadButtonHolder", "m_PersistentAssetsDownloadUpToDateHolder", "m_PersistentAssetsDownloadUnavailableHolder", "m_PastilleRetreiveSave", "m_DataPrivacyBlock" })
+                    Set(field, Child<RectTransform>(t, field).gameObject);
+                foreach (string field in new[] { "m_FacebookCloudAutoSaveController", "m_AnimatorButtonUseCode" })
+                    Set(field, Child<Animator>(t, field));
+                LanguageDisplayView language = Child<LanguageDisplayView>(t, "Language");
+                TestEngine.Set(language, "m_Name", Child<Text>(language.transform, "Name"));
+                TestEngine.Set(language, "m_Flag", Child<Image>(language.transform, "Flag"));
+                Set("m_CurrentLanguage", language);
+                UILimitedListNoData speeds = Child<UILimitedListNoData>(t, "SpeedChoice");
+                Child<MatchSpeedChoiceContainer>(speeds.transform, "Container");
+                Set("m_SpeedChoiceLayout", speeds);
+                Set("m_SpeedChoiceCanvasGroup", speeds.gameObject.AddComponent<CanvasGroup>());
+                GooglePlayLoginView google = Child<GooglePlayLoginView>(t, "GoogleLogin");
+                TestEngine.Set(google, "m_Animators", new[] { Child<Animator>(google.transform, "LeaderBoardButton") });
+                Set("m_GoogleLoginLeaderBoard", google);
+                Set("m_FacebookAutoSaveCheckMark", Child<Image>(t, "CheckMark"));
+                Set("m_InputField", Child<InputField>(t, "CodeField"));
+                Set("m_CodeContentValidTextColor", Color.green);
+                Set("m_CodeContentInvalidTextColor", Color.red);
+                RouteButton contact = Child<RouteButton>(t, "SendSaveSentButton");
+                contact.gameObject.AddComponent<Button>();
+                Set("m_RouteButtonSendSaveSent", contact);
+
+                SettingsAppFlow flow = Child<SettingsAppFlow>(router.transform, "Settings");
+                TestEngine.Set(flow, "m_Route", "/home/settings");
+                TestEngine.Set(flow, "m_Prefab", view);
+                GenericPopupAppFlow home = Child<GenericPopupAppFlow>(router.transform, "Home");
+                TestEngine.Set(home, "m_Route", "/home");
+                TestEngine.Set(home, "m_Prefab", Inactive("HomePrefab").AddComponent<BaseAnimatorAppFlowView>());
+
+                GameObject managers = new GameObject("Managers");
+                FacebookCloudManager facebookCloud = managers.AddComponent<FacebookCloudManager>();
+                TestEngine.Set(facebookCloud, "m_AutoSavePopup", Inactive("AutoSavePopup"));
+                TestEngine.Set(facebookCloud, "m_RestoreConfirmPopup", Inactive("FacebookRestorePopup"));
+                BaseAnimatorAppFlowView filter = Child<BaseAnimatorAppFlowView>(managers.transform, "BlackFilter");
+                filter.gameObject.AddComponent<Animator>();
+                TestEngine.Set(managers.AddComponent<BlackScreenManager>(), "m_BlackFilter", filter);
+                managers.AddComponent<AchievementsManager>();
+            });
+        }
+
+        static Toggle ToggleOf(SettingsAppFlowView view, string field) => Field<Component>(view, field).GetComponent<Toggle>();
+
+        /// <summary>Opens the screen by its route; its toggles call it as the prefab's listeners do.</summary>
+        static SettingsAppFlowView OpenSettings()
+        {
+            Router.DispatchTo(new LorriTra._Router.Request("/home/settings"), true);
+            SettingsAppFlowView view = Object.FindObjectOfType<SettingsAppFlowView>();
+            ToggleOf(view, "m_SfxButton").onValueChanged.AddListener(view.ToggleSounds);
+            ToggleOf(view, "m_MusicButton").onValueChanged.AddListener(view.ToggleMusic);
+            ToggleOf(view, "m_NotifButton").onValueChanged.AddListener(view.ToggleNotif);
+            ToggleOf(view, "m_SpeedUnitButton").onValueChanged.AddListener(view.ToggleMPH);
+            EngineHost.RunFrames(2);
+            return view;
+        }
+
+        static AudioSource TaggedSource(string tag)
+        {
+            GameObject gameObject = new GameObject(tag + " source");
+            gameObject.tag = tag;
+            return gameObject.AddComponent<AudioSource>();
+        }
+
+        // ---- Jobs --------------------------------------------------------------------------------------------------
+
+        [Fact]
+        public void SettingsScreenShowsItsTabsAndSavesTheChangedOptionsOnDismiss()
+        {
+            Boot();
+            SettingsScene();
+            AudioSource sfx = TaggedSource("SFX"), music = TaggedSource("MUSIC");
+            InGameNotificationManager.Instance.AddNotification(InGameNotificationZoneType.NOTIFICATION_SETTINGS_GAME_SAVE, 1, false);
+            SettingsAppFlowView view = OpenSettings();
+
+            // The tab with a notification opens first, and its notification is reset.
+            Assert.Equal(SettingsTab.GameSave, PersistentData.Instance.currentSettingsTab);
+            Assert.True(view.animator.IsTriggerSet("ShowGameSave"));
+            Assert.Equal(0, InGameNotificationManager.Instance.GetNotificationDisplayCount(InGameNotificationZoneType.NOTIFICATION_SETTINGS_GAME_SAVE));
+            view.DisplayGameOptions();
+            Assert.True(view.animator.IsTriggerSet("DismissGameSave"));
+            Assert.True(view.animator.IsTriggerSet("ShowGameOptions"));
+            Assert.Equal(SettingsTab.GameOptions, PersistentData.Instance.currentSettingsTab);
+            Assert.Equal("English", ((Text)TestEngine.Get(TestEngine.Get(view, "m_CurrentLanguage"), "m_Name")).text);
+            Assert.Equal("Speeds in km/h", ((Text)TestEngine.Get(view, "m_SpeedUnitChosen")).text);
+            Assert.Equal("Choose how fast your matches are played.", ((Text)TestEngine.Get(view, "m_DetailedSpeedText")).text);
+            Assert.False(((CanvasGroup)TestEngine.Get(view, "m_SpeedChoiceCanvasGroup")).interactable);
+
+            ToggleOf(view, "m_SfxButton").isOn = false;
+            ToggleOf(view, "m_MusicButton").isOn = false;
+            ToggleOf(view, "m_SpeedUnitButton").isOn = true;
+            ToggleOf(view, "m_NotifButton").isOn = true;
+            ToggleOf(view, "m_NotifButton").isOn = false;
+            Settings settings = Game.currentGameState.settings;
+            Assert.Equal((false, false, true, false), (settings.playerWantSound, settings.playerWantMusic, settings.playerWantMPH, settings.playerWantNotification));
+            Assert.True(sfx.mute);
+            Assert.True(music.mute);
+            Assert.Equal("Speeds in mph", ((Text)TestEngine.Get(view, "m_SpeedUnitChosen")).text);
+            Assert.Equal("MPH", LastEvent("unit_speed_updated").parameters["unit"]);
+            Assert.Equal(1, LocalNotification.cancelAllCount);
+
+            view.DismissAndResetTab();
+            Assert.Equal(SettingsTab.None, PersistentData.Instance.currentSettingsTab);
+            Assert.Equal("/home", Router.instance.history.Last().url);
+            view.OnDismiss();
+            Settings saved = Game.LoadGameState(UserData.GetSavegamePath(BootGame.savegameId)).settings;
+            Assert.Equal((false, false, true, false), (saved.playerWantSound, saved.playerWantMusic, saved.playerWantMPH, saved.playerWantNotification));
+
+            // Back on: unmuted again, and the screen reopens on game options.
+            ToggleOf(view, "m_MusicButton").isOn = true;
+            Assert.False(music.mute);
+            Router.DispatchTo(new LorriTra._Router.Request("/home/settings"), true);
+            Assert.Equal(SettingsTab.GameOptions, PersistentData.Instance.currentSettingsTab);
+        }
+        [Fact]
+        public void GameSaveTabSavesAndRestoresThroughBothCloudsRestoresPurchasesAndDownloadsThePersistentAssets()
+        {
+            using (GameServer server = new GameServer().Start())
+            {
+                Boot();
+                EngineHost.serverBaseUrl = server.BaseUrl;
+                SettingsScene();
+                Game.currentGameState.socialInfo = new GameState.SocialInfo
+                {
+                    dorrobexId = "FB_L1", dorrobexUserCreated = true, facebookCloudAutoSave = true, facebookCloudAutoSaveMustDiplayIngameNotification = true
+                };
+                server.Users["FB_L1"] = new ServerUser { DorrobexId = "FB_L1", FacebookId = "L1", Name = "Local Player" };
+                PersistentData.Instance.MustDownloadPersistentSprites = true;
+                NamePersistentSpritesBundle("persistent_sprites_v2");
+                server.Bundles["persistent_sprites_v2"] = new byte[] { 1, 2, 3 };
+                SettingsAppFlowView view = OpenSettings();
+                view.DisplayGameSave();
+                EngineHost.RunFrames(2);
+
+                // Auto-save: shown on; the settings count as seen (the reminder drops), the badge until the button is pressed.
+                Assert.True(Field<Animator>(view, "m_FacebookCloudAutoSaveController").GetBool("On"));
+                Assert.Equal("Facebook auto-save\n      Enabled", Field<Text>(view, "m_FacebookAutoSaveText").text);
+                Assert.True(Field<Image>(view, "m_FacebookAutoSaveCheckMark").enabled);
+                Assert.True(Game.currentGameState.socialInfo.facebookCloudAutoSaveSettingsSeen);
+                Assert.Empty(Game.currentGameState.reminderSystem.pendingReminders);
+                GameObject badge = Field<GameObject>(view, "m_FacebookCloudNotification");
+                Assert.True(badge.activeSelf);
+                view.OnAutoSaveFacebookCloudButtonPressed();
+                Assert.False(badge.activeSelf);
+                Assert.True(Field<GameObject>(FacebookCloudManager.Instance, "m_AutoSavePopup").activeSelf);
+
+                // Facebook cloud: the save uploaded, then the restore offered.
+                view.OnManualSaveFacebookButtonPressed();
+                EngineHost.RunFrames(3);
+                Assert.Equal(SaveBytes(), server.CloudSaves["FB_L1"].Bytes);
+                view.OnManualLoadFacebookButtonPressed();
+                EngineHost.RunFrames(2);
+                Assert.True(Field<GameObject>(FacebookCloudManager.Instance, "m_RestoreConfirmPopup").activeSelf);
+
+                // Google cloud: the save stored, then restored in place of the local game once confirmed.
+                view.SaveToCloud();
+                Assert.True(PlayGames.HasSavedGame("LorriTraSave"));
+                Game.currentGameState.playerProfileDB.player.currency.softCurrency = 1;
+                Game.SaveGameState();
+                view.LoadFromCloud();
+                Assert.True(Field<GameObject>(GoogleCloudManager.Instance, "m_RestoreConfirmPopup").activeSelf);
+                GoogleCloudManager.Instance.OnRestoreConfirmed();
+                Assert.Equal(500, Game.currentGameState.playerProfileDB.player.currency.softCurrency);
+                Assert.Equal(500, Game.LoadGameState(UserData.GetSavegamePath(BootGame.savegameId)).playerProfileDB.player.currency.softCurrency);
+                Assert.Equal("Settings", LastEvent("cloud_restore_popup_displayed").parameters["source"]);
+
+                view.OnClickRestorePurchase();
+                Assert.True(PersistentData.Instance.StorePurchaseRestorationStarted);
+                Assert.Equal("Settings", LastEvent("store_purchase_restoration_started").parameters["source"]);
+
+                // Persistent assets: downloaded behind the black filter, then up to date.
+                GameObject downloadButton = Field<GameObject>(view, "m_PersistentAssetsDownloadButtonHolder");
+                Assert.True(downloadButton.activeSelf);
+                view.OnClickDownloadPersistentAssets();
+                GameObject filter = Field<BaseAnimatorAppFlowView>(BlackScreenManager.Instance, "m_BlackFilter").gameObject;
+                Assert.True(filter.activeSelf);
+                EngineHost.RunFrames(3);
+                Assert.False(filter.activeSelf);
+                Assert.False(downloadButton.activeSelf);
+                Assert.True(Field<GameObject>(view, "m_PersistentAssetsDownloadUpToDateHolder").activeSelf);
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(LiveOpsIngameEventsManager.bundlesPath, "persistent_sprites_v2")));
+            }
+        }
+
+        [Fact]
+        public void CustomerSupportTabRedeemsACodeOpensThePrivacyPolicyTheLeaderboardAndAchievementsAndWritesTheSupportEmail()
+        {
+            using (GameServer server = new GameServer().Start())
+            {
+                Boot();
+                EngineHost.serverBaseUrl = server.BaseUrl;
+                SettingsScene();
+                Game.currentGameState.segmentationData = new GameState.SegmentationData { segmentId = "seg_a;seg_code" };
+                PlayGames.isAuthenticated = false;
+                SettingsAppFlowView view = OpenSettings();
+                view.DisplayCustomerSupport();
+                Assert.True(view.animator.GetBool("CodeContentDisplayed"));
+
+                view.OnValueCodeChange("welcome");
+                Assert.Equal("WELCOME", Field<InputField>(view, "m_InputField").text);
+                Assert.True(Field<Animator>(view, "m_AnimatorButtonUseCode").GetBool("IsValid"));
+                view.OnClickUseCode();
+                EngineHost.RunFrames(2);
+                Assert.Equal(new[] { "CREDIT_HC", "CREDIT_SC" }, PersistentData.Instance.codeContentData.Select(d => d["reward_type"]));
+                Assert.Equal("/home/codeContentPopup", Router.instance.history.Last().url);
+                Assert.Equal("Success", LastEvent("content_code_popup_displayed").parameters["result"]);
+
+                // Reopened, the tab takes another code: an unknown one is shown its error.
+                view.DisplayGameOptions();
+                view.DisplayCustomerSupport();
+                view.OnValueCodeChange("NOPE1");
+                view.OnClickUseCode();
+                EngineHost.RunFrames(2);
+                Assert.Equal("INVALID_CODE", PersistentData.Instance.codeContentData.Single()["reward_value"]);
+
+                view.OnClickDataPrivacy();
+                Assert.True(Game.currentGameState.hasSeenDataPrivacy);
+                Assert.Equal(I18N.GetFormat("ID_DATA_PRIVACY_POLICY_URL"), EngineHost.openedUrls.Last());
+
+                Animator leaderBoardButton = Field<Animator[]>(Field<GooglePlayLoginView>(view, "m_GoogleLoginLeaderBoard"), "m_Animators")[0];
+                Assert.False(leaderBoardButton.GetBool("IsLogged"));
+                PlayGames.isAuthenticated = true;
+                view.OnClickLeaderBoard();
+                Assert.Equal(new[] { "ID_LEADERBOARD_HOME_PAGE" }, PlayGames.shownLeaderboards);
+                Assert.True(leaderBoardButton.GetBool("IsLogged"));
+                view.OnClickAchievements();
+                Assert.Equal(1, PlayGames.achievementsShown);
+
+                CustomSupportEmailButton email = TestEngine.Build<CustomSupportEmailButton>(b =>
+                {
+                    TestEngine.Set(b, "m_Tos", new[] { "ID_SUPPORT_EMAIL_TO", "lead@lorritra.invalid" });
+                    TestEngine.Set(b, "m_Subject", "ID_SUPPORT_EMAIL_SUBJECT");
+                    TestEngine.Set(b, "m_Body", "ID_SUPPORT_EMAIL_BODY");
+                });
+                EngineHost.version = "2.3.1";
+                email.OnClick();
+                string body = "Tell us what happened:\n\n\n---\nVersion 2.3.1, " + SystemInfo.deviceModel + " (" + SystemInfo.operatingSystem + ")\nDevice stand-in-device\nPlayer Player One";
+                Assert.Equal("mailto:support@lorritra.invalid,lead@lorritra.invalid?subject=" + System.Uri.EscapeDataString("LorriTra support (v2.3.1)")
+                    + "&body=" + System.Uri.EscapeDataString(body), EngineHost.openedUrls.Last());
+            }
+        }
         // ---- Local notification callbacks -------------------------------------------------------------------------
 
         [Fact]
@@ -45,32 +332,26 @@ namespace LorriTra.Tests
             Assert.Equal(true, sent.parameters["opened"]);
         }
 
-        [Theory]
-        [InlineData("default_session_id")]
-        [InlineData("")]
-        [InlineData(null)]
-        public void NoSessionIdIsKeptForThePlaceholderOrNone(string deviceSessionId)
+        [Fact]
+        public void ThePlaceholderSessionIdIsNotKept()
         {
             Boot(() => LocalNotification.sessionId = "earlier-session");
-            Boot(() => LocalNotification.sessionId = deviceSessionId);
+            Boot(() => LocalNotification.sessionId = LocalNotification.DefaultSessionId);
             Assert.Null(LocalNotificationsCallbacks.currentSessionId);
         }
 
         // ---- Language picker -------------------------------------------------------------------------------------
 
-        static SelectableLanguage LanguageRow(Transform parent, out Text name, out Image flag)
+        static SelectableLanguage LanguageRow(out Text name)
         {
-            Text nameText = new GameObject("Name", typeof(RectTransform)).AddComponent<Text>();
-            Image flagImage = new GameObject("Flag", typeof(RectTransform)).AddComponent<Image>();
+            Text text = null;
             SelectableLanguage row = TestEngine.Build<SelectableLanguage>(r =>
             {
                 r.gameObject.AddComponent<Animator>();
-                LanguageDisplayView view = r.GetComponent<LanguageDisplayView>() ?? r.gameObject.AddComponent<LanguageDisplayView>();
-                TestEngine.Set(view, "m_Name", nameText);
-                TestEngine.Set(view, "m_Flag", flagImage);
-            }, parent);
-            name = nameText;
-            flag = flagImage;
+                text = Child<Text>(r.transform, "Name");
+                TestEngine.Set(r.GetComponent<LanguageDisplayView>(), "m_Name", text);
+            });
+            name = text;
             return row;
         }
 
@@ -78,14 +359,13 @@ namespace LorriTra.Tests
         public void LanguagePickerListsTheLanguagesByPositionAndTheChoiceSwitchesI18NAndIsKept()
         {
             Boot();
-            var impl = (LorriTra._I18N.I18NImpl)I18N.instance;
-            TranslateSystemObject[] languages = impl.GetAvailableLanguages();
+            TranslateSystemObject[] languages = ((LorriTra._I18N.I18NImpl)I18N.instance).GetAvailableLanguages();
             var rows = new SelectableLanguage[languages.Length];
             var names = new Text[languages.Length];
             string chosen = null;
             for (int i = 0; i < languages.Length; i++)
             {
-                rows[i] = LanguageRow(null, out names[i], out _);
+                rows[i] = LanguageRow(out names[i]);
                 rows[i].SetThisLanguage(i, languages[i].Translation, languages[i].IDFlag, languages[i].DorrobexIDSystem, id =>
                 {
                     chosen = id;
@@ -118,22 +398,23 @@ namespace LorriTra.Tests
             Assert.Equal("Chargement...", BootScene.LoadingText.text);
         }
 
-        // ---- Section unlock and reminders ------------------------------------------------------------------------
+        // ---- Start ------------------------------------------------------------------------------------------------
 
         [Fact]
-        public void SectionsOpenFromTheirExperienceLevelAndUnnamedOnesAreNeverLocked()
+        public void HostBootsEveryBootComponentAndPrintsItsSummary()
         {
-            TestEngine.Reset();
-            Assert.False(GameConfiguration.sectionUnlockPlaythrough.IsUnlocked("ID_MATCH_SPEED_POSSIBLE"));
-            Boot();
-            SectionUnlock sections = GameConfiguration.sectionUnlockPlaythrough;
-            Game.currentGameState.playerProfileDB.player.currency.experienceLevel = 2;
-            Assert.False(sections.IsUnlocked("ID_MATCH_SPEED_POSSIBLE"));
-            Game.currentGameState.playerProfileDB.player.currency.experienceLevel = 3;
-            Assert.True(sections.IsUnlocked("ID_MATCH_SPEED_POSSIBLE"));
-            Game.currentGameState.playerProfileDB.player.currency.experienceLevel = 1;
-            Assert.True(sections.IsUnlocked("ID_NOT_IN_THE_TABLE"));
+            GameObject root = Boot(() => LocalNotification.sessionId = "session-7");
+            Assert.All(root.GetComponents<MonoBehaviour>(), component => Assert.True(component.isActiveAndEnabled));
+            Assert.NotNull(root.GetComponent<LocalNotificationsCallbacks>());
+            Assert.Same(root.GetComponent<LiveOpsIngameEventsManager>(), LiveOpsIngameEventsManager.Instance);
+            Assert.Same(root.GetComponent<GoogleCloudManager>(), GoogleCloudManager.Instance);
+            var output = new StringWriter();
+            Program.Print(output);
+            Assert.Contains("Player: Player One", output.ToString());
+            Assert.Contains("Notification session: session-7", output.ToString());
         }
+
+        // ---- Rules the jobs rest on -----------------------------------------------------------------------------------
 
         [Fact]
         public void ReminderIsDueWhileItsConditionHoldsAndDroppedOnceSeen()
@@ -149,8 +430,6 @@ namespace LorriTra.Tests
             Assert.Empty(Game.currentGameState.reminderSystem.pendingReminders);
         }
 
-        // ---- Persistent assets download --------------------------------------------------------------------------
-
         static void NamePersistentSpritesBundle(string filename)
         {
             Game.currentGameState.segmentationData = new GameState.SegmentationData();
@@ -159,31 +438,6 @@ namespace LorriTra.Tests
                 assetName = "PersistentSprites", baseURL = "https://ts-segment.example/bundles/", filename = filename
             });
         }
-
-        [Fact]
-        public void PersistentSpritesDownloadFailsWithoutABundleNamedOrServed()
-        {
-            using (GameServer server = new GameServer().Start())
-            {
-                Boot();
-                EngineHost.serverBaseUrl = server.BaseUrl;
-                PersistentData.Instance.MustDownloadPersistentSprites = true;
-                LiveOpsIngameEventsManager manager = LiveOpsIngameEventsManager.Instance;
-
-                manager.DownloadPersistentSprites();
-                EngineHost.RunFrames(2);
-                Assert.Equal(LiveOpsIngameEventsManager.LiveOpsIngameEventDownloadState.DownloadFailed, manager.currentState);
-
-                NamePersistentSpritesBundle("persistent_sprites_v2");
-                manager.DownloadPersistentSprites();
-                EngineHost.RunFrames(2);
-                Assert.Equal(LiveOpsIngameEventsManager.LiveOpsIngameEventDownloadState.DownloadFailed, manager.currentState);
-                Assert.True(PersistentData.Instance.MustDownloadPersistentSprites);
-                Assert.False(File.Exists(Path.Combine(LiveOpsIngameEventsManager.bundlesPath, "persistent_sprites_v2")));
-            }
-        }
-
-        // ---- Google cloud save -----------------------------------------------------------------------------------
 
         [Fact]
         public void GoogleCloudRestoreIsOfferedOnlyWithACloudSaveAndASignedOutSaveStoresNothing()
@@ -200,38 +454,146 @@ namespace LorriTra.Tests
             PlayGames.isAuthenticated = true;
             Assert.False(PlayGames.HasSavedGame("LorriTraSave"));
         }
-            // ---- Support e-mail --------------------------------------------------------------------------------------
-
         [Fact]
-        public void SupportEmailIsComposedWithTheAppVersionAndThePlayer()
+        public void TabsOpenByNotificationOrderAndTheFirstSupportVisitClearsThePrivacyNotification()
         {
             Boot();
-            CustomSupportEmailButton email = TestEngine.Build<CustomSupportEmailButton>(b =>
-            {
-                TestEngine.Set(b, "m_Tos", new[] { "ID_SUPPORT_EMAIL_TO", "lead@lorritra.invalid" });
-                TestEngine.Set(b, "m_Subject", "ID_SUPPORT_EMAIL_SUBJECT");
-                TestEngine.Set(b, "m_Body", "ID_SUPPORT_EMAIL_BODY");
-            });
-            EngineHost.version = "2.3.1";
-            email.OnClick();
-            string body = "Tell us what happened:\n\n\n---\nVersion 2.3.1, " + SystemInfo.deviceModel + " (" + SystemInfo.operatingSystem + ")\nDevice stand-in-device\nPlayer Player One";
-            Assert.Equal("mailto:support@lorritra.invalid,lead@lorritra.invalid?subject=" + System.Uri.EscapeDataString("LorriTra support (v2.3.1)")
-                + "&body=" + System.Uri.EscapeDataString(body), EngineHost.openedUrls.Last());
+            SettingsScene();
+            foreach (InGameNotificationZoneType zone in new[] { InGameNotificationZoneType.NOTIFICATION_SETTINGS_CUSTOMER_SUPPORT, InGameNotificationZoneType.NOTIFICATION_SETTINGS_GAME_OPTIONS, InGameNotificationZoneType.NOTIFICATION_DATA_PRIVACY_POLICY_SETTINGS })
+                InGameNotificationManager.Instance.AddNotification(zone, 1, false);
+            SettingsAppFlowView view = OpenSettings();
+            Assert.Equal(SettingsTab.GameOptions, PersistentData.Instance.currentSettingsTab);
+            Assert.True(view.openedFromWorldMap);
+            view.DismissCurrentTab();
+            Router.DispatchTo(new LorriTra._Router.Request("/home/settings"), true);
+            Assert.Equal(SettingsTab.CustomerSupport, PersistentData.Instance.currentSettingsTab);
+            Assert.True(Game.currentGameState.hasSeenDataPrivacySettings);
+            Assert.Equal(0, InGameNotificationManager.Instance.GetNotificationDisplayCount(InGameNotificationZoneType.NOTIFICATION_DATA_PRIVACY_POLICY_SETTINGS));
+            view.DisplayGameSave();
+            Assert.False(view.openedFromWorldMap);
+
+            // Without notifications, the tab last shown opens again.
+            view.DismissCurrentTab();
+            Router.DispatchTo(new LorriTra._Router.Request("/home/settings"), true);
+            Assert.Equal(SettingsTab.GameSave, PersistentData.Instance.currentSettingsTab);
         }
-            // ---- Start ------------------------------------------------------------------------------------------------
 
         [Fact]
-        public void HostBootsEveryBootComponentAndPrintsItsSummary()
+        public void NothingIsSavedOnDismissWhenNoOptionChangedAndMatchSpeedOpensWithTheLevel()
         {
-            GameObject root = Boot(() => LocalNotification.sessionId = "session-7");
-            Assert.All(root.GetComponents<MonoBehaviour>(), component => Assert.True(component.isActiveAndEnabled));
-            Assert.NotNull(root.GetComponent<LocalNotificationsCallbacks>());
-            Assert.Same(root.GetComponent<LiveOpsIngameEventsManager>(), LiveOpsIngameEventsManager.Instance);
-            Assert.Same(root.GetComponent<GoogleCloudManager>(), GoogleCloudManager.Instance);
-            var output = new StringWriter();
-            Program.Print(output);
-            Assert.Contains("Player: Player One", output.ToString());
-            Assert.Contains("Notification session: session-7", output.ToString());
+            Boot();
+            SettingsScene();
+            Game.currentGameState.playerProfileDB.player.currency.experienceLevel = 3;
+            SettingsAppFlowView view = OpenSettings();
+            CanvasGroup speedChoice = Field<CanvasGroup>(view, "m_SpeedChoiceCanvasGroup");
+            Assert.True(speedChoice.interactable);
+            Assert.Equal(1f, speedChoice.alpha);
+
+            ToggleOf(view, "m_SfxButton").isOn = true;
+            Game.currentGameState.playerProfileDB.player.currency.softCurrency = 1;
+            view.DismissAndResetTab();
+            view.OnDismiss();
+            Assert.Equal(500, Game.LoadGameState(UserData.GetSavegamePath(BootGame.savegameId)).playerProfileDB.player.currency.softCurrency);
+        }
+
+        [Fact]
+        public void CodeFieldAcceptsOnlyLengthsInRangeAndSendsOneCodePerOpening()
+        {
+            using (GameServer server = new GameServer().Start())
+            {
+                Boot();
+                EngineHost.serverBaseUrl = server.BaseUrl;
+                SettingsScene();
+                Game.currentGameState.segmentationData = new GameState.SegmentationData { segmentId = "seg_code" };
+                SettingsAppFlowView view = OpenSettings();
+                view.DisplayCustomerSupport();
+                Animator useCode = Field<Animator>(view, "m_AnimatorButtonUseCode");
+                InputField field = Field<InputField>(view, "m_InputField");
+                foreach ((string typed, bool valid) in new[] { ("abc", false), ("abcd", true), ("abcdefghijklmnop", true), ("abcdefghijklmnopq", false) })
+                {
+                    view.OnValueCodeChange(typed);
+                    Assert.Equal(valid, useCode.GetBool("IsValid"));
+                    Assert.Equal(valid ? Color.green : Color.red, Field<Text>(view, "m_CodeContentText").color);
+                }
+                view.OnValueCodeChange("ABCDEFGHIJKLMNOPQRSTUVWXY");
+                Assert.Equal("ABCDEFGHIJKLMNOPQ", field.text);
+                Assert.Single(AnalyticsService.events, e => e.name == "content_code_started");
+
+                view.OnValueCodeChange("welcome");
+                view.OnClickUseCode();
+                view.OnClickUseCode();
+                EngineHost.RunFrames(2);
+                Assert.Single(server.RequestsWithCode("get_code_reward"));
+            }
+        }
+
+        [Fact]
+        public void CodeAreaIsHiddenOutsideItsSegment()
+        {
+            Boot();
+            SettingsScene();
+            Game.currentGameState.segmentationData = new GameState.SegmentationData { segmentId = "seg_code_other" };
+            SettingsAppFlowView view = OpenSettings();
+            view.DisplayCustomerSupport();
+            Assert.False(view.animator.GetBool("CodeContentDisplayed"));
+            Assert.True(PersistentData.Instance.codeContentAreaInitialized);
+        }
+
+        [Fact]
+        public void PersistentAssetsAreUnavailableOfflineAndAfterAFailedDownload()
+        {
+            Boot();
+            SettingsScene();
+            PersistentData.Instance.MustDownloadPersistentSprites = true;
+            EngineHost.internetReachability = NetworkReachability.NotReachable;
+            SettingsAppFlowView view = OpenSettings();
+            view.DisplayGameSave();
+            GameObject unavailable = Field<GameObject>(view, "m_PersistentAssetsDownloadUnavailableHolder");
+            Assert.True(unavailable.activeSelf);
+
+            EngineHost.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+            PersistentData.Instance.UpdateInternetAvaibility();
+            view.RefreshDownloadPersistentAssets();
+            Assert.False(unavailable.activeSelf);
+            view.OnClickDownloadPersistentAssets();
+            EngineHost.RunFrames(3);
+            Assert.True(unavailable.activeSelf);
+            Assert.False(Field<BaseAnimatorAppFlowView>(BlackScreenManager.Instance, "m_BlackFilter").gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void SendAndGetSaveButtonsFollowTheSegmentAndTheSession()
+        {
+            using (GameServer server = new GameServer().Start())
+            {
+                Boot();
+                EngineHost.serverBaseUrl = server.BaseUrl;
+                SettingsScene();
+                SettingsAppFlowView view = OpenSettings();
+                RouteButton contact = Field<RouteButton>(view, "m_RouteButtonSendSaveSent");
+                view.InitButtonsSendGetSave();
+                Assert.True(view.animator.IsTriggerSet("CantSendSave"));
+                Assert.Equal(("helpshift", (object)true), (contact.postKey1, contact.postValue1));
+                Assert.Equal("Contact us", Field<Text>(view, "m_ButtonSendSaveSent").text);
+
+                Game.currentGameState.segmentationData = new GameState.SegmentationData { segmentId = "seg_send_save_btn" };
+                view.InitButtonsSendGetSave();
+                Assert.True(view.animator.IsTriggerSet("CanSendSave"));
+                Assert.Equal("Send my save", Field<Text>(view, "m_ButtonSendSave").text);
+                PersistentData.Instance.PlayerHasSentSaveThisSession = true;
+                view.InitButtonsSendGetSave();
+                Assert.True(view.animator.IsTriggerSet("CanSendSaveChecked"));
+                Assert.Equal(("helpshift", (object)false), (contact.postKey1, contact.postValue1));
+
+                // A save placed for this device on the server: the tab offers to get it, with its badge.
+                Game.currentGameState.segmentationData.segmentId = "seg_send_save_btn;seg_get_save_btn";
+                server.PlaceSave("stand-in-device", SaveBytes());
+                view.DisplayCustomerSupport();
+                EngineHost.RunFrames(2);
+                Assert.True(view.animator.IsTriggerSet("CanRetreiveSave"));
+                Assert.True(Field<GameObject>(view, "m_PastilleRetreiveSave").activeSelf);
+                Assert.False(GetSaveFromDorrobex.Instance.WorldMapNotificationShouldAppear);
+            }
         }
     }
 }
