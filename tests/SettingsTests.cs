@@ -9,6 +9,7 @@ using LorriTra.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using Zone = LorriTra.DataModel.InGameNotificationZoneType;
 
 namespace LorriTra.Tests
 {
@@ -37,7 +38,11 @@ namespace LorriTra.Tests
 
         static byte[] SaveBytes() => File.ReadAllBytes(UserData.GetSavegamePath(BootGame.savegameId));
 
-        // ---- The settings screen as the program joins it -----------------------------------------------------------
+        static GameState Saved() => Game.LoadGameState(UserData.GetSavegamePath(BootGame.savegameId));
+
+        static (bool, bool, bool, bool) Options(Settings s) => (s.playerWantSound, s.playerWantMusic, s.playerWantMPH, s.playerWantNotification);
+
+        // ---- The settings screen as the program joins it
 
         /// <summary>A child object of parent with a component of T (and a RectTransform).</summary>
         static T Child<T>(Transform parent, string name) where T : Component
@@ -123,7 +128,7 @@ namespace LorriTra.Tests
         /// <summary>Opens the screen by its route; its toggles call it as the prefab's listeners do.</summary>
         static SettingsAppFlowView OpenSettings()
         {
-            Router.DispatchTo(new LorriTra._Router.Request("/home/settings"), true);
+            OpenAgain();
             SettingsAppFlowView view = Object.FindObjectOfType<SettingsAppFlowView>();
             ToggleOf(view, "m_SfxButton").onValueChanged.AddListener(view.ToggleSounds);
             ToggleOf(view, "m_MusicButton").onValueChanged.AddListener(view.ToggleMusic);
@@ -133,6 +138,8 @@ namespace LorriTra.Tests
             return view;
         }
 
+        static void OpenAgain() => Router.DispatchTo(new LorriTra._Router.Request("/home/settings"), true);
+
         static AudioSource TaggedSource(string tag)
         {
             GameObject gameObject = new GameObject(tag + " source");
@@ -140,7 +147,7 @@ namespace LorriTra.Tests
             return gameObject.AddComponent<AudioSource>();
         }
 
-        // ---- Jobs --------------------------------------------------------------------------------------------------
+        // ---- Jobs
 
         [Fact]
         public void SettingsScreenShowsItsTabsAndSavesTheChangedOptionsOnDismiss()
@@ -148,32 +155,31 @@ namespace LorriTra.Tests
             Boot();
             SettingsScene();
             AudioSource sfx = TaggedSource("SFX"), music = TaggedSource("MUSIC");
-            InGameNotificationManager.Instance.AddNotification(InGameNotificationZoneType.NOTIFICATION_SETTINGS_GAME_SAVE, 1, false);
+            InGameNotificationManager.Instance.AddNotification(Zone.NOTIFICATION_SETTINGS_GAME_SAVE, 1, false);
             SettingsAppFlowView view = OpenSettings();
 
             // The tab with a notification opens first, and its notification is reset.
             Assert.Equal(SettingsTab.GameSave, PersistentData.Instance.currentSettingsTab);
             Assert.True(view.animator.IsTriggerSet("ShowGameSave"));
-            Assert.Equal(0, InGameNotificationManager.Instance.GetNotificationDisplayCount(InGameNotificationZoneType.NOTIFICATION_SETTINGS_GAME_SAVE));
+            Assert.Equal(0, InGameNotificationManager.Instance.GetNotificationDisplayCount(Zone.NOTIFICATION_SETTINGS_GAME_SAVE));
             view.DisplayGameOptions();
             Assert.True(view.animator.IsTriggerSet("DismissGameSave"));
             Assert.True(view.animator.IsTriggerSet("ShowGameOptions"));
             Assert.Equal(SettingsTab.GameOptions, PersistentData.Instance.currentSettingsTab);
-            Assert.Equal("English", ((Text)TestEngine.Get(TestEngine.Get(view, "m_CurrentLanguage"), "m_Name")).text);
-            Assert.Equal("Speeds in km/h", ((Text)TestEngine.Get(view, "m_SpeedUnitChosen")).text);
-            Assert.Equal("Choose how fast your matches are played.", ((Text)TestEngine.Get(view, "m_DetailedSpeedText")).text);
-            Assert.False(((CanvasGroup)TestEngine.Get(view, "m_SpeedChoiceCanvasGroup")).interactable);
+            Assert.Equal("English", Field<Text>(Field<object>(view, "m_CurrentLanguage"), "m_Name").text);
+            Assert.Equal("Speeds in km/h", Field<Text>(view, "m_SpeedUnitChosen").text);
+            Assert.Equal("Choose how fast your matches are played.", Field<Text>(view, "m_DetailedSpeedText").text);
+            Assert.False(Field<CanvasGroup>(view, "m_SpeedChoiceCanvasGroup").interactable);
 
             ToggleOf(view, "m_SfxButton").isOn = false;
             ToggleOf(view, "m_MusicButton").isOn = false;
             ToggleOf(view, "m_SpeedUnitButton").isOn = true;
             ToggleOf(view, "m_NotifButton").isOn = true;
             ToggleOf(view, "m_NotifButton").isOn = false;
-            Settings settings = Game.currentGameState.settings;
-            Assert.Equal((false, false, true, false), (settings.playerWantSound, settings.playerWantMusic, settings.playerWantMPH, settings.playerWantNotification));
+            Assert.Equal((false, false, true, false), Options(Game.currentGameState.settings));
             Assert.True(sfx.mute);
             Assert.True(music.mute);
-            Assert.Equal("Speeds in mph", ((Text)TestEngine.Get(view, "m_SpeedUnitChosen")).text);
+            Assert.Equal("Speeds in mph", Field<Text>(view, "m_SpeedUnitChosen").text);
             Assert.Equal("MPH", LastEvent("unit_speed_updated").parameters["unit"]);
             Assert.Equal(1, LocalNotification.cancelAllCount);
 
@@ -181,15 +187,15 @@ namespace LorriTra.Tests
             Assert.Equal(SettingsTab.None, PersistentData.Instance.currentSettingsTab);
             Assert.Equal("/home", Router.instance.history.Last().url);
             view.OnDismiss();
-            Settings saved = Game.LoadGameState(UserData.GetSavegamePath(BootGame.savegameId)).settings;
-            Assert.Equal((false, false, true, false), (saved.playerWantSound, saved.playerWantMusic, saved.playerWantMPH, saved.playerWantNotification));
+            Assert.Equal((false, false, true, false), Options(Saved().settings));
 
             // Back on: unmuted again, and the screen reopens on game options.
             ToggleOf(view, "m_MusicButton").isOn = true;
             Assert.False(music.mute);
-            Router.DispatchTo(new LorriTra._Router.Request("/home/settings"), true);
+            OpenAgain();
             Assert.Equal(SettingsTab.GameOptions, PersistentData.Instance.currentSettingsTab);
         }
+
         [Fact]
         public void GameSaveTabSavesAndRestoresThroughBothCloudsRestoresPurchasesAndDownloadsThePersistentAssets()
         {
@@ -239,7 +245,7 @@ namespace LorriTra.Tests
                 Assert.True(Field<GameObject>(GoogleCloudManager.Instance, "m_RestoreConfirmPopup").activeSelf);
                 GoogleCloudManager.Instance.OnRestoreConfirmed();
                 Assert.Equal(500, Game.currentGameState.playerProfileDB.player.currency.softCurrency);
-                Assert.Equal(500, Game.LoadGameState(UserData.GetSavegamePath(BootGame.savegameId)).playerProfileDB.player.currency.softCurrency);
+                Assert.Equal(500, Saved().playerProfileDB.player.currency.softCurrency);
                 Assert.Equal("Settings", LastEvent("cloud_restore_popup_displayed").parameters["source"]);
 
                 view.OnClickRestorePurchase();
@@ -317,7 +323,8 @@ namespace LorriTra.Tests
                     + "&body=" + System.Uri.EscapeDataString(body), EngineHost.openedUrls.Last());
             }
         }
-        // ---- Local notification callbacks -------------------------------------------------------------------------
+
+        // ---- Local notification callbacks
 
         [Fact]
         public void NotificationCallbackKeepsTheSessionIdAndSendsTheNotificationsAnalytics()
@@ -340,7 +347,7 @@ namespace LorriTra.Tests
             Assert.Null(LocalNotificationsCallbacks.currentSessionId);
         }
 
-        // ---- Language picker -------------------------------------------------------------------------------------
+        // ---- Language picker
 
         static SelectableLanguage LanguageRow(out Text name)
         {
@@ -398,7 +405,7 @@ namespace LorriTra.Tests
             Assert.Equal("Chargement...", BootScene.LoadingText.text);
         }
 
-        // ---- Start ------------------------------------------------------------------------------------------------
+        // ---- Start
 
         [Fact]
         public void HostBootsEveryBootComponentAndPrintsItsSummary()
@@ -414,7 +421,7 @@ namespace LorriTra.Tests
             Assert.Contains("Notification session: session-7", output.ToString());
         }
 
-        // ---- Rules the jobs rest on -----------------------------------------------------------------------------------
+        // ---- Rules the jobs rest on
 
         [Fact]
         public void ReminderIsDueWhileItsConditionHoldsAndDroppedOnceSeen()
@@ -442,9 +449,9 @@ namespace LorriTra.Tests
         [Fact]
         public void GoogleCloudRestoreIsOfferedOnlyWithACloudSaveAndASignedOutSaveStoresNothing()
         {
-            GameObject root = Boot();
+            Boot();
             GoogleCloudManager cloud = GoogleCloudManager.Instance;
-            GameObject popup = (GameObject)TestEngine.Get(cloud, "m_RestoreConfirmPopup");
+            GameObject popup = Field<GameObject>(cloud, "m_RestoreConfirmPopup");
             cloud.RequestRestoreSaveFromCloudConfirmPopup();
             Assert.False(popup.activeSelf);
 
@@ -454,27 +461,28 @@ namespace LorriTra.Tests
             PlayGames.isAuthenticated = true;
             Assert.False(PlayGames.HasSavedGame("LorriTraSave"));
         }
+
         [Fact]
         public void TabsOpenByNotificationOrderAndTheFirstSupportVisitClearsThePrivacyNotification()
         {
             Boot();
             SettingsScene();
-            foreach (InGameNotificationZoneType zone in new[] { InGameNotificationZoneType.NOTIFICATION_SETTINGS_CUSTOMER_SUPPORT, InGameNotificationZoneType.NOTIFICATION_SETTINGS_GAME_OPTIONS, InGameNotificationZoneType.NOTIFICATION_DATA_PRIVACY_POLICY_SETTINGS })
+            foreach (Zone zone in new[] { Zone.NOTIFICATION_SETTINGS_CUSTOMER_SUPPORT, Zone.NOTIFICATION_SETTINGS_GAME_OPTIONS, Zone.NOTIFICATION_DATA_PRIVACY_POLICY_SETTINGS })
                 InGameNotificationManager.Instance.AddNotification(zone, 1, false);
             SettingsAppFlowView view = OpenSettings();
             Assert.Equal(SettingsTab.GameOptions, PersistentData.Instance.currentSettingsTab);
             Assert.True(view.openedFromWorldMap);
             view.DismissCurrentTab();
-            Router.DispatchTo(new LorriTra._Router.Request("/home/settings"), true);
+            OpenAgain();
             Assert.Equal(SettingsTab.CustomerSupport, PersistentData.Instance.currentSettingsTab);
             Assert.True(Game.currentGameState.hasSeenDataPrivacySettings);
-            Assert.Equal(0, InGameNotificationManager.Instance.GetNotificationDisplayCount(InGameNotificationZoneType.NOTIFICATION_DATA_PRIVACY_POLICY_SETTINGS));
+            Assert.Equal(0, InGameNotificationManager.Instance.GetNotificationDisplayCount(Zone.NOTIFICATION_DATA_PRIVACY_POLICY_SETTINGS));
             view.DisplayGameSave();
             Assert.False(view.openedFromWorldMap);
 
             // Without notifications, the tab last shown opens again.
             view.DismissCurrentTab();
-            Router.DispatchTo(new LorriTra._Router.Request("/home/settings"), true);
+            OpenAgain();
             Assert.Equal(SettingsTab.GameSave, PersistentData.Instance.currentSettingsTab);
         }
 
@@ -493,7 +501,7 @@ namespace LorriTra.Tests
             Game.currentGameState.playerProfileDB.player.currency.softCurrency = 1;
             view.DismissAndResetTab();
             view.OnDismiss();
-            Assert.Equal(500, Game.LoadGameState(UserData.GetSavegamePath(BootGame.savegameId)).playerProfileDB.player.currency.softCurrency);
+            Assert.Equal(500, Saved().playerProfileDB.player.currency.softCurrency);
         }
 
         [Fact]
@@ -528,18 +536,6 @@ namespace LorriTra.Tests
         }
 
         [Fact]
-        public void CodeAreaIsHiddenOutsideItsSegment()
-        {
-            Boot();
-            SettingsScene();
-            Game.currentGameState.segmentationData = new GameState.SegmentationData { segmentId = "seg_code_other" };
-            SettingsAppFlowView view = OpenSettings();
-            view.DisplayCustomerSupport();
-            Assert.False(view.animator.GetBool("CodeContentDisplayed"));
-            Assert.True(PersistentData.Instance.codeContentAreaInitialized);
-        }
-
-        [Fact]
         public void PersistentAssetsAreUnavailableOfflineAndAfterAFailedDownload()
         {
             Boot();
@@ -562,7 +558,7 @@ namespace LorriTra.Tests
         }
 
         [Fact]
-        public void SendAndGetSaveButtonsFollowTheSegmentAndTheSession()
+        public void SendAndGetSaveButtonsAndTheCodeAreaFollowTheSegment()
         {
             using (GameServer server = new GameServer().Start())
             {
@@ -591,6 +587,7 @@ namespace LorriTra.Tests
                 view.DisplayCustomerSupport();
                 EngineHost.RunFrames(2);
                 Assert.True(view.animator.IsTriggerSet("CanRetreiveSave"));
+                Assert.False(view.animator.GetBool("CodeContentDisplayed"));
                 Assert.True(Field<GameObject>(view, "m_PastilleRetreiveSave").activeSelf);
                 Assert.False(GetSaveFromDorrobex.Instance.WorldMapNotificationShouldAppear);
             }
