@@ -20,6 +20,14 @@ public static class Util
     }
 
     /// <summary>
+    /// Turns the screen back to portrait, the game's orientation (a full-screen ad may have turned it).
+    /// </summary>
+    public static void ReorienteScreenToPortrait()
+    {
+        Screen.orientation = ScreenOrientation.Portrait;
+    }
+
+    /// <summary>
     /// The value under key converted to T (a number read from JSON asked as a string gives its
     /// text); default(T) when the key is missing or the value does not convert.
     /// </summary>

@@ -125,6 +125,31 @@ namespace LorriTra
             Send("helpshift_gdpr_popup_displayed", "source", source.ToString());
         }
 
+        /// <summary>
+        /// A rewarded video is launched from a placement: the ad's series index (-1 when the unit
+        /// has none), the rewards offered (soft currency, hard currency, energy) and the staff and
+        /// training it is for ("NA" and 0 when none).
+        /// </summary>
+        public static void RewardedVideoStarted(string placement, string adSource, int seriesIndex, int scReward, int hcReward, int energyReward,
+                                                string staffId, int staffLevel, string trainingId, int trainingLevel)
+        {
+            Send("rewarded_video_started", "placement", placement, "ad_source", adSource, "series_index", seriesIndex,
+                 "sc_reward", scReward, "hc_reward", hcReward, "energy_reward", energyReward,
+                 "staff_id", staffId, "staff_level", staffLevel, "training_id", trainingId, "training_level", trainingLevel);
+        }
+
+        /// <summary>
+        /// How a rewarded video ended ("Viewed", "Skipped", "Not available"), with the same
+        /// parameters as RewardedVideoStarted.
+        /// </summary>
+        public static void RewardedVideoFinished(string result, string placement, string adSource, int seriesIndex, int scReward, int hcReward, int energyReward,
+                                                 string staffId, int staffLevel, string trainingId, int trainingLevel)
+        {
+            Send("rewarded_video_finished", "result", result, "placement", placement, "ad_source", adSource, "series_index", seriesIndex,
+                 "sc_reward", scReward, "hc_reward", hcReward, "energy_reward", energyReward,
+                 "staff_id", staffId, "staff_level", staffLevel, "training_id", trainingId, "training_level", trainingLevel);
+        }
+
         public static void adInCubeConsentPopupDisplayed(bool displayed)
         {
             Send("adincube_consent_popup_displayed", "displayed", displayed);

@@ -20,5 +20,12 @@ namespace LorriTra
                 return Load(ref m_InitialPlayerParameters, "InitialPlayerParameters");
             }
         }
+
+        private static AdsUnitConfigurationObject m_AdsUnitConfiguration;
+        public static AdsUnitConfigurationObject adsUnitConfiguration {
+            get {
+                return Load(ref m_AdsUnitConfiguration, "AdsUnitConfiguration");
+            }
+        }
     }
 }
