@@ -218,10 +218,9 @@ namespace LorriTra
             if (m_SegmentationConfig == null)
                 return false;
 
-            // This uses a strict greater-than, so a count equal to maxPerDay still passes. The
-            // check also ignores the negative "unlimited" value that HasRemainingForThisDay
-            // honours.
-            if (m_NbViewsThisDay > m_SegmentationConfig.maxPerDay)
+            // The daily maximum is checked as in HasRemainingForThisDay: a negative maxPerDay
+            // means unlimited.
+            if (!HasRemainingForThisDay())
                 return false;
             
             if (nbViewsAllInter == 0)

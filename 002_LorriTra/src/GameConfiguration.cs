@@ -21,6 +21,13 @@ namespace LorriTra
             }
         }
 
+        private static GDPRPopupsObject m_GDPRPopupsObject;
+        public static GDPRPopupsObject GDPRPopupsObject {
+            get {
+                return Load(ref m_GDPRPopupsObject, "GDPRPopups");
+            }
+        }
+
         private static AdsUnitConfigurationObject m_AdsUnitConfiguration;
         public static AdsUnitConfigurationObject adsUnitConfiguration {
             get {

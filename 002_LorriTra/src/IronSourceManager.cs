@@ -738,9 +738,9 @@ namespace LorriTra
         {
             if (Debug.isDebugBuild)
             {
-                AdinCube.NativeLog("OnInterstitialShown");
-                AdinCube.NativeToast("OnInterstitialShown");
-                LogManager.DebugLog("OnInterstitialShown", "Iron Source");
+                AdinCube.NativeLog("OnInterstitialClicked");
+                AdinCube.NativeToast("OnInterstitialClicked");
+                LogManager.DebugLog("OnInterstitialClicked", "Iron Source");
             }
         }
 
@@ -748,9 +748,9 @@ namespace LorriTra
         {
             if (Debug.isDebugBuild)
             {
-                AdinCube.NativeLog("OnInterstitialClicked");
-                AdinCube.NativeToast("OnInterstitialClicked");
-                LogManager.DebugLog("OnInterstitialClicked", "Iron Source");
+                AdinCube.NativeLog("OnInterstitialHidden");
+                AdinCube.NativeToast("OnInterstitialHidden");
+                LogManager.DebugLog("OnInterstitialHidden", "Iron Source");
             }
 
             HandleInterstitialHidden();
