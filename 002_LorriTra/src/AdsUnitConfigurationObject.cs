@@ -4,8 +4,9 @@ using UnityEngine;
 namespace LorriTra
 {
     /// <summary>
-    /// The ads configuration: each ad unit's pacing and limits, and the daily limits over all
-    /// rewarded units and over all units (negative: unlimited).
+    /// The ads configuration: each ad unit's pacing and limits, the daily limits over all rewarded
+    /// units and over all units (negative: unlimited), and the hard currency the world-map video
+    /// rewards.
     /// </summary>
     public class AdsUnitConfigurationObject : ScriptableObject
     {
@@ -25,6 +26,9 @@ namespace LorriTra
 
         [SerializeField]
         private int m_MaxAdsPerDay = -1;
+
+        [SerializeField]
+        private int m_HCRewardWorldMap = 0;
 
         public AdsUnit[] adsUnits
         {
@@ -47,6 +51,14 @@ namespace LorriTra
             get
             {
                 return m_MaxAdsPerDay;
+            }
+        }
+
+        public int hcRewardWorldMap
+        {
+            get
+            {
+                return m_HCRewardWorldMap;
             }
         }
     }
