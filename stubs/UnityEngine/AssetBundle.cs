@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.dll): AssetBundle as a folder of JSON assets, and its async requests. Not Unity's code.
+// Stand-in for the Unity engine (UnityEngine.dll): AssetBundle as a folder of JSON assets (or one JSON file of them), and its async requests. Not Unity's code.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -7,8 +7,9 @@ using System.Linq;
 namespace UnityEngine
 {
     /// <summary>
-    /// A bundle is a folder; asset "X" is the file X.json or X (exact name first, then ignoring case). LoadAsset(name)
-    /// without a type needs "$type" in the JSON. Loaded assets are kept per name until Unload.
+    /// A bundle is a folder; asset "X" is the file X.json or X (exact name first, then ignoring case). A bundle may
+    /// also be one file (as Unity's are): a JSON object whose key "X" holds asset X. LoadAsset(name) without a type
+    /// needs "$type" in the JSON. Loaded assets are kept per name until Unload.
     /// </summary>
     public class AssetBundle : Object
     {
@@ -23,7 +24,7 @@ namespace UnityEngine
 
         public static AssetBundle LoadFromFile(string path)
         {
-            if (Directory.Exists(path)) return new AssetBundle(path);
+            if (Directory.Exists(path) || File.Exists(path)) return new AssetBundle(path);
             Debug.LogError("Unable to open the asset bundle folder " + path);
             return null;
         }
@@ -38,8 +39,7 @@ namespace UnityEngine
         {
             if (!m_Loaded.TryGetValue(name, out var asset) || !asset)
             {
-                string file = FindFile(name);
-                asset = file is null ? null : JsonAssets.LoadFile(file, type);
+                asset = File.Exists(m_Folder) ? LoadFromBundleFile(name, type) : LoadFromFolder(name, type);
                 if (asset) m_Loaded[name] = asset;
             }
             return type.IsInstanceOfType(asset) ? asset : null;
@@ -54,6 +54,24 @@ namespace UnityEngine
                 foreach (var asset in m_Loaded.Values) asset.m_Destroyed = true;
             m_Loaded.Clear();
             m_Destroyed = true;
+        }
+
+        Object LoadFromFolder(string name, Type type)
+        {
+            string file = FindFile(name);
+            return file is null ? null : JsonAssets.LoadFile(file, type);
+        }
+
+        Object LoadFromBundleFile(string name, Type type)
+        {
+            using (var document = System.Text.Json.JsonDocument.Parse(File.ReadAllText(m_Folder)))
+            {
+                var entry = document.RootElement.EnumerateObject().FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
+                if (entry.Value.ValueKind != System.Text.Json.JsonValueKind.Object) return null;
+                var asset = (Object)JsonAssets.FromJson(entry.Value.GetRawText(), type);
+                if (asset != null && asset.m_Name == "") asset.m_Name = entry.Name;
+                return asset;
+            }
         }
 
         string FindFile(string name)

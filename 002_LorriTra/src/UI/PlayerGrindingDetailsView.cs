@@ -5,7 +5,6 @@ namespace LorriTra.UI
     using UnityEngine.UI;
     using System;
     using LorriTra;
-    using MessageBox;
     using LorriTra.DataModel;
     using UnityEngine.Serialization;
 

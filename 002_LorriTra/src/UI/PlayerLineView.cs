@@ -4,7 +4,6 @@ namespace LorriTra.UI
     using UnityEngine;
     using UnityEngine.UI;
     using System;
-    using MessageBox;
     using LorriTra;
     using DataModel;
     using UnityEngine.Serialization;
@@ -121,14 +120,14 @@ namespace LorriTra.UI
                 {
                     if (value.id.type == ProfileType.DefaultNPC)
                     {
-                        if (playerPortrait.gameObject.activeSelf)
+                        if (!playerPortrait.gameObject.activeSelf)
                         {
                             m_PlayerBody.gameObject.SetActive(false);
                         }
                     }
                     else
                     {
-                        if(!playerPortrait.gameObject.activeSelf)
+                        if(playerPortrait.gameObject.activeSelf)
                         {
                             m_PlayerBody.gameObject.SetActive(true);
                         }
