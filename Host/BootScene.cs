@@ -50,6 +50,12 @@ namespace LorriTra.Host
                     Wire(localization, "m_Localization" + language, english);
                 Wire(localization, "m_LocalizationFrench", Resources.Load<I18NDictionaryObject>("I18N/System.fr_FR.i18n"));
 
+                // The ad SDK wrapper: it sets the SDK up and fetches a rewarded video; its Animator
+                // plays the black screen around each ad.
+                IronSourceManager ads = new GameObject("IronSourceManager", typeof(RectTransform)).AddComponent<IronSourceManager>();
+                ads.transform.SetParent(root.transform, false);
+                Wire(ads, "m_animator", ads.gameObject.AddComponent<Animator>());
+
                 root.AddComponent<BootGame>();
             });
             return root;

@@ -39,6 +39,8 @@ namespace LorriTra.Host
                 + ", " + player.skills.values.Count + " skills, " + player.inventory.tacticInstances.Count + " tactics");
             foreach (PlayerProfile npc in state.playerProfileDB.npcs)
                 output.WriteLine("Profile " + npc.id.id + ": " + npc.personal.fullName);
+            output.WriteLine("Ad SDK: " + (AdinCubeStandIn.androidAppKey != null ? "set up" : "not set up") + ", rewarded videos fetched "
+                + AdinCubeStandIn.fetchCount + ", consent asked " + AdinCubeStandIn.consentAskedCount + " time(s)");
             foreach (string line in EngineHost.logs)
                 output.WriteLine(line);
         }

@@ -1,4 +1,3 @@
-using LorriTra.Home;
 using LorriTra.UI;
 using UnityEngine;
 using UnityEngine.UI;

@@ -50,6 +50,34 @@ namespace LorriTra
         public bool worldMapNeedToBeReloaded = false;
 
         /// <summary>
+        /// The news topic to show after a world-map video: "ID_SPONSOR_AD_REWARDED" or
+        /// "ID_SPONSOR_AD_CANCELED"; empty when none.
+        /// </summary>
+        public string TopicTweetAdToDisplay = string.Empty;
+
+        /// <summary>
+        /// Debug builds: the rewarded-video availability IronSourceManager answers: 0 the ad SDK's,
+        /// 1 always available, 2 never.
+        /// </summary>
+        public int m_DebugAdRewardedVideoAvailability = 0;
+
+        /// <summary>
+        /// Debug builds: the interstitial availability, as m_DebugAdRewardedVideoAvailability.
+        /// </summary>
+        public int m_DebugAdInterstitialAvailability = 0;
+
+        /// <summary>
+        /// Debug: ads are not shown; a rewarded video counts as watched to its end.
+        /// </summary>
+        public bool DebugSkipAdsUnit = false;
+
+        /// <summary>
+        /// Whether the device's advertising id changed since the last segmentation sync; sent with
+        /// the save-upload analytics.
+        /// </summary>
+        public bool m_AdvertisingIdModified = false;
+
+        /// <summary>
         /// The first instance is the one; a later one destroys itself.
         /// </summary>
         private void Awake()

@@ -94,5 +94,21 @@ namespace LorriTra
         {
             return I18N.GetFormat("ID_COUNTRY_" + countryCode);
         }
+
+        /// <summary>
+        /// The hard currency a world-map video rewards (the ads configuration's).
+        /// </summary>
+        public static int GetHCRewardForAd()
+        {
+            return GameConfiguration.adsUnitConfiguration.hcRewardWorldMap;
+        }
+
+        /// <summary>
+        /// The text id to show with a count: singularKey for 1 or less, pluralKey above.
+        /// </summary>
+        public static string GetSinglOrPluralByValue(int value, string singularKey, string pluralKey)
+        {
+            return value > 1 ? pluralKey : singularKey;
+        }
     }
 }
