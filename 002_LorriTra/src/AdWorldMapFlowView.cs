@@ -1,3 +1,4 @@
+using LorriTra.Home;
 using LorriTra.UI;
 using UnityEngine;
 using UnityEngine.UI;

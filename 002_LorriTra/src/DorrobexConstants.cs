@@ -15,5 +15,19 @@ namespace LorriTra
         public const string LOCA_CONSTANT_PLURIAL = "_PLURIAL";
 
         public const string LOCA_CONSTANT_SINGULAR = "_SINGULAR";
+
+        /// <summary>
+        /// Form field of the save in a support upload.
+        /// </summary>
+        public const string BackupBinaryFileCodeKey = "backup_file";
+
+        /// <summary>
+        /// Form field of the save in a cloud upload.
+        /// </summary>
+        public const string CloudBinaryFileCodeKey = "cloud_file";
+
+        public const string CloudFileName = "cloud_save";
+
+        public const string BackupCommonFileName = "backup_save";
     }
 }
