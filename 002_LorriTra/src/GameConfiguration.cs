@@ -208,6 +208,20 @@ namespace LorriTra
             }
         }
 
+        private static BankPurchasesObject m_BankPurchasesObject;
+        public static DataModel.BankPurchasesDefinition[] bankPurchases {
+            get {
+                return Load(ref m_BankPurchasesObject, "BankPurchases").definitions;
+            }
+        }
+
+        private static SpecialOfferLayoutObject m_SpecialOfferLayoutObject;
+        public static SpecialOfferLayoutObject specialOfferLayoutObject {
+            get {
+                return Load(ref m_SpecialOfferLayoutObject, "SpecialOfferLayouts");
+            }
+        }
+
         private static GDPRPopupsObject m_GDPRPopupsObject;
         public static GDPRPopupsObject GDPRPopupsObject {
             get {

@@ -61,6 +61,17 @@ namespace LorriTra
         public bool worldMapNeedToBeReloaded = false;
 
         /// <summary>
+        /// Debug builds: every purchase is treated as refused by the receipt check.
+        /// </summary>
+        public bool m_ForceInvalidIAP = false;
+
+        /// <summary>
+        /// PlayerPrefs key of the products bought (or restored) while the first-time steps were not
+        /// done, kept outside the save.
+        /// </summary>
+        public string KeyPlayerPrefExternalPurchaseRestoredFTUE = "EXTERNAL_PURCHASE_RESTORED_FTUE";
+
+        /// <summary>
         /// The server's time at the last answer to a time request (UTC); MinValue until one came.
         /// </summary>
         public DateTime LastServerTime = DateTime.MinValue;
