@@ -53,6 +53,8 @@ namespace LorriTra.Host
             BankManager bank = BankManager.Instance;
             output.WriteLine("Store: " + (bank.InAppManager.IsInitialized() ? "initialised" : "not initialised")
                 + ", PACK_HC_1 at " + bank.GetPurchasePrice(BankManager.GetStoreId(bank.GetBankPurchaseDefinition("PACK_HC_1"))));
+            output.WriteLine("Ad SDK: " + (AdinCubeStandIn.androidAppKey != null ? "set up" : "not set up") + ", rewarded videos fetched "
+                + AdinCubeStandIn.fetchCount + ", consent asked " + AdinCubeStandIn.consentAskedCount + " time(s)");
             foreach (string line in EngineHost.logs)
                 output.WriteLine(line);
         }

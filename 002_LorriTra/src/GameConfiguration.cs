@@ -277,5 +277,12 @@ namespace LorriTra
                 return Load(ref m_SpecialOfferLayoutObject, "SpecialOfferLayouts");
             }
         }
+
+        private static AdsUnitConfigurationObject m_AdsUnitConfiguration;
+        public static AdsUnitConfigurationObject adsUnitConfiguration {
+            get {
+                return Load(ref m_AdsUnitConfiguration, "AdsUnitConfiguration");
+            }
+        }
     }
 }

@@ -426,5 +426,13 @@ namespace LorriTra
             }
             return System.Math.Max(0, (int)(System.DateTime.UtcNow - System.DateTime.FromOADate(Game.currentGameState.appStatistics.firstLaunchDate)).TotalDays);
         }
+
+        /// <summary>
+        /// The hard currency a world-map video rewards (the ads configuration's).
+        /// </summary>
+        public static int GetHCRewardForAd()
+        {
+            return GameConfiguration.adsUnitConfiguration.hcRewardWorldMap;
+        }
     }
 }
