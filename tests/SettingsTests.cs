@@ -299,7 +299,7 @@ namespace LorriTra.Tests
 
                 view.OnClickDataPrivacy();
                 Assert.True(Game.currentGameState.hasSeenDataPrivacy);
-                Assert.Equal(I18N.GetFormat("ID_DATA_PRIVACY_POLICY_URL"), EngineHost.openedUrls.Last());
+                Assert.Equal("https://www.lorritra.example/privacy", EngineHost.openedUrls.Last());
 
                 Animator leaderBoardButton = Field<Animator[]>(Field<GooglePlayLoginView>(view, "m_GoogleLoginLeaderBoard"), "m_Animators")[0];
                 Assert.False(leaderBoardButton.GetBool("IsLogged"));
@@ -309,6 +309,11 @@ namespace LorriTra.Tests
                 Assert.True(leaderBoardButton.GetBool("IsLogged"));
                 view.OnClickAchievements();
                 Assert.Equal(1, PlayGames.achievementsShown);
+                // Elsewhere than on Android the login view is not refreshed after the screens close.
+                EngineHost.platform = RuntimePlatform.IPhonePlayer;
+                PlayGames.isAuthenticated = false;
+                view.OnClickLeaderBoard();
+                Assert.True(leaderBoardButton.GetBool("IsLogged"));
 
                 CustomSupportEmailButton email = TestEngine.Build<CustomSupportEmailButton>(b =>
                 {

@@ -39,9 +39,9 @@ namespace GooglePlayGames
         /// <summary>Answers a copy of the saved game; false (and null) when signed out or there is none.</summary>
         public static void LoadGame(string name, Action<bool, byte[]> onDone)
         {
-            byte[] data;
+            byte[] data = null;
             bool found = isAuthenticated && s_SavedGames.TryGetValue(name, out data);
-            onDone?.Invoke(found, found ? (byte[])s_SavedGames[name].Clone() : null);
+            onDone?.Invoke(found, found ? (byte[])data.Clone() : null);
         }
 
         public static void ShowLeaderboardUI(string leaderboardId, Action onClosed)
