@@ -61,7 +61,7 @@ namespace LorriTra.Tests
             get { return DorrobexServerManager.Instance; }
         }
 
-        /// <summary>Signs the local Facebook user in with an account on the server (as 8 of 10's login will).</summary>
+        /// <summary>Signs the local Facebook user in with an account on the server.</summary>
         private FacebookUser SignInWithAccount(params string[] friendIds)
         {
             FB.localUser = new FacebookUser("L1", "Local Player", "local@example.invalid", friendIds);
@@ -473,27 +473,14 @@ namespace LorriTra.Tests
             Assert.True(cloud.StartAppLoadingDone);
         }
 
-        /// <summary>
-        /// What the settings' code field does with the server's answer (SettingsAppFlowView.CallBackGetCodeContent,
-        /// joined in 10 of 10): the rewards, or one error entry, queued for the popup route.
-        /// </summary>
+        /// <summary>The settings' code field handing the server's answer to the reward popup.</summary>
         private static void QueueCodeAnswer(WWW result, bool success, string error, string code)
         {
-            var queue = new List<Dictionary<string, string>>();
-            if (success)
-            {
-                foreach (Dictionary<string, object> row in (List<object>)((Dictionary<string, object>)Facebook.MiniJSON.Json.Deserialize(result.text))["content"])
-                    queue.Add(row.ToDictionary(kvp => kvp.Key, kvp => kvp.Value == null ? string.Empty : kvp.Value.ToString()));
-            }
-            else
-            {
-                string type = error.Contains("ERR_EXPIRED_CODE") ? "EXPIRED_CODE" : error.Contains("ERR_NO_CODE_REMAINING") ? "ALREADY_USED" : "INVALID_CODE";
-                queue.Add(new Dictionary<string, string> { { "reward_type", "ERROR" }, { "reward_value", type } });
-            }
-            foreach (var entry in queue)
-                entry["reward_code"] = code;
-            PersistentData.Instance.codeContentData = queue;
-            Router.DispatchTo(new Request("/home/codeContentPopup"), true);
+            var settings = new GameObject("Settings");
+            settings.SetActive(false);
+            SettingsAppFlowView view = settings.AddComponent<SettingsAppFlowView>();
+            TestEngine.Set(view, "m_CodeCurrentlyInputed", code);
+            view.CallBackGetCodeContent(result, success, error);
         }
 
         private static Router BuildCodePopup(GameObject root)
