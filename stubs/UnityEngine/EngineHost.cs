@@ -18,7 +18,6 @@ namespace UnityEngine
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
         public static bool isDebugBuild { get; set; }
-        public static bool isEditor { get; set; }
         public static string deviceUniqueIdentifier { get; set; } = "stand-in-device";
         public static string version { get; set; } = "1.0";
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
@@ -76,7 +75,7 @@ namespace UnityEngine
             dataPath = AppContext.BaseDirectory;
             platform = RuntimePlatform.Android;
             systemLanguage = SystemLanguage.English;
-            isDebugBuild = isEditor = guiButtonPressed = quitRequested = false;
+            isDebugBuild = guiButtonPressed = quitRequested = false;
             deviceUniqueIdentifier = "stand-in-device";
             version = "1.0";
             internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;

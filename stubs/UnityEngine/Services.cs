@@ -20,7 +20,8 @@ namespace UnityEngine
     public static class Application
     {
         public static RuntimePlatform platform => EngineHost.platform;
-        public static bool isEditor => EngineHost.isEditor;
+        // Always a device build: the editor's shortcuts (e.g. purchases taken as valid) never apply here.
+        public static bool isEditor => false;
         public static SystemLanguage systemLanguage => EngineHost.systemLanguage;
         public static string persistentDataPath => EngineHost.persistentDataPath;
         public static string dataPath => EngineHost.dataPath;
