@@ -94,6 +94,12 @@ namespace LorriTra.Host
                 Wire(facebook, "m_ConnectionLostPopUp", Popup(root, "ConnectionLostPopUp"));
                 Wire(facebook, "m_LogoutPopUp", Popup(root, "LogoutPopUp"));
                 Wire(facebook, "m_FirstLoginRewardPopUp", Popup(root, "FirstLoginRewardPopUp").AddComponent<FacebookFirstLoginRewardAppFlowView>());
+
+                // The Facebook cloud save with its auto-save and restore popups, and the achievements.
+                FacebookCloudManager facebookCloud = root.AddComponent<FacebookCloudManager>();
+                Wire(facebookCloud, "m_AutoSavePopup", Popup(root, "AutoSavePopup"));
+                Wire(facebookCloud, "m_RestoreConfirmPopup", Popup(root, "FacebookRestorePopup"));
+                root.AddComponent<AchievementsManager>();
             });
             return root;
         }

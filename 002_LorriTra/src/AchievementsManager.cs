@@ -53,9 +53,9 @@ namespace LorriTra
 
         /// <summary>
         /// Finds each definition's saved state in the game state, adding the missing ones (the
-        /// first of each group active).
+        /// first of each group active). BootGame calls it again once the game is loaded.
         /// </summary>
-        private void LoadAchievements()
+        public void LoadAchievements()
         {
             m_AllAchievements.Clear();
             if (!Game.currentGameState)

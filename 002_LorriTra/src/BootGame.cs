@@ -39,6 +39,10 @@ namespace LorriTra
                 Game.currentGameState = NewGameState();
                 Game.SaveGameState();
             }
+            if (AchievementsManager.Instance != null)
+            {
+                AchievementsManager.Instance.LoadAchievements();
+            }
             isDone = true;
         }
 
