@@ -57,7 +57,24 @@ namespace LorriTra.Host
                 ads.transform.SetParent(root.transform, false);
                 Wire(ads, "m_animator", ads.gameObject.AddComponent<Animator>());
 
-                root.AddComponent<BootGame>();
+                // The popup that offers to send the save after a boot that crashed: its error popup is
+                // the first item of a one-item list.
+                SendSavePopupBoot sendSavePopup = new GameObject("SendSavePopupBoot", typeof(RectTransform)).AddComponent<SendSavePopupBoot>();
+                sendSavePopup.transform.SetParent(root.transform, false);
+                sendSavePopup.gameObject.AddComponent<Animator>();
+                LorriTra.UI.UILimitedListNoData errors = new GameObject("Errors", typeof(RectTransform)).AddComponent<LorriTra.UI.UILimitedListNoData>();
+                errors.transform.SetParent(sendSavePopup.transform, false);
+                ErrorSendSave error = new GameObject("Error", typeof(RectTransform)).AddComponent<ErrorSendSave>();
+                error.transform.SetParent(errors.transform, false);
+                Wire(error, "m_Message", Child<Text>(error.gameObject, "Message"));
+                Wire(errors, "m_ItemTemplate", error.GetComponent<RectTransform>());
+                Wire(errors, "m_ItemCapacity", 1);
+                Wire(sendSavePopup, "m_ErrorPopupParent", errors);
+                Wire(sendSavePopup, "m_InputEmail", Child<InputField>(sendSavePopup.gameObject, "InputEmail"));
+                Wire(sendSavePopup, "m_UploadingSave", Child<Image>(sendSavePopup.gameObject, "UploadingSave"));
+                Wire(sendSavePopup, "m_MailDisplay", Child<Text>(sendSavePopup.gameObject, "MailDisplay"));
+                sendSavePopup.gameObject.SetActive(false);
+                Wire(root.AddComponent<BootGame>(), "m_SendSavePopup", sendSavePopup);
 
                 // The managers the game keeps for its whole run, and the receiver of the device's notification callbacks.
                 root.AddComponent<LocalNotificationsCallbacks>();
@@ -105,15 +122,11 @@ namespace LorriTra.Host
         }
 
         /// <summary>
-        /// Runs frames until boot is done; false when it never ends. The boot points reached are kept
-        /// in PlayerPrefs (SendSaveToDorrobex), as the game marks them.
+        /// Runs frames until boot is done; false when it never ends.
         /// </summary>
         public static bool RunBoot()
         {
-            SendSaveToDorrobex.Instance.SetPlayerPrefAsPointAttained(SendSaveToDorrobex.BootPointAchieved.FirstFlowInitialisationBegan);
             EngineHost.RunUntil(() => BootGame.isDone);
-            if (BootGame.isDone)
-                SendSaveToDorrobex.Instance.SetPlayerPrefAsPointAttained(SendSaveToDorrobex.BootPointAchieved.FirstFlowInitialisationFinished);
             // The store is set up once the game is loaded; it retries every 5 s when it fails.
             if (BootGame.isDone)
                 EngineHost.RunUntil(() => BankManager.Instance.InAppManager.IsInitialized(), 300);
@@ -127,6 +140,14 @@ namespace LorriTra.Host
             popup.transform.SetParent(parent.transform, false);
             popup.SetActive(false);
             return popup;
+        }
+
+        /// <summary>A child object of parent with a component of T.</summary>
+        private static T Child<T>(GameObject parent, string name) where T : Component
+        {
+            GameObject child = new GameObject(name, typeof(RectTransform));
+            child.transform.SetParent(parent.transform, false);
+            return child.AddComponent<T>();
         }
 
         /// <summary>Sets a serialized field as the scene file would; returns its value.</summary>

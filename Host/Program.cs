@@ -23,6 +23,8 @@ namespace LorriTra.Host
                 if (!BootScene.RunBoot())
                 {
                     Console.WriteLine("Boot did not finish.");
+                    foreach (string line in EngineHost.logs)
+                        Console.WriteLine(line);
                     return 1;
                 }
                 // The server's answer to the time request sent at start is read on a later frame.

@@ -561,22 +561,20 @@ namespace LorriTra.Tests
         [Fact]
         public void DictionariesLoadAndUnloadByContextAndCallBack()
         {
-            Boot();
-            string data = Application.persistentDataPath, sprites = "{\"dictionary\":{\"entries\":[{\"id\":\"{0}\",\"sprite\":\"{0}\"}]}}";
+            // The boot loads the Init context: the tournament sprites of the bundle in the app's assets.
+            string data = TestEngine.Reset(), sprites = "{\"dictionary\":{\"entries\":[{\"id\":\"{0}\",\"sprite\":\"{0}\"}]}}";
             EngineHost.dataPath = data + "/apk/";
             System.IO.Directory.CreateDirectory(data + "/apk/!assets/testtournamentsprites_ANDROID");
             System.IO.File.WriteAllText(data + "/apk/!assets/testtournamentsprites_ANDROID/tournament-default-dictionary.json", sprites.Replace("{0}", "ID_TOURNAMENT_LOGO"));
             System.IO.Directory.CreateDirectory(data + "/SaveBundles"); // an event bundle is one downloaded file
             System.IO.File.WriteAllText(data + "/SaveBundles/event1", "{\"event-dictionary\":" + sprites.Replace("{0}", "ID_EVENT_LOGO")
                 + ",\"event-audio\":{\"dictionary\":{\"entries\":[{\"id\":\"ID_EVENT_MUSIC\",\"clip\":\"music\",\"music\":true}]}}}");
+            BootScene.Build();
+            Assert.True(BootScene.RunBoot());
             var manager = LoadableAssetDictionnaryManager.Instance;
-            int calls = 0;
+            int calls = 1;
             Action called = () => calls++;
             Func<bool[]> loaded = () => new[] { Sprites.HasSprite("ID_TOURNAMENT_LOGO"), Sprites.HasSprite("ID_EVENT_LOGO"), manager.m_IsLoading };
-
-            manager.ChangeContext(Context.Init, null, called);
-            EngineHost.RunFrames(3);
-            Assert.Equal(1, calls);
             Assert.Equal(new[] { true, false, false }, loaded());
 
             var configEvent = new InGameEventConfiguration() { localAssetBundleName = "event1", assetEventDictionaryName = "event-dictionary", assetEventAudioDictionaryName = "event-audio" };

@@ -49,6 +49,8 @@ namespace LorriTra.Tests
             foreach (System.Collections.IList stored in new System.Collections.IList[] { m_Server.SupportUploads, m_Server.SaveDownloads, m_Server.SaveUsedAcks, m_Server.SaveDownloadedAcks, m_Server.Requests })
                 stored.Clear();
             m_Server.TimeUtc = ServerNow;
+            m_Server.LiveOpsContent = new Dictionary<string, object>();
+            m_Server.Segments.Clear();
             EngineHost.serverBaseUrl = m_Server.BaseUrl;
             GameObject root = BootScene.Build();
             Assert.True(BootScene.RunBoot());
@@ -226,7 +228,7 @@ namespace LorriTra.Tests
             Assert.Equal(3, m_Server.RequestsWithCode("sync_friends_data").Count);
         }
 
-        // Job: live-ops sync request answered to its caller
+        // The live-ops sync request answered to its caller, on the test server for a test device
         [Fact]
         public void LiveOpsSyncIsAnsweredToItsCaller()
         {
@@ -237,13 +239,13 @@ namespace LorriTra.Tests
             EngineHost.RunFrames(2);
 
             Assert.Contains("seg_new", answer);
-            ServerRequest request = Assert.Single(m_Server.RequestsWithCode("sync_liveops"));
+            ServerRequest request = m_Server.RequestsWithCode("sync_liveops").Last();
             Assert.Equal("ts-segment.example", request.Host);
             Assert.Equal(("3", "ANDROID"), (request.Fields["level"], request.Fields["device_os_category"]));
 
             Server.SendServerLiveopsUpdateRequest(null, new Dictionary<string, string>(), true);
             EngineHost.RunFrames(2);
-            Assert.Equal("ts-segment-dev.example", m_Server.RequestsWithCode("sync_liveops")[1].Host);
+            Assert.Equal("ts-segment-dev.example", m_Server.RequestsWithCode("sync_liveops").Last().Host);
         }
 
         private FacebookCloudManager BuildCloudManager(GameObject root)

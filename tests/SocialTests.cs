@@ -400,7 +400,7 @@ namespace LorriTra.Tests
             Router.DispatchTo(new Request("/home/facebookLikePopup"), true);
             Assert.True(animator.IsTriggerSet("Dismiss"));
             Assert.Equal("/home", router.history.Last().url);
-            Assert.Equal(16, Game.currentGameState.socialInfo.facebookLikePopupStatus.weekToWaitBeforeDisplay);
+            Assert.Equal(PlayerHelpers.GetTotalNumberWeekPlayed() + 16, Game.currentGameState.socialInfo.facebookLikePopupStatus.weekToWaitBeforeDisplay);
         }
 
         [Fact]

@@ -78,13 +78,29 @@ namespace LorriTra
             StartCoroutine(DownloadPersistentSpritesCoroutine());
         }
 
-        private IEnumerator DownloadPersistentSpritesCoroutine()
+        /// <summary>
+        /// At boot: the persistent sprites must be downloaded when the live-ops data names their
+        /// bundle and it is not on disk.
+        /// </summary>
+        public void CheckPersistentSprites()
         {
-            DataModel.GameState.AssetBundleConfig config = null;
+            DataModel.GameState.AssetBundleConfig config = PersistentSpritesConfig();
+            PersistentData.Instance.MustDownloadPersistentSprites = config != null && config.filename != string.Empty
+                && !File.Exists(Path.Combine(bundlesPath, config.filename));
+        }
+
+        private DataModel.GameState.AssetBundleConfig PersistentSpritesConfig()
+        {
             if (Game.isAvailable && Game.currentGameState.segmentationData != null)
             {
-                config = Game.currentGameState.segmentationData.serverAssetBundles.Find(x => x.assetName == m_PersistentSpritesAssetName);
+                return Game.currentGameState.segmentationData.serverAssetBundles.Find(x => x.assetName == m_PersistentSpritesAssetName);
             }
+            return null;
+        }
+
+        private IEnumerator DownloadPersistentSpritesCoroutine()
+        {
+            DataModel.GameState.AssetBundleConfig config = PersistentSpritesConfig();
             if (config == null || config.filename == string.Empty)
             {
                 Debug.LogError("LiveOpsIngameEventsManager> No persistent sprites bundle in the segmentation data");

@@ -40,8 +40,10 @@ namespace LorriTra.Stubs.GameServer
         public readonly List<ServerRequest> Requests = new List<ServerRequest>();
         /// <summary>Live-ops asset bundles by file name, served (GET) from https://ts-segment.example/bundles/name.</summary>
         public readonly Dictionary<string, byte[]> Bundles = new Dictionary<string, byte[]>();
-        /// <summary>The content sync_liveops answers (an object, empty by default).</summary>
+        /// <summary>The content sync_liveops answers every device (an object, empty by default).</summary>
         public Dictionary<string, object> LiveOpsContent = new Dictionary<string, object>();
+        /// <summary>The segments sync_liveops puts a request in: the first that takes it adds its id, tags and content.</summary>
+        public readonly List<LiveOpsSegment> Segments = new List<LiveOpsSegment>();
         /// <summary>Receipt checks answer SUCCESS only when a test sets this (default: refused).</summary>
         public bool AcceptReceipts;
         /// <summary>The server's clock (get_server_time, code expiry); null = the real UTC clock.</summary>
@@ -328,7 +330,7 @@ namespace LorriTra.Stubs.GameServer
                     string deviceId = Authenticated(request);
                     if (code != "sync_liveops" && code != "get_code_reward") return Error("ERR_UNKNOWN_REQUEST");
                     if (deviceId == null) return Error("ERR_INVALID_ID");
-                    return code == "sync_liveops" ? Ok(LiveOpsContent) : RedeemCode(request, deviceId);
+                    return code == "sync_liveops" ? Ok(SyncLiveOps(request)) : RedeemCode(request, deviceId);
 
                 case "ts-support.example":
                     if (request.Path.StartsWith("/saves/")) return DownloadGameSave(request, Uri.UnescapeDataString(request.Path.Substring("/saves/".Length)));
@@ -355,6 +357,18 @@ namespace LorriTra.Stubs.GameServer
                     return CheckReceipt(request);
             }
             return Http(404, "ERR_NOT_FOUND");
+        }
+
+        /// <summary>The live-ops content with the segment's id, tags and content over it (none: what every device gets).</summary>
+        Dictionary<string, object> SyncLiveOps(ServerRequest request)
+        {
+            var content = new Dictionary<string, object>(LiveOpsContent);
+            LiveOpsSegment segment = Segments.FirstOrDefault(s => s.Rule(request.Fields));
+            if (segment == null) return content;
+            content["segmentId"] = segment.Id;
+            content["segmentTags"] = segment.Tags;
+            foreach (var item in segment.Content) content[item.Key] = item.Value;
+            return content;
         }
 
         // ---- Accounts and friends --------------------------------------------------------------------------------

@@ -39,6 +39,19 @@ namespace LorriTra.Stubs.GameServer
         public Dictionary<string, string> Fields = new Dictionary<string, string>();
     }
 
+    /// <summary>
+    /// A segment of players for the live-ops sync: a request whose fields (segment_id, language, career, season,
+    /// week, xp_level, sc, hc) its rule takes is answered its id, tags and content (the SegmentationData fields:
+    /// serverSpecialOffers, serverConfigSpecialOffersEnabled, serverDiscountsHC, serverAssetBundles, serverI18NConfig...).
+    /// </summary>
+    public sealed class LiveOpsSegment
+    {
+        public string Id;
+        public string Tags = "";
+        public Func<Dictionary<string, string>, bool> Rule = fields => true;
+        public Dictionary<string, object> Content = new Dictionary<string, object>();
+    }
+
     /// <summary>One receipt check (iap.example/check_google) and its answer.</summary>
     public sealed class ReceiptCheck
     {

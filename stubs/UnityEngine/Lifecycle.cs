@@ -24,7 +24,8 @@ namespace UnityEngine
         {
             MethodInfo method = FindMessage(behaviour.GetType(), message, args.Length);
             if (method is null) return;
-            try { method.Invoke(behaviour, args.Length == 0 ? null : args); }
+            // A message that returns IEnumerator (e.g. Start) runs as a coroutine, as in Unity.
+            try { if (method.Invoke(behaviour, args.Length == 0 ? null : args) is System.Collections.IEnumerator routine) behaviour.StartCoroutine(routine); }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
         }
 
