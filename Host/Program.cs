@@ -50,6 +50,7 @@ namespace LorriTra.Host
                 output.WriteLine("Profile " + npc.id.id + ": " + npc.personal.fullName);
             DateTime serverTime = PersistentData.Instance.LastServerTime;
             output.WriteLine("Server time: " + (serverTime == DateTime.MinValue ? "not received" : serverTime.ToString("yyyy-MM-dd HH:mm:ss") + " UTC"));
+            output.WriteLine("Live-ops segment: " + (state.segmentationData != null && state.segmentationData.segmentId != "" ? state.segmentationData.segmentId : "none"));
             output.WriteLine("Boot point: " + SendSaveToDorrobex.Instance.GetPlayerPrefAsPointAttained());
             output.WriteLine("Notification session: " + (LocalNotificationsCallbacks.currentSessionId ?? "none"));
             BankManager bank = BankManager.Instance;

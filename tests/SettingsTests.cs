@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Analytics;
@@ -113,13 +114,9 @@ namespace LorriTra.Tests
                 TestEngine.Set(home, "m_Prefab", Inactive("HomePrefab").AddComponent<BaseAnimatorAppFlowView>());
 
                 GameObject managers = new GameObject("Managers");
-                FacebookCloudManager facebookCloud = managers.AddComponent<FacebookCloudManager>();
-                TestEngine.Set(facebookCloud, "m_AutoSavePopup", Inactive("AutoSavePopup"));
-                TestEngine.Set(facebookCloud, "m_RestoreConfirmPopup", Inactive("FacebookRestorePopup"));
                 BaseAnimatorAppFlowView filter = Child<BaseAnimatorAppFlowView>(managers.transform, "BlackFilter");
                 filter.gameObject.AddComponent<Animator>();
                 TestEngine.Set(managers.AddComponent<BlackScreenManager>(), "m_BlackFilter", filter);
-                managers.AddComponent<AchievementsManager>();
             });
         }
 
@@ -201,16 +198,17 @@ namespace LorriTra.Tests
         {
             using (GameServer server = new GameServer().Start())
             {
-                Boot();
-                EngineHost.serverBaseUrl = server.BaseUrl;
+                server.LiveOpsContent["serverAssetBundles"] = new[] { new Dictionary<string, string>
+                {
+                    { "assetName", "PersistentSprites" }, { "baseURL", "https://ts-segment.example/bundles/" }, { "filename", "persistent_sprites_v2" }
+                } };
+                Boot(() => EngineHost.serverBaseUrl = server.BaseUrl);
                 SettingsScene();
                 Game.currentGameState.socialInfo = new GameState.SocialInfo
                 {
                     dorrobexId = "FB_L1", dorrobexUserCreated = true, facebookCloudAutoSave = true, facebookCloudAutoSaveMustDiplayIngameNotification = true
                 };
                 server.Users["FB_L1"] = new ServerUser { DorrobexId = "FB_L1", FacebookId = "L1", Name = "Local Player" };
-                PersistentData.Instance.MustDownloadPersistentSprites = true;
-                NamePersistentSpritesBundle("persistent_sprites_v2");
                 server.Bundles["persistent_sprites_v2"] = new byte[] { 1, 2, 3 };
                 SettingsAppFlowView view = OpenSettings();
                 view.DisplayGameSave();
@@ -271,10 +269,9 @@ namespace LorriTra.Tests
         {
             using (GameServer server = new GameServer().Start())
             {
-                Boot();
-                EngineHost.serverBaseUrl = server.BaseUrl;
+                server.Segments.Add(new LiveOpsSegment { Id = "seg_a;seg_code" });
+                Boot(() => EngineHost.serverBaseUrl = server.BaseUrl);
                 SettingsScene();
-                Game.currentGameState.segmentationData = new GameState.SegmentationData { segmentId = "seg_a;seg_code" };
                 PlayGames.isAuthenticated = false;
                 SettingsAppFlowView view = OpenSettings();
                 view.DisplayCustomerSupport();
@@ -442,15 +439,6 @@ namespace LorriTra.Tests
             Assert.Empty(Game.currentGameState.reminderSystem.pendingReminders);
         }
 
-        static void NamePersistentSpritesBundle(string filename)
-        {
-            Game.currentGameState.segmentationData = new GameState.SegmentationData();
-            Game.currentGameState.segmentationData.serverAssetBundles.Add(new GameState.AssetBundleConfig
-            {
-                assetName = "PersistentSprites", baseURL = "https://ts-segment.example/bundles/", filename = filename
-            });
-        }
-
         [Fact]
         public void GoogleCloudRestoreIsOfferedOnlyWithACloudSaveAndASignedOutSaveStoresNothing()
         {
@@ -509,15 +497,36 @@ namespace LorriTra.Tests
             Assert.Equal(500, Saved().playerProfileDB.player.currency.softCurrency);
         }
 
+        // Job: the code area and the send-save button show for the players of the segments that open them
+        [Fact]
+        public void CodeAreaAndSendSaveButtonShowOnlyForThePlayersOfTheirSegments()
+        {
+            using (GameServer server = new GameServer().Start())
+            {
+                server.Segments.Add(new LiveOpsSegment { Id = "seg_code;seg_send_save_btn", Rule = fields => fields["language"] == "en" });
+                foreach (SystemLanguage language in new[] { SystemLanguage.English, SystemLanguage.French })
+                {
+                    Boot(() => { EngineHost.serverBaseUrl = server.BaseUrl; EngineHost.systemLanguage = language; });
+                    SettingsScene();
+                    SettingsAppFlowView view = OpenSettings();
+                    view.DisplayCustomerSupport();
+                    view.DisplayGameSave();
+                    bool inSegments = language == SystemLanguage.English;
+                    Assert.Equal(inSegments, view.animator.GetBool("CodeContentDisplayed"));
+                    Assert.Equal(inSegments, view.animator.IsTriggerSet("CanSendSave"));
+                    Assert.Equal(!inSegments, view.animator.IsTriggerSet("CantSendSave"));
+                }
+            }
+        }
+
         [Fact]
         public void CodeFieldAcceptsOnlyLengthsInRangeAndSendsOneCodePerOpening()
         {
             using (GameServer server = new GameServer().Start())
             {
-                Boot();
-                EngineHost.serverBaseUrl = server.BaseUrl;
+                server.Segments.Add(new LiveOpsSegment { Id = "seg_code" });
+                Boot(() => EngineHost.serverBaseUrl = server.BaseUrl);
                 SettingsScene();
-                Game.currentGameState.segmentationData = new GameState.SegmentationData { segmentId = "seg_code" };
                 SettingsAppFlowView view = OpenSettings();
                 view.DisplayCustomerSupport();
                 Animator useCode = Field<Animator>(view, "m_AnimatorButtonUseCode");
