@@ -24,6 +24,14 @@ namespace LorriTra.Tests
         /// </summary>
         private static IronSourceManager StartAds()
         {
+            FreshProcess();
+            TestEngine.Build<PersistentData>();
+            return TestEngine.Build<IronSourceManager>(m => TestEngine.Set(m, "m_animator", m.gameObject.AddComponent<Animator>()));
+        }
+
+        /// <summary>The SDK's static events and the wrapper's statics as a new process has them.</summary>
+        private static void FreshProcess()
+        {
             foreach (Type type in new[] { typeof(AdinCubeRewardedEventManager), typeof(AdinCubeInterstitialEventManager), typeof(AdinCubeUserConsentEventManager) })
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
                     field.SetValue(null, null);
@@ -31,8 +39,6 @@ namespace LorriTra.Tests
                 typeof(IronSourceManager).GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
             typeof(IronSourceManager).GetField("m_Instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             AnalyticsService.Clear();
-            TestEngine.Build<PersistentData>();
-            return TestEngine.Build<IronSourceManager>(m => TestEngine.Set(m, "m_animator", m.gameObject.AddComponent<Animator>()));
         }
 
         private static GameState NewGame()
@@ -63,11 +69,10 @@ namespace LorriTra.Tests
         public void WorldMapVideoShowsItsRewardCreditsItOnceAWeekAndNothingWhenClosedOrUnavailable()
         {
             TestEngine.Reset();
-            StartAds();
-            GameState state = NewGame();
-            state.playerProfileDB.player = new PlayerProfile();
-            state.currentSeason = 2;
-            state.currentWeek = 5;
+            FreshProcess();
+            LorriTra.Host.BootScene.Build();
+            Assert.True(LorriTra.Host.BootScene.RunBoot());
+            GameState state = Game.currentGameState;
             EngineHost.RunFrames(2);   // a video is fetched
             // The router with the popup's flow (its prefab: the view, its Animator and reward text) and home.
             Router router = TestEngine.Build<Router>();
@@ -98,11 +103,12 @@ namespace LorriTra.Tests
             AdWorldMapFlowView popup = watch();
             Assert.Equal("5", ((Text)TestEngine.Get(popup, "m_HCText")).text);
             Assert.Equal(hc + 5, inventory.hardCurrency);
-            Assert.Equal((2, 5), (state.lastYearWorldMapAdCompleted, state.lastWeekWorldMapAdCompleted));
+            // A new game's first week (season 1, week 1) pays.
+            Assert.Equal((1, 1), (state.lastYearWorldMapAdCompleted, state.lastWeekWorldMapAdCompleted));
             Assert.Equal(1, AdsUnitTimerManager.Instance.GetTimer(AdsUnitType.WORLD_MAP).NbViewsThisDay);
             GameState saved = Game.LoadGameState(UserData.GetSavegamePath(BootGame.savegameId));
             Assert.Equal(hc + 5, saved.playerProfileDB.player.currency.hardCurrency);
-            Assert.Equal(5, saved.lastWeekWorldMapAdCompleted);
+            Assert.Equal(1, saved.lastWeekWorldMapAdCompleted);
             Assert.Equal("ID_SPONSOR_AD_REWARDED", PersistentData.Instance.TopicTweetAdToDisplay);
             AnalyticsEvent finished = AnalyticsService.events.Last(e => e.name == "rewarded_video_finished");
             Assert.Equal(("Viewed", 5), ((string)finished.parameters["result"], (int)finished.parameters["hc_reward"]));
@@ -116,7 +122,7 @@ namespace LorriTra.Tests
             Assert.Equal(2, AdinCubeStandIn.shown.Count);
 
             // Next week, closed before its end: nothing, once the 2-second grace has passed.
-            state.currentWeek = 6;
+            state.currentWeek = 2;
             AdinCubeStandIn.closeBeforeEnd = true;
             AdinCubeStandIn.fetchFails = true;   // and no next video
             watch();
@@ -125,7 +131,7 @@ namespace LorriTra.Tests
             Assert.Equal("ID_SPONSOR_AD_CANCELED", PersistentData.Instance.TopicTweetAdToDisplay);
             Assert.Equal("Skipped", AnalyticsService.events.Last(e => e.name == "rewarded_video_finished").parameters["result"]);
             Assert.Equal(hc + 5, inventory.hardCurrency);
-            Assert.Equal(5, state.lastWeekWorldMapAdCompleted);
+            Assert.Equal(1, state.lastWeekWorldMapAdCompleted);
 
             // No video: the popup closes at once.
             int routes = router.history.Count;

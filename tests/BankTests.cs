@@ -166,6 +166,30 @@ namespace LorriTra.Tests
             }
         }
 
+        // Job: a paid purchase the server accepts is credited once, left pending nowhere, and not again at the next start.
+        [Fact]
+        public void AnAcceptedPurchaseIsCreditedOnceAndNotDeliveredAgainAtTheNextStart()
+        {
+            using (GameServer server = StartServer())
+            {
+                server.AcceptReceipts = true;
+                BankManager bank = Boot(server);
+                int hc = PlayerHelpers.GetManagedPlayerProfile().inventory.hardCurrency;
+                StandInStore.CompleteNextPurchase(StoreId("PACK_HC_2"), "paid");
+                bank.BuyProduct(Definition("PACK_HC_2"));
+                EngineHost.RunFrames(2);
+                Assert.Empty(StandInStore.pendingPurchases);
+
+                BootScene.SetUp(Application.persistentDataPath);
+                DropStoreConnection();
+                EngineHost.serverBaseUrl = server.BaseUrl;
+                BootScene.Build();
+                Assert.True(BootScene.RunBoot());
+                Assert.Equal(hc + 550, PlayerHelpers.GetManagedPlayerProfile().inventory.hardCurrency);
+                Assert.Single(server.ReceiptChecks);
+            }
+        }
+
         [Fact]
         public void APurchaseAfterTheFirstTimeStepsOverridesTheBackupInstead()
         {

@@ -166,8 +166,7 @@ namespace LorriTra.Tests
         [Fact]
         public void AnAccountAlreadyOnTheServerCountsAsCreatedAndThenTheCloudSaveIsLookedFor()
         {
-            GameObject root = Boot();
-            root.AddComponent<FacebookCloudManager>();
+            Boot();
             SignInWithAccount();
             Game.currentGameState.socialInfo.dorrobexUserCreated = false;
             PersistentData.Instance.MustCheckFacebookCloud = true;
@@ -248,14 +247,9 @@ namespace LorriTra.Tests
             Assert.Equal("ts-segment-dev.example", m_Server.RequestsWithCode("sync_liveops").Last().Host);
         }
 
-        private FacebookCloudManager BuildCloudManager(GameObject root)
+        private FacebookCloudManager CloudManager()
         {
-            FacebookCloudManager cloud = TestEngine.Build<FacebookCloudManager>(manager =>
-            {
-                TestEngine.Set(manager, "m_AutoSavePopup", new GameObject("AutoSavePopup"));
-                TestEngine.Set(manager, "m_RestoreConfirmPopup", new GameObject("RestoreConfirmPopup"));
-            }, root.transform);
-            ((GameObject)TestEngine.Get(cloud, "m_RestoreConfirmPopup")).SetActive(false);
+            FacebookCloudManager cloud = FacebookCloudManager.Instance;
             SetCareer(1780000000);
             return cloud;
         }
@@ -274,7 +268,7 @@ namespace LorriTra.Tests
         {
             GameObject root = Boot();
             SignInWithAccount();
-            FacebookCloudManager cloud = BuildCloudManager(root);
+            FacebookCloudManager cloud = CloudManager();
             var restored = new List<bool>();
             UnityEngine.Events.UnityAction<bool> listener = restored.Add;
             GlobalEvents.AddListener(GlobalEventsIds.GEVENT_ICLOUD_SAVE_RESTORED, listener);
@@ -310,7 +304,7 @@ namespace LorriTra.Tests
         {
             GameObject root = Boot();
             SignInWithAccount();
-            BuildCloudManager(root).RequestManualSaveToCloud(false);
+            CloudManager().RequestManualSaveToCloud(false);
             EngineHost.RunFrames(3);
             m_Server.CloudSaves["FB_L1"].SaveData["xp"] = "not a number";
 

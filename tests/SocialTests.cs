@@ -102,7 +102,6 @@ namespace LorriTra.Tests
         /// <summary>Signs the local user in with the Facebook consent already given.</summary>
         private static void LogIn()
         {
-            FacebookManager.Instance.CheckSaveSocialInfo();
             Game.currentGameState.socialInfo.gdprFacebookPopupAgreed = true;
             FacebookManager.Instance.SendFacebookLogin();
         }
@@ -257,7 +256,6 @@ namespace LorriTra.Tests
             FacebookLikePopupAppFlow flow = LikePopupFlow(router);
             FacebookLikeSuccessPopupAppFlow success = SuccessFlow(router);
             DataModel.FacebookLikePopupObject config = GameConfiguration.facebookLikePopupObject;
-            FacebookManager.Instance.CheckSaveSocialInfo();
             Game.currentGameState.socialInfo.facebookLikePopupStatus = new GameState.FacebookLikePopupStatus();
             Assert.False(config.CanDisplay()); // season 0, week 0: before the table's week 10 of season 1
             Game.currentGameState.currentSeason = 1;
@@ -336,7 +334,6 @@ namespace LorriTra.Tests
             Boot();
             Router router = Screens();
             GDPRPopupAppFlow flow = ConsentFlow(router);
-            FacebookManager.Instance.CheckSaveSocialInfo();
             Router.DispatchTo(new Request("/home/tennisClub"), true);
             List<string> ran = new List<string>();
             Assert.True(PlayerHelpers.GoToGDPRPopupIfNecessary(GDPRPopupsObject.ID_POPUP_HELPSHIFT, true, AppAnalytics.ScreenName.TennisClub,
@@ -409,7 +406,6 @@ namespace LorriTra.Tests
             Boot();
             Router router = Screens();
             GDPRPopupAppFlow flow = ConsentFlow(router);
-            FacebookManager.Instance.CheckSaveSocialInfo();
             Router.DispatchTo(new Request("/home/tennisClub"), true);
             List<string> ran = new List<string>();
             PlayerHelpers.GoToGDPRPopupIfNecessary(GDPRPopupsObject.ID_POPUP_FACEBOOK, true, AppAnalytics.ScreenName.TennisClub, () => ran.Add("login"));
@@ -489,7 +485,6 @@ namespace LorriTra.Tests
             Boot();
             Router router = Screens();
             GDPRPopupAppFlow flow = ConsentFlow(router);
-            FacebookManager.Instance.CheckSaveSocialInfo();
             GameObject bankPage = new GameObject("BankMainPage", typeof(RectTransform));
             CanvasGroup canvas = bankPage.AddComponent<CanvasGroup>();
             BackButtonAndroidInvokeButton back = bankPage.AddComponent<BackButtonAndroidInvokeButton>();

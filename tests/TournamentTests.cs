@@ -383,7 +383,6 @@ namespace LorriTra.Tests
 
         private static MatchAchievementValidator Validator(string a, string b)
         {
-            TestEngine.Build<AchievementsManager>();
             SimulationRunner runner = TestEngine.Build<SimulationRunner>();
             runner.match = Match(a, b);
             MatchAchievementValidator validator = TestEngine.Build<MatchAchievementValidator>(v => Set(v, "m_SimulationRunner", runner));
@@ -429,7 +428,7 @@ namespace LorriTra.Tests
         public void AchievementCardShowsStateTextsIconsAndRewardAndCollectCreditsAndShowsTheNext()
         {
             GameState state = NewGame();
-            AchievementsManager manager = TestEngine.Build<AchievementsManager>();
+            AchievementsManager manager = AchievementsManager.Instance;
             LoadSprites("ID_ACHIEVEMENT_COVER_ACH_BREAK_2", "ID_TOURNAMENT_ICON_MELBOURNE", "ID_TOURNAMENT_ICON_MADRID", "ID_TOURNAMENT_ICON_MTF_FINALS");
             Dictionary<string, TopSeedAchievement> definitions = GameConfiguration.achievements.ToDictionary(a => a.achievementId);
             AchievementItemDisplayer card = TestEngine.Build<AchievementItemDisplayer>(c =>
