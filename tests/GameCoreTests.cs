@@ -144,7 +144,7 @@ namespace LorriTra.Tests
             DMV.PlayerProfile first = Boot();
             Assert.Same(first, Game.gameState.players.firstPlayer);
             first.gameplay.rank = 12;
-            AddNpc("npc_1", "NPC7", 3, 0);
+            AddNpc("npc_1", "npc_1", 3, 0);
             Assert.Equal(new[] { 12, 3, 0 }, new[] { ("player", ProfileType.Player), ("npc_1", ProfileType.NPC), ("npc_1", ProfileType.CPU) }
                 .Select(id => Game.gameState.ranking.GetRankOf(new PlayerProfileId() { id = id.Item1, type = id.Item2 })));
 
@@ -185,8 +185,9 @@ namespace LorriTra.Tests
         private static PlayerProfile AddNpc(string id, string key, int rank, int skill)
         {
             var npc = new PlayerProfile() { id = new PlayerProfileId() { id = id, type = ProfileType.NPC } };
-            npc.personal.firstName = "ID_NPC_" + key + "_FIRSTNAME"; // computer players' names are text ids
-            npc.personal.lastName = "ID_NPC_" + key + "_LASTNAME";
+            NPCDefinition row = Resources.Load<NPCDefinitionObject>("Config\\NPCDefinitions").definitions.First(d => d.id == key); // the plain names of an NPC row
+            npc.personal.firstName = row.firstName;
+            npc.personal.lastName = row.lastName;
             npc.personal.age = 25;
             npc.gameplay.rank = rank;
             npc.skills.values.Add(new InitialPlayerParameters.SkillValue() { skillType = SkillType.Serve, value = skill });
@@ -387,7 +388,7 @@ namespace LorriTra.Tests
 
             // An NPC 10 % above the player is shown 10 % lower.
             TestEngine.Set(row, "m_DisplaySeed", false);
-            row.value = AddNpc("npc_7", "NPC7", 30, 55);
+            row.value = AddNpc("npc_7", "npc_1", 30, 55);
             EngineHost.RunFrames(1);
             Assert.Equal(new[] { "R. Moreau r:30", "49.5" }, new[] { texts[0].text, texts[6].text });
 
@@ -400,7 +401,7 @@ namespace LorriTra.Tests
             Assert.True(portrait.gameObject.activeSelf && body.gameObject.activeSelf);
 
             // An event NPC with an alternative portrait shows only that.
-            row.value = AddNpc("npc_event", "NPC8", 40, 30);
+            row.value = AddNpc("npc_event", "npc_2", 40, 30);
             EngineHost.RunFrames(1);
             Assert.Equal("ID_PORTRAIT_EVENT_NPC", alternative.sprite.name);
             Assert.True(alternative.gameObject.activeSelf);
@@ -412,12 +413,12 @@ namespace LorriTra.Tests
         {
             Boot();
             LoadSprites("ID_SURFACE_CLAY_ICON_GRINDING", "ID_EFFORT_HIGH");
-            PlayerProfile npc = AddNpc("npc_7", "NPC7", 30, 55);
+            PlayerProfile npc = AddNpc("npc_7", "npc_1", 30, 55);
             npc.personal.mainHand = PlayerProfile.PersonalInformation.MainHand.Left;
             npc.personal.backHand = PlayerProfile.PersonalInformation.BackHand.TwoHanded;
             npc.playStyle = "id_playstyle_attacker";
             var special = new PersistentData.GrindingOpponent() { OpponentProfile = npc, EnergyLossIndex = 2, TrainingSurfaceId = "ID_SURFACE_CLAY", RewardVictorySC = 100, RewardDefeatSC = 40, RewardXP = 20 };
-            var normal = new PersistentData.GrindingOpponent() { OpponentProfile = AddNpc("npc_8", "NPC8", 50, 40), TrainingSurfaceId = "ID_SURFACE_GRASS", RewardVictorySC = 100, RewardDefeatSC = 40, RewardXP = 20 };
+            var normal = new PersistentData.GrindingOpponent() { OpponentProfile = AddNpc("npc_8", "npc_2", 50, 40), TrainingSurfaceId = "ID_SURFACE_GRASS", RewardVictorySC = 100, RewardDefeatSC = 40, RewardXP = 20 };
             PersistentData.Instance.GrindingPartners.AddRange(new[] { normal, special });
 
             Text[] texts = null;
@@ -538,7 +539,7 @@ namespace LorriTra.Tests
             Assert.False(enough.value);
 
             // The retiring and newcomer card.
-            PlayerProfile retiring = AddNpc("npc_7", "NPC7", 57, 40), newcomer = AddNpc("npc_8", "NPC8", 900, 20);
+            PlayerProfile retiring = AddNpc("npc_7", "npc_1", 57, 40), newcomer = AddNpc("npc_8", "npc_2", 900, 20);
             retiring.personal.age = 34;
             retiring.personal.bodyPartsIds.Add("HEAD_1");
             newcomer.potentialRankTemplate = "TOP_10";

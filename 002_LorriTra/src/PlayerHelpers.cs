@@ -51,32 +51,22 @@ namespace LorriTra
         }
 
         /// <summary>
-        /// First and last name. The names of computer-run profiles (the flag) are text ids, shown
-        /// translated.
+        /// First and last name. Every profile, computer-run (the flag) or not, carries its names as
+        /// plain names (as the NPC rows do), so the views that show them directly (fullName,
+        /// threeLettersName, lastName) and these helpers show the same name.
         /// </summary>
         public static string GetFullName(DataModel.PlayerProfile.PersonalInformation personal, bool isComputer)
         {
-            if (!isComputer)
-            {
-                return personal.fullName;
-            }
-            return I18N.GetFormat(personal.firstName) + " " + I18N.GetFormat(personal.lastName);
+            return personal.fullName;
         }
 
         /// <summary>
-        /// Initial of the first name and the last name ("A. Smith"); computer-run profiles' names are
-        /// translated first.
+        /// Initial of the first name and the last name ("A. Smith"); plain names for every profile,
+        /// as GetFullName.
         /// </summary>
         public static string GetFullShortName(DataModel.PlayerProfile.PersonalInformation personal, bool isComputer)
         {
-            if (!isComputer)
-            {
-                return personal.fullShortName;
-            }
-            DataModel.PlayerProfile.PersonalInformation translated = new DataModel.PlayerProfile.PersonalInformation();
-            translated.firstName = I18N.GetFormat(personal.firstName);
-            translated.lastName = I18N.GetFormat(personal.lastName);
-            return translated.fullShortName;
+            return personal.fullShortName;
         }
 
         /// <summary>
