@@ -20,7 +20,7 @@ namespace LorriTra.Tests
     public class SettingsTests
     {
         /// <summary>Starts the game as the host does: the boot scene built and run until boot is done.</summary>
-        static GameObject Boot(System.Action setup = null)
+        internal static GameObject Boot(System.Action setup = null)
         {
             TestEngine.Reset();
             foreach (System.Type type in new[] { typeof(SendSaveToDorrobex), typeof(GetSaveFromDorrobex) })
@@ -34,7 +34,7 @@ namespace LorriTra.Tests
 
         static AnalyticsEvent LastEvent(string name) => AnalyticsService.events.Last(e => e.name == name);
 
-        static T Field<T>(object view, string field) => (T)TestEngine.Get(view, field);
+        internal static T Field<T>(object view, string field) => (T)TestEngine.Get(view, field);
 
         static byte[] SaveBytes() => File.ReadAllBytes(UserData.GetSavegamePath(BootGame.savegameId));
 
@@ -45,7 +45,7 @@ namespace LorriTra.Tests
         // ---- The settings screen as the program joins it
 
         /// <summary>A child object of parent with a component of T (and a RectTransform).</summary>
-        static T Child<T>(Transform parent, string name) where T : Component
+        internal static T Child<T>(Transform parent, string name) where T : Component
         {
             GameObject child = new GameObject(name, typeof(RectTransform));
             child.transform.SetParent(parent, false);
@@ -63,7 +63,7 @@ namespace LorriTra.Tests
         /// The settings screen's prefab under the settings flow (route /home/settings) of a router that
         /// also has the home flow, and the managers of the scenes the screen opens from.
         /// </summary>
-        static void SettingsScene()
+        internal static void SettingsScene()
         {
             EngineHost.Build(() =>
             {
@@ -104,6 +104,9 @@ namespace LorriTra.Tests
                 RouteButton contact = Child<RouteButton>(t, "SendSaveSentButton");
                 contact.gameObject.AddComponent<Button>();
                 Set("m_RouteButtonSendSaveSent", contact);
+                RouteButton languages = Child<RouteButton>(t, "LanguageButton");
+                languages.gameObject.AddComponent<Button>();
+                TestEngine.Set(languages, "m_Url", "/home/settings/language");
 
                 SettingsAppFlow flow = Child<SettingsAppFlow>(router.transform, "Settings");
                 TestEngine.Set(flow, "m_Route", "/home/settings");
@@ -111,6 +114,9 @@ namespace LorriTra.Tests
                 GenericPopupAppFlow home = Child<GenericPopupAppFlow>(router.transform, "Home");
                 TestEngine.Set(home, "m_Route", "/home");
                 TestEngine.Set(home, "m_Prefab", Inactive("HomePrefab").AddComponent<BaseAnimatorAppFlowView>());
+                GenericPopupAppFlow picker = Child<GenericPopupAppFlow>(router.transform, "LanguagePicker");
+                TestEngine.Set(picker, "m_Route", "/home/settings/language");
+                TestEngine.Set(picker, "m_Prefab", LanguagePickerPrefab());
 
                 GameObject managers = new GameObject("Managers");
                 FacebookCloudManager facebookCloud = managers.AddComponent<FacebookCloudManager>();
@@ -126,7 +132,7 @@ namespace LorriTra.Tests
         static Toggle ToggleOf(SettingsAppFlowView view, string field) => Field<Component>(view, field).GetComponent<Toggle>();
 
         /// <summary>Opens the screen by its route; its toggles call it as the prefab's listeners do.</summary>
-        static SettingsAppFlowView OpenSettings()
+        internal static SettingsAppFlowView OpenSettings()
         {
             OpenAgain();
             SettingsAppFlowView view = Object.FindObjectOfType<SettingsAppFlowView>();
@@ -354,42 +360,41 @@ namespace LorriTra.Tests
 
         // ---- Language picker
 
-        static SelectableLanguage LanguageRow(out Text name)
+        /// <summary>The language picker's prefab: its list, with a row template (animator and name).</summary>
+        static LanguagePickerAppFlowView LanguagePickerPrefab()
         {
-            Text text = null;
+            GameObject prefab = Inactive("LanguagePickerPrefab");
+            prefab.AddComponent<Animator>();
+            LanguagePickerAppFlowView view = prefab.AddComponent<LanguagePickerAppFlowView>();
+            UILimitedListNoData list = Child<UILimitedListNoData>(prefab.transform, "Languages");
             SelectableLanguage row = TestEngine.Build<SelectableLanguage>(r =>
             {
                 r.gameObject.AddComponent<Animator>();
-                text = Child<Text>(r.transform, "Name");
-                TestEngine.Set(r.GetComponent<LanguageDisplayView>(), "m_Name", text);
-            });
-            name = text;
-            return row;
+                TestEngine.Set(r.GetComponent<LanguageDisplayView>(), "m_Name", Child<Text>(r.transform, "Name"));
+            }, list.transform, "Language");
+            TestEngine.Set(list, "m_ItemTemplate", row.GetComponent<RectTransform>());
+            TestEngine.Set(view, "m_Languages", list);
+            return view;
+        }
+
+        /// <summary>Opens the language picker from the settings screen's button; its rows.</summary>
+        internal static SelectableLanguage[] OpenLanguagePicker(SettingsAppFlowView settings)
+        {
+            settings.transform.Find("LanguageButton").GetComponent<RouteButton>().OnClick();
+            return Object.FindObjectOfType<LanguagePickerAppFlowView>().GetComponentsInChildren<SelectableLanguage>();
         }
 
         [Fact]
         public void LanguagePickerListsTheLanguagesByPositionAndTheChoiceSwitchesI18NAndIsKept()
         {
             Boot();
-            TranslateSystemObject[] languages = ((LorriTra._I18N.I18NImpl)I18N.instance).GetAvailableLanguages();
-            var rows = new SelectableLanguage[languages.Length];
-            var names = new Text[languages.Length];
-            string chosen = null;
-            for (int i = 0; i < languages.Length; i++)
-            {
-                rows[i] = LanguageRow(out names[i]);
-                rows[i].SetThisLanguage(i, languages[i].Translation, languages[i].IDFlag, languages[i].DorrobexIDSystem, id =>
-                {
-                    chosen = id;
-                    I18N.SetLanguage(I18N.GetLanguageObject(id), null, false);
-                }, languages[i]);
-            }
-            Assert.Equal(new[] { "English", "Français" }, names.Select(t => t.text));
+            SettingsScene();
+            SelectableLanguage[] rows = OpenLanguagePicker(OpenSettings());
+            Assert.Equal(new[] { "English", "Français" }, rows.Select(r => Field<Text>(r.GetComponent<LanguageDisplayView>(), "m_Name").text));
             Assert.True(rows[0].GetComponent<Animator>().IsTriggerSet("Color1"));
             Assert.True(rows[1].GetComponent<Animator>().IsTriggerSet("Color2"));
 
             rows[1].OnClick();
-            Assert.Equal("ID_French", chosen);
             Animator french = rows[1].GetComponent<Animator>();
             Assert.True(french.IsTriggerSet("Selected"));
             Assert.False(french.IsTriggerSet("Color2"));
