@@ -239,7 +239,7 @@ namespace LorriTra.Tests
             }
         }
 
-        private static SpecialOffer AddOffer(string id, int maxAmount, DateTime start, int seconds)
+        internal static SpecialOffer AddOffer(string id, int maxAmount, DateTime start, int seconds)
         {
             if (Game.currentGameState.segmentationData == null)
                 Game.currentGameState.segmentationData = new GameState.SegmentationData();
@@ -255,7 +255,7 @@ namespace LorriTra.Tests
         }
 
         /// <summary>The offer card as its prefab holds it: texts, images, the timer and three item slots.</summary>
-        private static SpecialOfferLayout BuildCard()
+        internal static SpecialOfferLayout BuildCard()
         {
             return TestEngine.Build<SpecialOfferLayout>(card =>
             {
@@ -278,7 +278,7 @@ namespace LorriTra.Tests
             });
         }
 
-        private static string CardText(SpecialOfferLayout card, string field)
+        internal static string CardText(SpecialOfferLayout card, string field)
         {
             return ((Text)TestEngine.Get(card, field)).text;
         }

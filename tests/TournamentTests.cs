@@ -19,7 +19,7 @@ namespace LorriTra.Tests
     public class TournamentTests
     {
         /// <summary>A booted game: the player Ann Moss (rank 40) and npc_1..npc_15 (rank = number).</summary>
-        private static GameState NewGame()
+        internal static GameState NewGame()
         {
             BootScene.SetUp(TestEngine.Reset());
             BootScene.Build();
@@ -45,7 +45,7 @@ namespace LorriTra.Tests
         private static PlayerProfileId Id(string id) => new PlayerProfileId() { id = id, type = id == "player" ? ProfileType.Player : ProfileType.NPC };
 
         /// <summary>A match of a and b; winner 0 or 1 (-1: not played yet), sets as "6-3 6-4".</summary>
-        private static TournamentMatch Match(string a, string b, int winner = -1, string sets = "6-3 6-4")
+        internal static TournamentMatch Match(string a, string b, int winner = -1, string sets = "6-3 6-4")
         {
             TournamentMatch match = new TournamentMatch();
             match.AddParticipant(Id(a), 0, 0, 0);
@@ -63,14 +63,14 @@ namespace LorriTra.Tests
             return match;
         }
 
-        private static TournamentTurn Turn(params TournamentMatch[] matches)
+        internal static TournamentTurn Turn(params TournamentMatch[] matches)
         {
             TournamentTurn turn = new TournamentTurn();
             turn.matches.AddRange(matches);
             return turn;
         }
 
-        private static Tournament Active(GameState state, string definitionId, params TournamentTurn[] turns)
+        internal static Tournament Active(GameState state, string definitionId, params TournamentTurn[] turns)
         {
             Tournament tournament = new Tournament() { definition = Tournaments.GetTournament(1, definitionId) };
             tournament.turns.AddRange(turns);
