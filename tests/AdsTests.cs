@@ -202,18 +202,15 @@ namespace LorriTra.Tests
             EngineHost.systemLanguage = SystemLanguage.English;
             TestEngine.Build<UnityI18N>(h => TestEngine.Set(TestEngine.Get(h, "m_Instance"), "m_TranslateSystem",
                 Resources.Load<I18NTranslateSystem>("I18N/default.TranslateSystem")));
-            var captions = new I18NDictionary("en", "US");
-            captions.UpdateEntries(new Dictionary<string, string> { { "ID_NEXT", "Next in {0} {1}" }, { "ID_NEXT_2", "Next in {0} {1} {2} {3}" } });
-            I18N.LoadDictionary("en", captions);
             AdsUnitLauncher launcher = TestEngine.Build<AdsUnitLauncher>(l => TestEngine.Set(l, "m_MainText", l.gameObject.AddComponent<Text>()));
             Text text = (Text)TestEngine.Get(launcher, "m_MainText");
             var expected = new (TimeSpan wait, string caption)[] {
-                (new TimeSpan(2, 35, 10), "Next in 2 hours 35 minutes"), (new TimeSpan(1, 0, 59), "Next in 1 hour"),
-                (new TimeSpan(0, 5, 10), "Next in 5 minutes"), (new TimeSpan(0, 1, 0), "Next in 1 minute"),
-                (new TimeSpan(0, 0, 42), "Next in 42 seconds"), (new TimeSpan(0, 0, 1), "Next in 1 second") };
+                (new TimeSpan(2, 35, 10), "Next video in 2 hours 35 minutes"), (new TimeSpan(1, 0, 59), "Next video in 1 hour"),
+                (new TimeSpan(0, 5, 10), "Next video in 5 minutes"), (new TimeSpan(0, 1, 0), "Next video in 1 minute"),
+                (new TimeSpan(0, 0, 42), "Next video in 42 seconds"), (new TimeSpan(0, 0, 1), "Next video in 1 second") };
             foreach (var (wait, caption) in expected)
             {
-                AdsUnitTimer.SetTextToButtton(launcher, "ID_NEXT", "ID_NEXT_2", wait);
+                AdsUnitTimer.SetTextToButtton(launcher, "ID_ADS_UNIT_NEXT_VIDEO", "ID_ADS_UNIT_NEXT_VIDEO_HOURS_MINUTES", wait);
                 Assert.Equal(caption, text.text);
             }
         }
