@@ -216,7 +216,6 @@ namespace LorriTra.Tests
                 TestEngine.Set(l, "m_CurrencyReward", reward);
             });
             EngineHost.RunFrames(1);
-            login.DoPerformUpdate();
             Assert.True(block.IsTriggerSet("FirstLogin"));
             Assert.Equal("+15 HC", reward.text);
 
@@ -312,7 +311,6 @@ namespace LorriTra.Tests
                 TestEngine.Set(l, "m_CurrencyReward", reward);
             });
             EngineHost.RunFrames(1);
-            like.DoPerformUpdate();
             Assert.True(animator.IsTriggerSet("FirstLike"));
             Assert.Equal("Like: +10 HC", reward.text);
             like.OnFacebookPageOpen();

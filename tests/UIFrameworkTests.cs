@@ -62,7 +62,7 @@ namespace LorriTra.Tests
             Assert.Equal(3, view.value);
 
             view.gameObject.SetActive(true);
-            view.PerformUpdate();
+            EngineHost.RunFrames(1);
             Assert.Equal(2, view.updates);
         }
 

@@ -7,7 +7,7 @@ namespace LorriTra.UI
     /// <summary>
     /// A view of one value: setting value schedules one update, and the update redraws the view
     /// (DoPerformUpdate) only while the view is active. A value set while inactive is drawn by
-    /// the next update that runs while active.
+    /// the next update that runs while active; each enable schedules one.
     /// </summary>
     public abstract class ValueViewBase<T> : UIBehaviour, IUpdatable, IValueView<T>
     {
@@ -59,6 +59,7 @@ namespace LorriTra.UI
         protected override void OnEnable()
         {
             base.OnEnable();
+            Scheduler.Schedule(this);
         }
 
         protected override void OnDisable()

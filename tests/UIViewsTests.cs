@@ -1,0 +1,78 @@
+using LorriTra.Host;
+using LorriTra.UI;
+using LorriTra._Router;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace LorriTra.Tests
+{
+    /// <summary>
+    /// 3 of 4: views that draw when shown, popups opened twice, and the value and row views the
+    /// prefabs need.
+    /// </summary>
+    public class UIViewsTests
+    {
+        /// <summary>Starts the game as the host does.</summary>
+        private static void Boot()
+        {
+            TestEngine.Reset();
+            BootScene.Build();
+            Assert.True(BootScene.RunBoot());
+        }
+
+        private static T Add<T>(Transform parent, string name = null) where T : Component
+        {
+            GameObject gameObject = new GameObject(name ?? typeof(T).Name, typeof(RectTransform));
+            gameObject.transform.SetParent(parent, false);
+            return gameObject.GetComponent<T>() ?? gameObject.AddComponent<T>();
+        }
+
+        /// <summary>A popup prefab (inactive, as an asset) with its Animator and view.</summary>
+        private static T Prefab<T>() where T : BaseAnimatorAppFlowView
+        {
+            GameObject prefab = new GameObject(typeof(T).Name, typeof(RectTransform));
+            prefab.SetActive(false);
+            prefab.AddComponent<Animator>();
+            return prefab.AddComponent<T>();
+        }
+
+        /// <summary>A popup flow at route under the router, opening prefab.</summary>
+        private static GenericPopupAppFlow Flow(Router router, string route, BaseAnimatorAppFlowView prefab)
+        {
+            return TestEngine.Build<GenericPopupAppFlow>(f => { TestEngine.Set(f, "m_Route", route); TestEngine.Set(f, "m_Prefab", prefab); }, router.transform, route);
+        }
+
+        private static T Shown<T>(AppFlow flow) where T : Component
+        {
+            return ((Component)TestEngine.Get(flow, "m_Instance")).GetComponentInChildren<T>();
+        }
+
+        // ---- Jobs
+
+        [Fact]
+        public void SettingsLoginAndLikeBlocksShowTheirStateAndRewardAsTheScreenOpens()
+        {
+            Boot();
+            Router router = TestEngine.Build<Router>();
+            BaseAnimatorAppFlowView prefab = Prefab<BaseAnimatorAppFlowView>();
+            SocialFacebookLogin login = Add<SocialFacebookLogin>(prefab.transform);
+            TestEngine.Set(login, "m_SocialFacebookLoginAnimator", Add<Animator>(login.transform));
+            TestEngine.Set(login, "m_CurrencyReward", Add<Text>(login.transform));
+            FacebookLikeSettings like = Add<FacebookLikeSettings>(prefab.transform);
+            TestEngine.Set(like, "m_FacebookLikeSettingsAnimator", Add<Animator>(like.transform));
+            TestEngine.Set(like, "m_CurrencyReward", Add<Text>(like.transform));
+            GenericPopupAppFlow settings = Flow(router, "/home/settings", prefab);
+
+            Router.DispatchTo(new Request("/home/settings"), true);
+            EngineHost.RunFrames(1);
+
+            login = Shown<SocialFacebookLogin>(settings);
+            like = Shown<FacebookLikeSettings>(settings);
+            Assert.True(login.GetComponentInChildren<Animator>().IsTriggerSet("FirstLogin"));
+            Assert.Equal("+15 HC", login.GetComponentInChildren<Text>().text);
+            Assert.True(like.GetComponentInChildren<Animator>().IsTriggerSet("FirstLike"));
+            Assert.Equal("Like: +10 HC", like.GetComponentInChildren<Text>().text);
+        }
+    }
+}
