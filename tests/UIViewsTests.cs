@@ -74,5 +74,33 @@ namespace LorriTra.Tests
             Assert.True(like.GetComponentInChildren<Animator>().IsTriggerSet("FirstLike"));
             Assert.Equal("Like: +10 HC", like.GetComponentInChildren<Text>().text);
         }
+
+        [Fact]
+        public void StaffSpeedUpPopupOpenedAgainForAnotherCoachShowsThatCoachsCost()
+        {
+            Boot();
+            DataModelView.PlayerProfile.Inventory inventory = PlayerHelpers.GetManagedPlayerProfile().inventory;
+            DataModelView.StaffClass coach = DataModelView.StaffClass.GetById("STAFF_COACH_1");
+            DataModelView.StaffInstance first = inventory.HireStaff(coach, System.DateTime.UtcNow, true);
+            DataModelView.StaffInstance second = inventory.HireStaff(coach, System.DateTime.UtcNow.AddHours(-1), true);
+            Router router = TestEngine.Build<Router>();
+            BaseAnimatorAppFlowView prefab = Prefab<BaseAnimatorAppFlowView>();
+            StaffInstancePostRouteValueView post = Add<StaffInstancePostRouteValueView>(prefab.transform);
+            StaffInstanceCostView cost = Add<StaffInstanceCostView>(post.transform);
+            TestEngine.Set(post, "m_PostKey", "staffInstance");
+            TestEngine.Set(post, "m_Views", new[] { cost.transform });
+            TestEngine.Set(cost, "m_CompleteHCCost", Add<TextIntView>(cost.transform).transform);
+            GenericPopupAppFlow flow = Flow(router, "/home/staffSpeedUp", prefab);
+            string Open(DataModelView.StaffInstance staff)
+            {
+                Router.DispatchTo(new Request("/home/staffSpeedUp").SetPost("staffInstance", staff._source), true);
+                EngineHost.RunFrames(3);
+                return Shown<Text>(flow).text;
+            }
+
+            Assert.Equal("20", Open(first));
+            Shown<BaseAnimatorAppFlowView>(flow).Dismiss();
+            Assert.Equal("10", Open(second));
+        }
     }
 }
