@@ -102,5 +102,37 @@ namespace LorriTra.Tests
             Shown<BaseAnimatorAppFlowView>(flow).Dismiss();
             Assert.Equal("10", Open(second));
         }
+
+        [Fact]
+        public void CoachCardShowsPriceNegotiationTimeGenderAndCategoryThroughProjectViews()
+        {
+            Boot();
+            TextIntView price = null;
+            TextTimeSpanView time = null;
+            GenderAnimatorEnumView gender = null;
+            StaffCategoryAnimatorEnumView category = null;
+            StaffClassView card = TestEngine.Build<StaffClassView>(v =>
+            {
+                foreach (string id in new[] { "m_DefaultPortraitId", "m_DefaultuniqueBonusIconID", "m_DefaultuniqueBonusDescriptionID" })
+                    TestEngine.Set(v, id, ""); // as a prefab serializes them
+                price = Add<TextIntView>(v.transform, "Price");
+                time = Add<TextTimeSpanView>(v.transform, "Time");
+                gender = Add<GenderAnimatorEnumView>(v.transform, "Gender");
+                gender.GetComponent<Animator>().SetInteger("Value", -1); // the controller's default
+                category = Add<StaffCategoryAnimatorEnumView>(v.transform, "Category");
+                TestEngine.Set(v, "m_SoftCurrencyCost", price.transform);
+                TestEngine.Set(v, "m_NegociationTime", time.transform);
+                TestEngine.Set(v, "m_Gender", gender.transform);
+                TestEngine.Set(v, "m_Category", category.transform);
+            });
+
+            card.data = DataModelView.StaffClass.GetById("STAFF_COACH_1");
+            EngineHost.RunFrames(2);
+
+            Assert.Equal("200", price.GetComponent<Text>().text);
+            Assert.Equal("2h 0m", time.GetComponent<Text>().text);
+            Assert.Equal((int)DataModel.Gender.GENDER_FEMALE, gender.GetComponent<Animator>().GetInteger("Value"));
+            Assert.Equal((int)DataModel.StaffCategory.Coach, category.GetComponent<Animator>().GetInteger("Value"));
+        }
     }
 }

@@ -7,8 +7,8 @@ namespace LorriTra
 {
     /// <summary>
     /// Hands a value to the views of a target: a Text shows a string, an Image a sprite, and
-    /// any other target passes the value to its IValueView&lt;T&gt; components. Null targets are
-    /// skipped.
+    /// any other target passes the value to its IValueView&lt;T&gt; components (a float also to its
+    /// IValueView&lt;int&gt; components, rounded by Util.Round). Null targets are skipped.
     /// </summary>
     public static class UIHelpers
     {
@@ -21,6 +21,10 @@ namespace LorriTra
             foreach (IValueView<T> view in target.GetComponents<IValueView<T>>())
             {
                 view.value = value;
+            }
+            if (value is float)
+            {
+                SetViewValue(target, global::Util.Round((float)(object)value));
             }
         }
 
