@@ -68,7 +68,7 @@ namespace LorriTra.Tennis
         /// <summary>
         /// Row payload passed to the list. player1Won is true when team 0 won.
         /// </summary>
-        private struct _LineData
+        internal struct _LineData
         {
             public string label;
             public string _1stPlayerValue;
