@@ -48,6 +48,28 @@ namespace LorriTra.Tests
             return ((Component)TestEngine.Get(flow, "m_Instance")).GetComponentInChildren<T>();
         }
 
+        /// <summary>
+        /// The managed player's row (tennis level as "{0} TL") and the inventory, after the row first
+        /// drew.
+        /// </summary>
+        private static Text PlayerRow(out DataModelView.PlayerProfile.Inventory inventory)
+        {
+            Boot();
+            DataModelView.PlayerProfile profile = PlayerHelpers.GetManagedPlayerProfile();
+            Text level = null;
+            PlayerLineView row = TestEngine.Build<PlayerLineView>(v =>
+            {
+                level = Add<Text>(v.transform, "TennisLevel");
+                TestEngine.Set(v, "m_TennisLevelText", level);
+                TestEngine.Set(v, "m_TennisLevelFormat", "{0} TL");
+            });
+            row.value = profile._source;
+            EngineHost.RunFrames(1);
+            Assert.EndsWith(" TL", level.text);
+            inventory = profile.inventory;
+            return level;
+        }
+
         // ---- Jobs
 
         [Fact]
@@ -160,6 +182,35 @@ namespace LorriTra.Tests
             Assert.Equal(new[] { "Aces", "N/A", "N/A" }, System.Array.ConvertAll(first, t => t.text));
             Assert.Equal(0f, lines[0].GetComponentInChildren<Image>().fillAmount);
             Assert.Equal(new[] { true, false }, new[] { lines[0].transform.Find("Even").gameObject.activeSelf, lines[1].transform.Find("Even").gameObject.activeSelf });
+        }
+
+        [Fact]
+        public void PlayerRowRedrawsItsTennisLevelWhenATrainingIsSpedUp()
+        {
+            Text level = PlayerRow(out DataModelView.PlayerProfile.Inventory inventory);
+            string shown = level.text;
+            Assert.Equal(DataModelView.CanStartTrainingResult.Success, inventory.StartTraining(DataModelView.TrainingClass.GetById("TRAINING_PHYSICAL_1"), System.DateTime.UtcNow, true));
+
+            Assert.True(inventory.SpeedUpTraining(inventory.GetBestLevelTrainingInstance("TRAINING_PHYSICAL"), true));
+
+            Assert.Equal(shown.Replace(" TL", ""), level.text);
+        }
+
+        // ---- The rules they rest on
+
+        [Fact]
+        public void ATrainingPastItsEndCompletesWhenReadAndRedrawsThePlayerRowOnce()
+        {
+            Text level = PlayerRow(out DataModelView.PlayerProfile.Inventory inventory);
+            inventory.StartTraining(DataModelView.TrainingClass.GetById("TRAINING_PHYSICAL_1"), System.DateTime.UtcNow.AddHours(-2), true);
+            DataModelView.TrainingInstance training = inventory.GetBestLevelTrainingInstance("TRAINING_PHYSICAL");
+            string shown = level.text;
+
+            Assert.Equal(DataModel.TrainingInstance.Status.Completed, training.status);
+            Assert.Equal(shown.Replace(" TL", ""), level.text);
+            level.text = shown;
+            Assert.Equal(DataModel.TrainingInstance.Status.Completed, training.status);
+            Assert.Equal(shown, level.text); // already completed: no second event
         }
     }
 }

@@ -306,7 +306,8 @@ namespace LorriTra.DataModelView
             }
 
             /// <summary>
-            /// Pays the hard currency for the time left and completes the training now.
+            /// Pays the hard currency for the time left and completes the training now
+            /// (GEVENT_TRAINING_COMPLETE).
             /// </summary>
             public bool SpeedUpTraining(TrainingInstance trainingInstance, bool free)
             {
@@ -316,6 +317,7 @@ namespace LorriTra.DataModelView
                 }
                 trainingInstance._source.endTime = Math.Min(trainingInstance._source.endTime, UnixTime.Now);
                 trainingInstance._source.status = DataModel.TrainingInstance.Status.Completed;
+                GlobalEvents.PushEvent(GlobalEventsIds.GEVENT_TRAINING_COMPLETE, true);
                 return true;
             }
 

@@ -30,13 +30,15 @@ namespace LorriTra.DataModelView
         }
 
         /// <summary>
-        /// Completes the training once its end time has passed.
+        /// Completes the training once its end time has passed, and tells the views
+        /// (GEVENT_TRAINING_COMPLETE).
         /// </summary>
         internal void UpdateStatus()
         {
             if (_source.status == DataModel.TrainingInstance.Status.InProgress && UnixTime.Now >= _source.endTime)
             {
                 _source.status = DataModel.TrainingInstance.Status.Completed;
+                GlobalEvents.PushEvent(GlobalEventsIds.GEVENT_TRAINING_COMPLETE, true);
             }
         }
 
