@@ -199,6 +199,16 @@ namespace LorriTra.Tests
         // ---- The rules they rest on
 
         [Fact]
+        public void AFloatReachesAnIntViewRoundedHalfAwayFromZero()
+        {
+            TestEngine.Reset();
+            TextIntView view = TestEngine.Build<TextIntView>();
+            UIHelpers.SetViewValue(new[] { view.transform }, 2.5f);
+            EngineHost.RunFrames(1);
+            Assert.Equal("3", view.GetComponent<Text>().text);
+        }
+
+        [Fact]
         public void ATrainingPastItsEndCompletesWhenReadAndRedrawsThePlayerRowOnce()
         {
             Text level = PlayerRow(out DataModelView.PlayerProfile.Inventory inventory);
