@@ -215,7 +215,6 @@ namespace LorriTra.Tests
                 TestEngine.Set(l, "m_CurrencyReward", reward);
             });
             EngineHost.RunFrames(1);
-            login.DoPerformUpdate();
             Assert.True(block.IsTriggerSet("FirstLogin"));
             Assert.Equal("+15 HC", reward.text);
 
@@ -310,7 +309,6 @@ namespace LorriTra.Tests
                 TestEngine.Set(l, "m_CurrencyReward", reward);
             });
             EngineHost.RunFrames(1);
-            like.DoPerformUpdate();
             Assert.True(animator.IsTriggerSet("FirstLike"));
             Assert.Equal("Like: +10 HC", reward.text);
             like.OnFacebookPageOpen();
