@@ -162,6 +162,10 @@ namespace LorriTra.Tests
         private static Holder<T>[] Hold<T>(Component view, params string[] fields) =>
             fields.Select(field => { var child = Child<Holder<T>>(view); TestEngine.Set(view, field, child.transform); return child; }).ToArray();
 
+        /// <summary>Project value views of TView (on a Text, or an Animator for an AnimatorBoolView) bound to the view's fields.</summary>
+        private static T[] Bind<TView, T>(Component view, params string[] fields) where TView : Component where T : Component =>
+            fields.Select(field => { T child = Child<T>(view); child.gameObject.AddComponent<TView>(); TestEngine.Set(view, field, child.transform); return child; }).ToArray();
+
         private static string[] Texts(Text[] texts) => texts.Select(t => t.text).ToArray();
 
         private static void SetAll(Component view, params (string field, object value)[] values)
@@ -496,23 +500,22 @@ namespace LorriTra.Tests
             AddGift("GIFT_STAFF_HIRING", Now);
             Text[] texts = null;
             Image[] images = null;
-            Holder<int> level = null;
-            Holder<float> cost = null;
+            Text level = null, cost = null;
             Animator animator = null;
             StaffClassView coach = TestEngine.Build<StaffClassView>(v =>
             {
                 SetAll(v, ("m_DefaultPortraitId", ""), ("m_DefaultuniqueBonusIconID", ""), ("m_DefaultuniqueBonusDescriptionID", "")); // as a prefab serializes them
                 texts = Wire<Text>(v, "m_FullName", "m_UniqueBonusDescription");
                 images = Wire<Image>(v, "m_Portrait", "m_Country");
-                level = Hold<int>(v, "m_Level")[0];
-                cost = Hold<float>(v, "m_SoftCurrencyCost")[0];
+                level = Bind<UI.TextIntView, Text>(v, "m_Level")[0];
+                cost = Bind<UI.TextIntView, Text>(v, "m_SoftCurrencyCost")[0];
                 animator = Wire<Animator>(v, "m_AnimatorStaffView")[0];
             });
             coach.data = DMV.StaffClass.GetById("STAFF_COACH_1");
             EngineHost.RunFrames(1);
             Assert.Equal(new[] { "Marie Durand", "+5 on clay" }, Texts(texts));
             Assert.Equal(new[] { "ID_PORTRAIT_STAFF_COACH_1", "FR" }, images.Select(i => i.sprite.name));
-            Assert.Equal((1, 150f), (level.value, cost.value)); // 200 less the 25 % gift
+            Assert.Equal(("1", "150"), (level.text, cost.text)); // 200 less the 25 % gift
             Assert.True(animator.IsTriggerSet("StaffBackgroundClay"));
 
             // An in-app coach takes the identity localized for the player's country.
@@ -524,19 +527,21 @@ namespace LorriTra.Tests
 
             // Hiring speed-up: the HC cost and whether the player has it, refreshed when currencies change.
             DMV.StaffInstance hiring = profile.inventory.HireStaff(Coach, DateTime.UtcNow, false);
-            Holder<int> hcCost = null;
-            Holder<bool> enough = null;
+            Text hcCost = null;
+            Animator enough = null;
             StaffInstanceCostView costView = TestEngine.Build<StaffInstanceCostView>(v =>
             {
-                hcCost = Hold<int>(v, "m_CompleteHCCost")[0];
-                enough = Child<Holder<bool>>(v);
+                hcCost = Bind<UI.TextIntView, Text>(v, "m_CompleteHCCost")[0];
+                enough = Child<Animator>(v);
+                enough.gameObject.AddComponent<UI.AnimatorBoolView>();
                 TestEngine.Set(v, "m_EnoughMoney", new[] { enough.transform });
             });
             costView.value = hiring._source;
             EngineHost.RunFrames(1);
-            Assert.Equal((20, true), (hcCost.value, enough.value));
+            Assert.Equal(("20", true), (hcCost.text, enough.GetBool("IsOn")));
             profile.inventory.CreditHC(-15);
-            Assert.False(enough.value);
+            EngineHost.RunFrames(1);
+            Assert.False(enough.GetBool("IsOn"));
 
             // The retiring and newcomer card.
             PlayerProfile retiring = AddNpc("npc_7", "npc_1", 57, 40), newcomer = AddNpc("npc_8", "npc_2", 900, 20);

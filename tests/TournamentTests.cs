@@ -305,18 +305,11 @@ namespace LorriTra.Tests
 
         private static EventLog Point(int server, int winner, PointLog.PointType type = PointLog.PointType.SERVICE, float first = 0f, float second = 0f) => new EventLog() { pointLog = new PointLog() { servingPlayerIndex = server, winningPlayerIndex = winner, pointType = type | PointLog.PointType.SERVICE, firstServeSpeed = first, secondServeSpeed = second } };
 
-        private class StatLine : MonoBehaviour, IListItem
-        {
-            public object value;
-            public object data { set { this.value = value; } }
-            public bool isEven { set { } }
-        }
-
-        /// <summary>Label and the two values of a row of the table.</summary>
+        /// <summary>Label and the two values of a row of the table, as its line shows them.</summary>
         private static string[] Row(Component table, int index)
         {
-            object line = table.GetComponentsInChildren<StatLine>().Where(l => l.value != null).ElementAt(index).value;
-            return new[] { "label", "_1stPlayerValue", "_2ndPlayerValue" }.Select(f => ((string)line.GetType().GetField(f).GetValue(line)).Replace(',', '.')).ToArray();
+            MatchStatisticsLineItem line = table.GetComponentsInChildren<MatchStatisticsLineItem>()[index];
+            return new[] { "m_Label", "m_1stPlayerValue", "m_2ndPlayerValue" }.Select(f => Get<Text>(line, f).text.Replace(',', '.')).ToArray();
         }
 
         // Job 27
@@ -335,7 +328,10 @@ namespace LorriTra.Tests
             MatchPlayerStatisticsTable table = TestEngine.Build<MatchPlayerStatisticsTable>(t =>
             {
                 UIListBase list = Add<UIListBase>(t, "List");
-                Set(list, "m_ItemTemplate", Add<StatLine>(list, "Line").transform);
+                MatchStatisticsLineItem line = Add<MatchStatisticsLineItem>(list, "Line");
+                Set(line, "m_Label", Add<Text>(line), "m_1stPlayerValue", Add<Text>(line), "m_2ndPlayerValue", Add<Text>(line),
+                    "m_Percent", Add<Image>(line), "m_EvenBackground", Add<RectTransform>(line, "Even").gameObject);
+                Set(list, "m_ItemTemplate", line.transform);
                 Set(t, "m_List", list);
             });
 
@@ -345,6 +341,10 @@ namespace LorriTra.Tests
             // won on the first and the second serve, winners, unforced errors, break points, speeds.
             Assert.Equal(11, table.GetComponentInChildren<UIListBase>().dataCount);
             Assert.Equal(new[] { "Aces", "0", "1" }, Row(table, 0));
+            MatchStatisticsLineItem[] lines = table.GetComponentsInChildren<MatchStatisticsLineItem>();
+            Assert.Equal(11, lines.Length);
+            Assert.Equal(1f, Get<Image>(lines[0], "m_Percent").fillAmount, 2);
+            Assert.Equal(new[] { true, false }, lines.Take(2).Select(l => l.transform.Find("Even").gameObject.activeSelf));
             string[][] values = { new[] { "0", "1" }, new[] { "100.0 %", "33.3 %" }, new[] { "0.0 %", "100.0 %" }, new[] { "0.0 %", "50.0 %" },
                 new[] { "0", "1" }, new[] { "1", "0" }, new[] { "0 / 0", "0 / 0" }, new[] { "170", "200" }, new[] { "170", "190" }, new[] { "0", "155" } };
             Assert.Equal(values, Enumerable.Range(1, 10).Select(i => Row(table, i).Skip(1).ToArray()));

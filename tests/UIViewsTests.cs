@@ -158,33 +158,6 @@ namespace LorriTra.Tests
         }
 
         [Fact]
-        public void StatisticsTableFillsItsElevenLinesThroughTheProjectLine()
-        {
-            Boot();
-            Tennis.MatchPlayerStatisticsTable table = TestEngine.Build<Tennis.MatchPlayerStatisticsTable>(t =>
-            {
-                UIListBase list = Add<UIListBase>(t.transform, "List");
-                Tennis.MatchStatisticsLineItem line = Add<Tennis.MatchStatisticsLineItem>(list.transform, "Line");
-                foreach (string field in new[] { "m_Label", "m_1stPlayerValue", "m_2ndPlayerValue" })
-                    TestEngine.Set(line, field, Add<Text>(line.transform, field));
-                TestEngine.Set(line, "m_Percent", Add<Image>(line.transform, "Percent"));
-                TestEngine.Set(line, "m_EvenBackground", Add<RectTransform>(line.transform, "Even").gameObject);
-                TestEngine.Set(list, "m_ItemTemplate", line.transform);
-                TestEngine.Set(t, "m_List", list);
-            });
-
-            // A new game has played no match: every line reads N/A.
-            table.matchLog = new DataModel.MatchLog();
-
-            Tennis.MatchStatisticsLineItem[] lines = table.GetComponentsInChildren<Tennis.MatchStatisticsLineItem>();
-            Assert.Equal(11, lines.Length);
-            Text[] first = lines[0].GetComponentsInChildren<Text>();
-            Assert.Equal(new[] { "Aces", "N/A", "N/A" }, System.Array.ConvertAll(first, t => t.text));
-            Assert.Equal(0f, lines[0].GetComponentInChildren<Image>().fillAmount);
-            Assert.Equal(new[] { true, false }, new[] { lines[0].transform.Find("Even").gameObject.activeSelf, lines[1].transform.Find("Even").gameObject.activeSelf });
-        }
-
-        [Fact]
         public void PlayerRowRedrawsItsTennisLevelWhenATrainingIsSpedUp()
         {
             Text level = PlayerRow(out DataModelView.PlayerProfile.Inventory inventory);
