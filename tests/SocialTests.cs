@@ -353,6 +353,8 @@ namespace LorriTra.Tests
             Assert.True(login.interactable);
             Assert.True(Sent("helpshift_gdpr_optin_checked", "TennisClub"));
             view.OnLoginClick();
+            Assert.Empty(ran);
+            EngineHost.RunFrames(1);
             Assert.Equal(new[] { "after the save" }, ran);
             Assert.Equal("/home/tennisClub", router.history.Last().url);
         }

@@ -1287,7 +1287,7 @@ namespace LorriTra
 		                        fileStream.Dispose();
 		                        fileStream = null;
 		                    }
-		                    
+		                    Game.RestoreGameState(saveGamePath);
 		                    GlobalEvents.PushEvent<bool>(GlobalEventsIds.GEVENT_ICLOUD_SAVE_RESTORED, true);
 				
 							PlayerPrefs.SetInt(m_KeyIgnoreCurrencyHash, 1);

@@ -40,8 +40,11 @@ namespace LorriTra
             }
         }
 
+        private static readonly SaveEnd s_SaveEnd = new SaveEnd();
+
         /// <summary>
-        /// Writes the state to the savegame file, then pushes GEVENT_SAVE_END (true).
+        /// Writes the state to the savegame file; GEVENT_SAVE_END (true) is pushed on the next frame,
+        /// once for the saves of a frame, as the save ended later in Unity.
         /// </summary>
         public static void SaveGameState()
         {
@@ -51,7 +54,7 @@ namespace LorriTra
             {
                 Serializer.Serialize(stream, currentGameState);
             }
-            GlobalEvents.PushEvent(GlobalEventsIds.GEVENT_SAVE_END, true);
+            Scheduler.Schedule(s_SaveEnd);
         }
 
         /// <summary>
@@ -67,6 +70,19 @@ namespace LorriTra
             }
             CallAfterDeserialize(state, new HashSet<object>(ReferenceEqualityComparer.Instance));
             return state;
+        }
+
+        /// <summary>
+        /// Makes a save file restored in place of the local one the running game: reads it into
+        /// currentGameState and has the achievements found again in the new state.
+        /// </summary>
+        public static void RestoreGameState(string path)
+        {
+            currentGameState = LoadGameState(path);
+            if (AchievementsManager.Instance != null)
+            {
+                AchievementsManager.Instance.LoadAchievements();
+            }
         }
 
         private static void CallAfterDeserialize(object node, HashSet<object> visited)
@@ -88,6 +104,18 @@ namespace LorriTra
             }
             if (node is ISerializationCallbackReceiver receiver)
                 receiver.OnAfterDeserialize();
+        }
+
+        /// <summary>
+        /// Pushes GEVENT_SAVE_END once the saves of the frame are done: a listener that saves again
+        /// gets that save's end on a later frame, after it has stopped listening.
+        /// </summary>
+        private class SaveEnd : _Scheduler.IUpdatable
+        {
+            public void PerformUpdate()
+            {
+                GlobalEvents.PushEvent(GlobalEventsIds.GEVENT_SAVE_END, true);
+            }
         }
     }
 }

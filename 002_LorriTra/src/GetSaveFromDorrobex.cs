@@ -101,6 +101,7 @@ public class GetSaveFromDorrobex
                 if (IsFileValidGameState(downloadId))
                 {
                     File.Copy(UserData.GetSavegamePath(downloadId), UserData.GetSavegamePath(BootGame.savegameId), true);
+                    Game.RestoreGameState(UserData.GetSavegamePath(BootGame.savegameId));
                     DorrobexServerManager.Instance.SendServerSaveIsUsed();
                     m_FileUrl = string.Empty;
                     WorldMapNotificationShouldAppear = false;

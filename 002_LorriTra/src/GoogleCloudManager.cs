@@ -86,7 +86,7 @@ namespace LorriTra
                 string path = UserData.GetSavegamePath(BootGame.savegameId);
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
                 File.WriteAllBytes(path, bytes);
-                Game.currentGameState = Game.LoadGameState(path);
+                Game.RestoreGameState(path);
             });
         }
 

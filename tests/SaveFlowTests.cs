@@ -1,0 +1,183 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using LorriTra.DataModel;
+using LorriTra.Host;
+using LorriTra.Stubs.GameServer;
+using LorriTra._Router;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace LorriTra.Tests
+{
+    /// <summary>
+    /// 2 of 4: what the screens change reaches the running game and the save (restores, the save-end
+    /// event, achievement rewards, the privacy flag, the support consent, the level-up popup, the
+    /// calendar's points panel).
+    /// </summary>
+    public class SaveFlowTests : IClassFixture<GameServerFixture>
+    {
+        private readonly GameServer m_Server;
+        private string m_DataPath;
+
+        public SaveFlowTests(GameServerFixture fixture)
+        {
+            m_Server = fixture.Server;
+        }
+
+        /// <summary>
+        /// Starts the game as the host does, on a fresh device unless restart (then on the same data),
+        /// with the server stand-in answering.
+        /// </summary>
+        private GameObject Boot(bool restart = false)
+        {
+            if (restart)
+            {
+                Game.currentGameState = null;
+                BootScene.SetUp(m_DataPath);
+            }
+            else
+            {
+                m_DataPath = TestEngine.Reset();
+                foreach (Type type in new[] { typeof(SendSaveToDorrobex), typeof(GetSaveFromDorrobex) })
+                    type.GetField("m_Instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                m_Server.Users.Clear();
+                m_Server.CloudSaves.Clear();
+                m_Server.PlacedSaves.Clear();
+                m_Server.Requests.Clear();
+            }
+            EngineHost.serverBaseUrl = m_Server.BaseUrl;
+            GameObject root = BootScene.Build();
+            Assert.True(BootScene.RunBoot());
+            FacebookManager.Instance.CheckSaveSocialInfo();
+            return root;
+        }
+
+        private static PlayerProfile Player => Game.currentGameState.playerProfileDB.player;
+
+        private static GameState Saved() => Game.LoadGameState(UserData.GetSavegamePath(BootGame.savegameId));
+
+        /// <summary>
+        /// A prefab as the Inspector holds it (inactive, with an Animator): every serialized component
+        /// or GameObject field left unset gets a child of its own.
+        /// </summary>
+        private static T Prefab<T>(Transform parent = null) where T : Component
+        {
+            GameObject prefab = new GameObject(typeof(T).Name, typeof(RectTransform), typeof(Animator));
+            prefab.SetActive(false);
+            prefab.transform.SetParent(parent, false);
+            T view = prefab.AddComponent<T>();
+            Fill(view);
+            return view;
+        }
+
+        private static void Fill(Component view)
+        {
+            for (Type type = view.GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (field.GetCustomAttribute<SerializeField>() != null && field.GetValue(view) == null
+                        && (typeof(Component).IsAssignableFrom(field.FieldType) || field.FieldType == typeof(GameObject)))
+                    {
+                        GameObject child = new GameObject(field.Name, typeof(RectTransform));
+                        child.transform.SetParent(view.transform, false);
+                        field.SetValue(view, field.FieldType == typeof(GameObject) ? child : field.FieldType == typeof(Transform) || field.FieldType == typeof(RectTransform) ? child.transform : child.AddComponent(field.FieldType));
+                    }
+        }
+
+        /// <summary>A flow of the router at route, showing its view's prefab.</summary>
+        private static TView Flow<TFlow, TView>(Router router, string route, TView prefab = null) where TFlow : AppFlow where TView : Component
+        {
+            prefab = prefab ?? Prefab<TView>();
+            TestEngine.Build<TFlow>(f => { TestEngine.Set(f, "m_Route", route); TestEngine.Set(f, "m_Prefab", prefab); }, router.transform, route);
+            return prefab;
+        }
+
+        private static T Shown<T>(Router router) where T : Component => router.GetComponentsInChildren<T>().Single(v => v.gameObject.activeInHierarchy);
+
+        /// <summary>A router with the home and settings screens and the consent popup (route /home/GDPRPopup).</summary>
+        private static Router Screens()
+        {
+            Router router = TestEngine.Build<Router>();
+            foreach (string route in new[] { "/home", "/home/settings" })
+                Flow<GenericPopupAppFlow, BaseAnimatorAppFlowView>(router, route);
+            Flow<GDPRPopupAppFlow, GDPRPopupAppFlowView>(router, "/home/GDPRPopup");
+            return router;
+        }
+
+        /// <summary>Ticks the consent popup's opt-in and presses its login button.</summary>
+        private static void Consent(Router router)
+        {
+            GDPRPopupAppFlowView popup = Shown<GDPRPopupAppFlowView>(router);
+            Toggle optIn = (Toggle)TestEngine.Get(popup, "m_OptIn");
+            optIn.isOn = true;
+            popup.OnOptInValueChanged(optIn);
+            popup.OnLoginClick();
+            EngineHost.RunFrames(3);
+        }
+
+        // ---- Jobs
+
+        [Fact]
+        public void FacebookCloudRestoreIsTheRunningGameAndTheNextSave()
+        {
+            Boot();
+            Game.currentGameState.socialInfo.gdprFacebookPopupAgreed = true;
+            FacebookManager.Instance.SendFacebookLogin();
+            EngineHost.RunFrames(2);
+            FacebookCloudManager cloud = FacebookCloudManager.Instance;
+            cloud.RequestManualSaveToCloud(false);
+            EngineHost.RunFrames(2);
+            int uploaded = Player.currency.softCurrency;
+
+            PlayerHelpers.GetManagedPlayerProfile().inventory.CreditSC(777);
+            AchievementsManager.Instance.RefreshProgress(TopSeedAchievement.AchievementValidationGroup.BREAK, 2);
+            Game.SaveGameState();
+            cloud.RequestRestoreSaveFromCloudConfirmPopup(false);
+            EngineHost.RunFrames(2);
+            cloud.OnRestoreConfirmed();
+            EngineHost.RunFrames(2);
+            Assert.Equal(uploaded, Player.currency.softCurrency);
+            Assert.False(AchievementsManager.Instance.m_AllAchievements["ACH_BREAK_2"].achievementDone);
+            Assert.Same(Game.currentGameState.achievementData.First(), AchievementsManager.Instance.m_AllAchievements.Values.First());
+            Game.SaveGameState();
+            Assert.Equal(uploaded, Saved().playerProfileDB.player.currency.softCurrency);
+        }
+
+        [Fact]
+        public void SupportSaveDownloadIsTheRunningGameAndTheNextSave()
+        {
+            Boot();
+            PlayerHelpers.GetManagedPlayerProfile().inventory.CreditSC(4000);
+            Game.SaveGameState();
+            m_Server.PlaceSave(EngineHost.deviceUniqueIdentifier, System.IO.File.ReadAllBytes(UserData.GetSavegamePath(BootGame.savegameId)));
+            PlayerHelpers.GetManagedPlayerProfile().inventory.CreditSC(777);
+
+            GetSaveFromDorrobex.Instance.GetURLForSettingsThenCall(null);
+            EngineHost.RunFrames(2);
+            GetSaveFromDorrobex.Instance.DownloadSaveThenCall(null);
+            EngineHost.RunFrames(4);
+            Assert.Equal(4500, Player.currency.softCurrency);
+            Game.SaveGameState();
+            Assert.Equal(4500, Saved().playerProfileDB.player.currency.softCurrency);
+        }
+
+        [Fact]
+        public void FirstFacebookLoginFromTheSettingsConsentPopupLogsInOnceAndShowsTheLoginBlock()
+        {
+            Boot();
+            Router router = Screens();
+            Router.DispatchTo(new Request("/home/settings"), true);
+            SocialFacebookLogin block = TestEngine.Build<SocialFacebookLogin>(Fill);
+            int hc = Player.currency.hardCurrency;
+
+            block.OnFacebookLoginRequestedFromSettingsGameSave();
+            Consent(router);
+            Assert.Single(m_Server.RequestsWithCode("create_user"));
+            Assert.Equal(hc + PlayerHelpers.GetSocialFirstLoginReward(), Saved().playerProfileDB.player.currency.hardCurrency);
+            Assert.Equal(new[] { "/home/settings", "/home/GDPRPopup", "/home/settings" }, router.history.Select(r => r.url));
+            block.DoPerformUpdate();
+            Assert.True(((Animator)TestEngine.Get(block, "m_SocialFacebookLoginAnimator")).IsTriggerSet("Logout"));
+        }
+    }
+}
