@@ -179,5 +179,46 @@ namespace LorriTra.Tests
             block.DoPerformUpdate();
             Assert.True(((Animator)TestEngine.Get(block, "m_SocialFacebookLoginAnimator")).IsTriggerSet("Logout"));
         }
+
+        [Fact]
+        public void AchievementRewardsOfEachKindAreCreditedOnceAndKeptAfterARestart()
+        {
+            Boot();
+            // No shipped achievement gives unlimited matches: the top-rank one does here.
+            TopSeedAchievement topRank = GameConfiguration.achievements.Single(a => a.achievementId == "ACH_TOP_RANK");
+            topRank.rewardType = EffectTypes.UnlimitedEnergy;
+            try
+            {
+                string[] ids = { "ACH_TIEBREAK_1", "ACH_BREAK_2", "ACH_SURFACES", "ACH_GRAND_TOUR", "ACH_TOP_RANK" };
+                (int hc, int sc) = (Player.currency.hardCurrency, Player.currency.softCurrency);
+                foreach (string id in ids)
+                {
+                    AchievementsManager.Instance.m_AllAchievements[id].achievementDone = true; // as the match validators mark them
+                    AchievementsManager.Instance.CreditAchievement(id);
+                    AchievementsManager.Instance.CreditAchievement(id);
+                }
+                Boot(true);
+                Assert.Equal((hc + 5, sc + 200), (Player.currency.hardCurrency, Player.currency.softCurrency));
+                Assert.Equal((1, 50), (Player.inventory.energyDrinkCount, Player.gameplay.unlimitedEnergyMatches));
+                Assert.Equal("CHEST_PREMIUM_1", Assert.Single(Player.inventory.availableChests).chestClassId);
+                Assert.All(ids, id => Assert.True(AchievementsManager.Instance.m_AllAchievements[id].achievementRewardCollected));
+            }
+            finally
+            {
+                topRank.rewardType = EffectTypes.HC;
+            }
+        }
+
+        // ---- Rules the jobs rest on
+
+        [Fact]
+        public void TheDailyRandomChestIsTheChestOfThePlayersRank()
+        {
+            Boot();
+            GameState.AchievementData daily = AchievementsManager.Instance.m_AllAchievements["ACH_DAILY_BREAKS"];
+            (daily.achievementDone, daily.dailyAchievementRandomChest, Player.gameplay.rank) = (true, "CHEST_RANDOM", 50);
+            AchievementsManager.Instance.CreditAchievement("ACH_DAILY_BREAKS");
+            Assert.Equal("CHEST_SILVER", Assert.Single(Saved().playerProfileDB.player.inventory.availableChests).chestClassId);
+        }
     }
 }

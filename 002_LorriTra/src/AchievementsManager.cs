@@ -105,8 +105,9 @@ namespace LorriTra
         }
 
         /// <summary>
-        /// Marks a done achievement not yet collected as collected and gives its reward when it is
-        /// hard or soft currency (other rewards are the bank's to give: a warning is logged).
+        /// Marks a done achievement not yet collected as collected, gives its reward as the bank
+        /// gives the same effect (currency, energy drinks, unlimited-energy matches, the chest whose
+        /// icon the reward shows, the day's random chest for the player's rank) and saves the game.
         /// Anything else logs an error and does nothing.
         /// </summary>
         public void CreditAchievement(string achievementId)
@@ -128,10 +129,27 @@ namespace LorriTra
                 case EffectTypes.SC:
                     player.currency.softCurrency += definition.rewardValue;
                     break;
+                case EffectTypes.Drink:
+                    PlayerHelpers.GetManagedPlayerProfile().inventory.buyEnergyDrink(definition.rewardValue);
+                    break;
+                case EffectTypes.UnlimitedEnergy:
+                    PlayerHelpers.GetManagedPlayerProfile().inventory.CreditUnlimitedEnergyMatch(definition.rewardValue);
+                    break;
+                case EffectTypes.Chest:
+                    ChestClass chest = System.Array.Find(GameConfiguration.economicsConfigurationObject.chestClasses, c => c.iconId == definition.rewardImage);
+                    for (int i = 0; i < Mathf.Max(1, definition.rewardValue); i++)
+                    {
+                        BankManager.Instance.CreditChest(chest.chestClassId, false, null);
+                    }
+                    break;
+                case EffectTypes.ChestRandomFromHigher:
+                    BankManager.Instance.CreditChest(GameConfiguration.economicsConfigurationObject.GetChestIDAfterRank(data.dailyAchievementRandomChest, player.gameplay.rank), false, null);
+                    break;
                 default:
                     Debug.LogWarning("AchievementsManager: reward " + definition.rewardType + " of " + achievementId + " is not credited here");
                     break;
             }
+            Game.SaveGameState();
         }
 
         /// <summary>
