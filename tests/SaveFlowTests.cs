@@ -209,6 +209,17 @@ namespace LorriTra.Tests
             }
         }
 
+        [Fact]
+        public void PrivacyReadInTheSettingsIsStillReadAfterARestart()
+        {
+            Boot();
+            SettingsAppFlowView settings = TestEngine.Build<SettingsAppFlowView>(v => v.gameObject.AddComponent<Animator>());
+            settings.OnClickDataPrivacy();
+            settings.OnDismiss(); // the dismiss animation's end
+            Boot(true);
+            Assert.True(Game.currentGameState.hasSeenDataPrivacy);
+        }
+
         // ---- Rules the jobs rest on
 
         [Fact]

@@ -521,6 +521,7 @@ namespace LorriTra
 				if (Game.currentGameState != null && !Game.currentGameState.hasSeenDataPrivacy)
 				{
 					Game.currentGameState.hasSeenDataPrivacy = true;
+					this.m_SettingsChanged = true;
 				}
 				SettingsBlocksMailingList configuration = GameConfiguration.SettingsBlocksMailingListObject.GetConfiguration();
 				if (configuration != null)
