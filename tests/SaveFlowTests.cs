@@ -220,6 +220,22 @@ namespace LorriTra.Tests
             Assert.True(Game.currentGameState.hasSeenDataPrivacy);
         }
 
+        [Fact]
+        public void ContactUsAsksForTheSupportConsentThenOpensSupport()
+        {
+            Boot();
+            Router router = Screens();
+            Router.DispatchTo(new Request("/home"), true);
+            HelpshiftManager.Instance.ContactUs();
+            Assert.Equal("/home/GDPRPopup", router.history.Last().url);
+            Assert.Equal(0, Helpshift.HelpshiftSdk.conversationsShown);
+            Consent(router);
+            Assert.Equal(1, Helpshift.HelpshiftSdk.conversationsShown);
+            Assert.Equal("/home", router.history.Last().url);
+            HelpshiftManager.Instance.ContactUs();
+            Assert.Equal(2, Helpshift.HelpshiftSdk.conversationsShown);
+        }
+
         // ---- Rules the jobs rest on
 
         [Fact]

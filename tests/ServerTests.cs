@@ -450,7 +450,7 @@ namespace LorriTra.Tests
             Assert.Equal(("Season 3 - Week 14", "Career 2"), (view.GetComponentInChildren<Home.SeasonTimeOneLineView>().GetComponent<Text>().text, view.GetComponentInChildren<Home.CareerOneLineView>().GetComponent<Text>().text));
             Assert.Equal(Util.UnixTimeStampToDateTime(1780315200), view.GetComponentInChildren<SaveInfoBackupDateView>().value);
             view.ClickOnContactUs();
-            Assert.Equal(1, Helpshift.HelpshiftSdk.conversationsShown);
+            Assert.Equal("/home/GDPRPopup", router.history.Last().url); // support asks for its consent first
             PersistentData.Instance.BackupPopupToShow = true;
             view.Exit();
             Assert.False(PersistentData.Instance.BackupPopupToShow || PersistentData.Instance.BackupPopupShown);

@@ -13,6 +13,7 @@ namespace LorriTra
         {
             Bank,
             CalendarDetailsPage,
+            CustomerSupport,
             FacebookLikePopup,
             FacebookLikeSuccessPopup,
             Settings_GameOptions,

@@ -21,9 +21,13 @@ namespace LorriTra
             }
         }
 
+        /// <summary>
+        /// Opens the support conversation once the player has given the support consent (the
+        /// consent popup asks for it first when its row is on).
+        /// </summary>
         public void ContactUs()
         {
-            HelpshiftSdk.ShowConversation();
+            PlayerHelpers.GoToGDPRPopupIfNecessary(GDPRPopupsObject.ID_POPUP_HELPSHIFT, true, AppAnalytics.ScreenName.CustomerSupport, HelpshiftSdk.ShowConversation);
         }
     }
 }
