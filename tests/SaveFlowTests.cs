@@ -236,6 +236,35 @@ namespace LorriTra.Tests
             Assert.Equal(2, Helpshift.HelpshiftSdk.conversationsShown);
         }
 
+        [Fact]
+        public void CodeRewardsThatLevelUpShowTheLevelUpPopupThenTheRemainingRewardsThenTheSettings()
+        {
+            Boot();
+            Router router = Screens();
+            Flow<XPLevelUpAppFlow, BaseAnimatorAppFlowView>(router, "/home/levelup");
+            Flow<CodeContentPopupFlow, CodeContentPopupFlowView>(router, "/home/codeContentPopup");
+            m_Server.AddCode(new RewardCode("LEVELTWO", new DateTime(2099, 1, 1, 0, 0, 0, DateTimeKind.Utc), 5, RewardCode.Row("CREDIT_XP", "100"), RewardCode.Row("CREDIT_SC", "1000")));
+            Router.DispatchTo(new Request("/home/settings"), true);
+            SettingsAppFlowView settings = Prefab<SettingsAppFlowView>();
+            settings.OnValueCodeChange("LEVELTWO");
+            settings.OnClickUseCode();
+            EngineHost.RunFrames(2);
+            int sc = Player.currency.softCurrency;
+
+            CodeContentPopupFlowView popup = router.GetComponentInChildren<CodeContentPopupFlowView>();
+            popup.OnClick();
+            popup.SendRouteToNewPopup(); // the end of the dismiss animation
+            Assert.Equal("/home/levelup", router.history.Last().url);
+            ((BaseAnimatorAppFlowView)TestEngine.Get(router.GetComponentInChildren<XPLevelUpAppFlow>(), "m_Instance")).Dismiss();
+            Assert.Equal("/home/codeContentPopup", router.history.Last().url);
+            popup.SendRouteToNewPopup();
+            popup.OnClick();
+            popup.SendRouteToNewPopup();
+            Assert.Equal((2, sc + 100 + 1000), (Player.currency.experienceLevel, Player.currency.softCurrency));
+            Assert.Equal("/home/settings", router.history.Last().url);
+            Assert.Null(PersistentData.Instance.codeContentData);
+        }
+
         // ---- Rules the jobs rest on
 
         [Fact]
@@ -246,6 +275,19 @@ namespace LorriTra.Tests
             (daily.achievementDone, daily.dailyAchievementRandomChest, Player.gameplay.rank) = (true, "CHEST_RANDOM", 50);
             AchievementsManager.Instance.CreditAchievement("ACH_DAILY_BREAKS");
             Assert.Equal("CHEST_SILVER", Assert.Single(Saved().playerProfileDB.player.inventory.availableChests).chestClassId);
+        }
+
+        [Fact]
+        public void APopupLeftForAnotherRouteStaysLeftAndOneClosedWithNothingPostedGoesHome()
+        {
+            Boot();
+            Router router = Screens();
+            Flow<XPLevelUpAppFlow, BaseAnimatorAppFlowView>(router, "/home/levelup");
+            Router.DispatchTo(new Request("/home/levelup"), true);
+            Router.DispatchTo(new Request("/home/settings"), true);
+            Router.DispatchTo(new Request("/home/levelup"), true);
+            ((BaseAnimatorAppFlowView)TestEngine.Get(router.GetComponentInChildren<XPLevelUpAppFlow>(), "m_Instance")).Dismiss();
+            Assert.Equal(new[] { "/home/levelup", "/home/settings", "/home/levelup", "/home" }, router.history.Select(r => r.url));
         }
     }
 }

@@ -496,9 +496,10 @@ namespace LorriTra.Tests
             return (CodeContentPopupFlowView)TestEngine.Get(router.GetComponentInChildren<CodeContentPopupFlow>(), "m_Instance");
         }
 
-        /// <summary>Claims each reward the popup shows until it routes to the settings.</summary>
+        /// <summary>Claims each reward the popup shows until it routes to the settings, closing each level-up popup on the way.</summary>
         private static void ClaimAll(Router router)
         {
+            BuildFlow<XPLevelUpAppFlow, BaseAnimatorAppFlowView>(router, "/home/levelup", view => { });
             for (int shown = 0; PersistentData.Instance.codeContentData != null; shown++)
             {
                 Assert.True(shown < 30, "the popup never ends");
@@ -507,7 +508,7 @@ namespace LorriTra.Tests
                 view.SendRouteToNewPopup();
                 Request last = router.history.Last();
                 if (last.baseURL == "/home/levelup")
-                    Router.DispatchTo((Request)last.post["requestOverride"], true);
+                    ((BaseAnimatorAppFlowView)TestEngine.Get(router.GetComponentInChildren<XPLevelUpAppFlow>(), "m_Instance")).Dismiss();
             }
             Assert.Equal("/home/settings", router.history.Last().url);
         }
