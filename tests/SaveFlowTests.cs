@@ -265,6 +265,28 @@ namespace LorriTra.Tests
             Assert.Null(PersistentData.Instance.codeContentData);
         }
 
+        [Fact]
+        public void CalendarPageOfATournamentPlayedThisYearOnlyShowsNoPointsLastYear()
+        {
+            Boot();
+            TournamentCalendarSave save = new TournamentCalendarSave() { seasonNumber = 2, tournamentDefinitionId = "MELBOURNE_OPEN", rankBeforeTournament = 50, rankAfterTournament = 42 };
+            save.playerTournamentMatchs.AddRange(new[] { true, true, true }.Select(won => new TournamentMatchCalendarSave() { player = Player.id, playerWon = won }));
+            Game.currentGameState.calendarTournaments.Add(save); // as the tournament's end records it
+            CalendarDetailsPageAppFlowView page = Prefab<CalendarDetailsPageAppFlowView>();
+            CalendarRankingPointsDetails points = page.GetComponentInChildren<CalendarRankingPointsDetails>(true);
+            Fill(points);
+            foreach ((string field, string value) in new[] { ("m_FormatPointWon", "{0} {1}"), ("m_PointWonLocID", "ID_CALENDAR_DETAILS_POINT"), ("m_PointsWonLocID", "ID_CALENDAR_DETAILS_POINTS"), ("m_FormatRoundTournamentLocID", "ID_TOURNAMENT_ROUNDNAME_{0}_{1}") })
+                TestEngine.Set(points, field, value);
+            Router router = TestEngine.Build<Router>();
+            Flow<CalendarDetailsPageAppFlow, CalendarDetailsPageAppFlowView>(router, "/home/calendar/details", page);
+            (PersistentData.Instance.CalendarDetailsSeason, PersistentData.Instance.CalendarDetailsWeek) = (2, 1);
+
+            Router.DispatchTo(new Request("/home/calendar/details"), true);
+            points = router.GetComponentInChildren<CalendarRankingPointsDetails>();
+            Assert.Equal(new[] { "0 pts", "250 pts", "+250 pts" }, new[] { "m_PreviousPointsWon", "m_CurrentPointsWon", "m_PointsWonVariationBetweenYears" }.Select(f => ((Text)TestEngine.Get(points, f)).text));
+            Assert.True(((Text)TestEngine.Get(points, "m_NoneTournament")).gameObject.activeSelf);
+        }
+
         // ---- Rules the jobs rest on
 
         [Fact]

@@ -20,7 +20,8 @@ namespace LorriTra
 
         /// <summary>
         /// The tournament of the week is the active one while it runs, else the one of the week's
-        /// calendar save; the previous year's is the same tournament a season earlier.
+        /// calendar save; the previous year's is the same tournament a season earlier, when the player
+        /// has a calendar save of it.
         /// </summary>
         internal void Initialize()
         {
@@ -49,7 +50,8 @@ namespace LorriTra
             m_NotAvailableDetails.gameObject.SetActive(played == null);
             if (played != null)
             {
-                m_RankingPointsDetails.SetRankingPointsDetails(Tournaments.GetTournament(season - 1, played.tournamentDefinitionId), played, isActive);
+                bool playedLastYear = Game.currentGameState.calendarTournaments.Exists(save => save.seasonNumber == season - 1 && save.tournamentDefinitionId == played.tournamentDefinitionId);
+                m_RankingPointsDetails.SetRankingPointsDetails(playedLastYear ? Tournaments.GetTournament(season - 1, played.tournamentDefinitionId) : null, played, isActive);
             }
             else
             {
