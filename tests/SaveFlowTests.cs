@@ -118,16 +118,22 @@ namespace LorriTra.Tests
 
         // ---- Jobs
 
+        /// <summary>Logs in to Facebook (consent given) and uploads the game to the Facebook cloud.</summary>
+        private static FacebookCloudManager Upload()
+        {
+            Game.currentGameState.socialInfo.gdprFacebookPopupAgreed = true;
+            FacebookManager.Instance.SendFacebookLogin();
+            EngineHost.RunFrames(2);
+            FacebookCloudManager.Instance.RequestManualSaveToCloud(false);
+            EngineHost.RunFrames(2);
+            return FacebookCloudManager.Instance;
+        }
+
         [Fact]
         public void FacebookCloudRestoreIsTheRunningGameAndTheNextSave()
         {
             Boot();
-            Game.currentGameState.socialInfo.gdprFacebookPopupAgreed = true;
-            FacebookManager.Instance.SendFacebookLogin();
-            EngineHost.RunFrames(2);
-            FacebookCloudManager cloud = FacebookCloudManager.Instance;
-            cloud.RequestManualSaveToCloud(false);
-            EngineHost.RunFrames(2);
+            FacebookCloudManager cloud = Upload();
             int uploaded = Player.currency.softCurrency;
 
             PlayerHelpers.GetManagedPlayerProfile().inventory.CreditSC(777);
@@ -310,6 +316,22 @@ namespace LorriTra.Tests
             Router.DispatchTo(new Request("/home/levelup"), true);
             ((BaseAnimatorAppFlowView)TestEngine.Get(router.GetComponentInChildren<XPLevelUpAppFlow>(), "m_Instance")).Dismiss();
             Assert.Equal(new[] { "/home/levelup", "/home/settings", "/home/levelup", "/home" }, router.history.Select(r => r.url));
+        }
+
+        [Fact]
+        public void ACloudSaveThatDoesNotReadLeavesTheRunningGameWrittenBack()
+        {
+            Boot();
+            FacebookCloudManager cloud = Upload();
+            m_Server.CloudSaves.Values.Single().Bytes = new byte[] { 0xFF, 0xFF, 0xFF };
+            PlayerHelpers.GetManagedPlayerProfile().inventory.CreditSC(777);
+            int played = Player.currency.softCurrency;
+            cloud.RequestRestoreSaveFromCloudConfirmPopup(false);
+            EngineHost.RunFrames(2);
+            cloud.OnRestoreConfirmed();
+            EngineHost.RunFrames(2);
+            Assert.Equal(played, Player.currency.softCurrency);
+            Assert.Equal(played, Saved().playerProfileDB.player.currency.softCurrency);
         }
     }
 }
