@@ -86,7 +86,8 @@ public class GetSaveFromDorrobex
 
     /// <summary>
     /// Downloads the save (acknowledged as downloaded) and, when it reads as a game state, puts it in
-    /// place of the local save (acknowledged as used). done gets whether the save was replaced.
+    /// place of the local save (acknowledged as used) and loads it as the running game. done gets
+    /// whether the save was replaced.
     /// </summary>
     public void DownloadSaveThenCall(Action<bool> done)
     {
