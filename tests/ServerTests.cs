@@ -446,7 +446,7 @@ namespace LorriTra.Tests
             Assert.Equal(("Season 3 - Week 14", "Career 2"), (view.GetComponentInChildren<Home.SeasonTimeOneLineView>().GetComponent<Text>().text, view.GetComponentInChildren<Home.CareerOneLineView>().GetComponent<Text>().text));
             Assert.Equal(Util.UnixTimeStampToDateTime(1780315200), view.GetComponentInChildren<SaveInfoBackupDateView>().value);
             view.ClickOnContactUs();
-            Assert.Equal(1, Helpshift.HelpshiftSdk.conversationsShown);
+            Assert.Equal("/home/GDPRPopup", router.history.Last().url); // support asks for its consent first
             PersistentData.Instance.BackupPopupToShow = true;
             view.Exit();
             Assert.False(PersistentData.Instance.BackupPopupToShow || PersistentData.Instance.BackupPopupShown);
@@ -492,9 +492,10 @@ namespace LorriTra.Tests
             return (CodeContentPopupFlowView)TestEngine.Get(router.GetComponentInChildren<CodeContentPopupFlow>(), "m_Instance");
         }
 
-        /// <summary>Claims each reward the popup shows until it routes to the settings.</summary>
+        /// <summary>Claims each reward the popup shows until it routes to the settings, closing each level-up popup on the way.</summary>
         private static void ClaimAll(Router router)
         {
+            BuildFlow<XPLevelUpAppFlow, BaseAnimatorAppFlowView>(router, "/home/levelup", view => { });
             for (int shown = 0; PersistentData.Instance.codeContentData != null; shown++)
             {
                 Assert.True(shown < 30, "the popup never ends");
@@ -503,7 +504,7 @@ namespace LorriTra.Tests
                 view.SendRouteToNewPopup();
                 Request last = router.history.Last();
                 if (last.baseURL == "/home/levelup")
-                    Router.DispatchTo((Request)last.post["requestOverride"], true);
+                    ((BaseAnimatorAppFlowView)TestEngine.Get(router.GetComponentInChildren<XPLevelUpAppFlow>(), "m_Instance")).Dismiss();
             }
             Assert.Equal("/home/settings", router.history.Last().url);
         }
