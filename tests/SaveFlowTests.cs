@@ -50,7 +50,6 @@ namespace LorriTra.Tests
             EngineHost.serverBaseUrl = m_Server.BaseUrl;
             GameObject root = BootScene.Build();
             Assert.True(BootScene.RunBoot());
-            FacebookManager.Instance.CheckSaveSocialInfo();
             return root;
         }
 
