@@ -47,8 +47,10 @@ namespace LorriTra.Tests
             m_Server.Segments.Add(new LiveOpsSegment { Id = "seg_beginners", Tags = "new", Rule = fields => fields["xp_level"] == "1" && fields["season"] == "1",
                 Content = new Dictionary<string, object>
                 {
-                    { "serverSpecialOffers", new[] { new Dictionary<string, object> { { "offerUniqueID", "OFFER_WELCOME" }, { "isEnabled", 1 } } } },
-                    { "serverDiscountsHC", new[] { new Dictionary<string, object> { { "discountCampaignID", "HC_10" } } } },
+                    { "serverSpecialOffers", new[] { new Dictionary<string, object> { { "offerUniqueID", "STARTER_PACK" }, { "isEnabled", 1 }, { "maxAmount", 1 },
+                        { "startDate", DateTime.UtcNow.AddHours(-1).ToOADate() }, { "timeDuration", 7200 } } } },
+                    { "serverDiscountsHC", new[] { new Dictionary<string, object> { { "discountCampaignID", "HC_10" },
+                        { "startDate", DateTime.UtcNow.AddDays(-1).ToOADate() }, { "endDate", DateTime.UtcNow.AddDays(1).ToOADate() } } } },
                     { "serverI18NConfig", new[] { new Dictionary<string, object> { { "id", "ID_SERVER_NEWS" },
                         { "entries", new[] { new Dictionary<string, object> { { "language", "en" }, { "region", "US" }, { "value", "Welcome back" } } } } } } },
                 } });
@@ -68,8 +70,10 @@ namespace LorriTra.Tests
             Assert.Equal((Point.BeginningLiveOps, Point.FirstFlowInitialisationFinished), (points.First(), points.Last()));
             GameState.SegmentationData saved = Game.LoadGameState(UserData.GetSavegamePath(BootGame.savegameId)).segmentationData;
             Assert.Equal(("seg_beginners", "new"), (saved.segmentId, saved.segmentTags));
-            Assert.Equal("OFFER_WELCOME", saved.serverSpecialOffers.Single().offerUniqueID);
+            Assert.Equal("STARTER_PACK", saved.serverSpecialOffers.Single().offerUniqueID);
             Assert.Equal("HC_10", saved.serverDiscountsHC.Single().discountCampaignID);
+            Assert.NotNull(SpecialOfferManager.Instance.GetSpecialOffer("STARTER_PACK"));
+            Assert.Equal("HC_10", DiscountBankManager.Instance.GetCurrentAppliableDiscountDefinition(false).discountCampaignID);
             Assert.Equal("Welcome back", I18N.GetFormat("ID_SERVER_NEWS"));
             Assert.NotNull(Game.currentGameState.socialInfo);
 

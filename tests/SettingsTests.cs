@@ -502,7 +502,6 @@ namespace LorriTra.Tests
             Assert.Equal(500, Saved().playerProfileDB.player.currency.softCurrency);
         }
 
-        // Job: the code area and the send-save button show for the players of the segments that open them
         [Fact]
         public void CodeAreaAndSendSaveButtonShowOnlyForThePlayersOfTheirSegments()
         {
@@ -576,37 +575,41 @@ namespace LorriTra.Tests
             Assert.False(Field<BaseAnimatorAppFlowView>(BlackScreenManager.Instance, "m_BlackFilter").gameObject.activeSelf);
         }
 
+        // Job: the code area and the send/get-save buttons show for the players of the segments that open them
         [Fact]
-        public void SendAndGetSaveButtonsAndTheCodeAreaFollowTheSegment()
+        public void SendAndGetSaveButtonsAndTheCodeAreaFollowTheSegmentOfTheLiveOpsSync()
         {
             using (GameServer server = new GameServer().Start())
             {
-                Boot();
-                EngineHost.serverBaseUrl = server.BaseUrl;
+                server.Segments.Add(new LiveOpsSegment { Id = "seg_code;seg_send_save_btn;seg_get_save_btn", Rule = fields => fields["language"] == "en" });
+                // Outside the segments: no code area, and the button routes to the contact popup.
+                Boot(() => { EngineHost.serverBaseUrl = server.BaseUrl; EngineHost.systemLanguage = SystemLanguage.French; });
                 SettingsScene();
                 SettingsAppFlowView view = OpenSettings();
                 RouteButton contact = Field<RouteButton>(view, "m_RouteButtonSendSaveSent");
-                view.InitButtonsSendGetSave();
+                view.DisplayCustomerSupport();
+                Assert.False(view.animator.GetBool("CodeContentDisplayed"));
                 Assert.True(view.animator.IsTriggerSet("CantSendSave"));
                 Assert.Equal(("helpshift", (object)true), (contact.postKey1, contact.postValue1));
-                Assert.Equal("Contact us", Field<Text>(view, "m_ButtonSendSaveSent").text);
+                Assert.Equal("Nous contacter", Field<Text>(view, "m_ButtonSendSaveSent").text);
 
-                Game.currentGameState.segmentationData = new GameState.SegmentationData { segmentId = "seg_send_save_btn" };
-                view.InitButtonsSendGetSave();
+                // In them, with a save placed for this device on the server: the tab offers to send the
+                // save, then, once the lookup finds the placed one, to get it, with its badge.
+                Boot(() => EngineHost.serverBaseUrl = server.BaseUrl);
+                server.PlaceSave("stand-in-device", SaveBytes());
+                SettingsScene();
+                view = OpenSettings();
+                contact = Field<RouteButton>(view, "m_RouteButtonSendSaveSent");
+                view.DisplayCustomerSupport();
+                Assert.True(view.animator.GetBool("CodeContentDisplayed"));
                 Assert.True(view.animator.IsTriggerSet("CanSendSave"));
                 Assert.Equal("Send my save", Field<Text>(view, "m_ButtonSendSave").text);
                 PersistentData.Instance.PlayerHasSentSaveThisSession = true;
                 view.InitButtonsSendGetSave();
                 Assert.True(view.animator.IsTriggerSet("CanSendSaveChecked"));
                 Assert.Equal(("helpshift", (object)false), (contact.postKey1, contact.postValue1));
-
-                // A save placed for this device on the server: the tab offers to get it, with its badge.
-                Game.currentGameState.segmentationData.segmentId = "seg_send_save_btn;seg_get_save_btn";
-                server.PlaceSave("stand-in-device", SaveBytes());
-                view.DisplayCustomerSupport();
                 EngineHost.RunFrames(2);
                 Assert.True(view.animator.IsTriggerSet("CanRetreiveSave"));
-                Assert.False(view.animator.GetBool("CodeContentDisplayed"));
                 Assert.True(Field<GameObject>(view, "m_PastilleRetreiveSave").activeSelf);
                 Assert.False(GetSaveFromDorrobex.Instance.WorldMapNotificationShouldAppear);
             }
