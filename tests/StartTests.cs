@@ -25,6 +25,8 @@ namespace LorriTra.Tests
             Assert.Contains("Currencies: SC 500, HC 20, XP 0, level 1, energy 0", first);
             Assert.Contains("Loading text: Loading...", first);
             Assert.True(File.Exists(UserData.GetSavegamePath(BootGame.savegameId)));
+            // The boot's Init context loads the tournament logos from the bundle shipped in the app's assets.
+            Assert.All(new[] { "DOHA", "MADRID", "MELBOURNE", "MTF_FINALS" }, id => Assert.True(Sprites.HasSprite("ID_TOURNAMENT_ICON_" + id)));
 
             Game.currentGameState.playerProfileDB.player.currency.softCurrency = 321;
             Game.SaveGameState();

@@ -29,6 +29,10 @@ namespace LorriTra.Tests
             LocalNotification.Reset();
             Helpshift.HelpshiftSdk.Reset();
             Game.currentGameState = null;
+            // A new run of the app: no sprite dictionary loaded yet.
+            const System.Reflection.BindingFlags Static = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic;
+            typeof(LoadableAssetDictionnaryManager).GetField("m_Instance", Static).SetValue(null, null);
+            ((System.Collections.IList)typeof(Sprites).GetField("s_Dictionaries", Static).GetValue(null)).Clear();
             return dataPath;
         }
 
