@@ -15,13 +15,13 @@ namespace LorriTra
         public static Image GetDebugImage(string id)
         {
             Image image = null;
-            if (!s_DebugRects.ContainsKey(id))
+            if (!s_DebugRects.ContainsKey(id) || s_DebugRects[id] == null)
             {
                 var debugRect = new GameObject("DEBUG: " + id, typeof(RectTransform));
                 image = debugRect.AddComponent<Image>();
                 // DontSave keeps the debug object out of saved scenes.
                 debugRect.hideFlags |= HideFlags.DontSave;
-                s_DebugRects.Add(id, image);
+                s_DebugRects[id] = image;
 
                 var layoutElement = debugRect.AddComponent<LayoutElement>();
                 // Keeps the rectangle out of any parent layout group, including MatrixLayout's
