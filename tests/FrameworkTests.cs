@@ -106,10 +106,11 @@ namespace LorriTra.Tests
                   { "IDSystem": "German", "IDDorrobex": "de", "DorrobexIDSystem": "ID_German", "CultureInfo": "de-DE", "Position": 0 },
                   { "IDSystem": "English", "IDDorrobex": "en", "DorrobexIDSystem": "ID_English", "CultureInfo": "en-US", "Position": 1 } ] }
                 """);
-            // A device language the table lacks changes nothing.
+            // A device language the table lacks gives English, still followed as the device language.
             StartI18N(SystemLanguage.Spanish, table);
             Assert.Equal("en", I18N.GetCurrentLanguage());
-            Assert.Equal("ID_English", I18N.GetCurrentLanguageDorrobexSystemID());
+            Assert.Equal("Loading...", I18N.GetFormat("ID_LOADING"));
+            Assert.Equal("ID_DeviceLanguage", I18N.GetCurrentLanguageDorrobexSystemID());
             Assert.Equal("en-US", I18N.GetCurrentCultureInfo());
             Assert.Equal("ID_DeviceLanguage", I18N.GetIDDeviceLanguage());
             Assert.Equal("en", I18N.GetCurrentLanguageObject().IDDorrobex);

@@ -640,7 +640,7 @@ namespace LorriTra._I18N
 
         /// <summary>
         /// Uses the first entry whose IDSystem equals the SystemLanguage name. If none matches,
-        /// nothing changes. Unlike GetActualSystemLanguage, there is no English fallback and no
+        /// the ID_English entry is used. Unlike GetActualSystemLanguage, there is no
         /// "en" remap.
         /// </summary>
         public void SetCurrentLanguage(UnityEngine.SystemLanguage language, UnityEngine.AssetBundle bundle, bool canLoadBundles , bool isDeviceLanguage = false)
@@ -655,9 +655,10 @@ namespace LorriTra._I18N
                 if(t.IDSystem.ToString() == language.ToString())
                 {
                     SetLanguage(t, bundle, canLoadBundles,isDeviceLanguage);
-                    break;
+                    return;
                 }
             }
+            SetLanguage(m_TranslateSystem.GetFromID("ID_English"), bundle, canLoadBundles, isDeviceLanguage);
             
         }
 
