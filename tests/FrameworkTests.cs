@@ -342,6 +342,11 @@ namespace LorriTra.Tests
             Assert.Equal(Vector2.zero, cells[1].anchoredPosition);
             Assert.Equal(335, grid.preferredWidth);
             Assert.Equal(230, grid.minHeight);
+            // Emptied, an expanding grid keeps a finite size: its padding.
+            TestEngine.Set(grid, "m_ExpandHeight", true);
+            cells.ForEach(cell => cell.gameObject.SetActive(false));
+            Layout(grid);
+            Assert.Equal(20, grid.minHeight);
 
             var rows = TestEngine.Build<MatrixLayout>(m =>
             {

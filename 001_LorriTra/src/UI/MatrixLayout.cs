@@ -362,8 +362,8 @@ namespace LorriTra.UI
 
             GetRowAndColumnCount(out rowCount, out columnCount);
 
-            m_ItemEffectiveSize[ 0 ] = Mathf.Max(0, (m_AvailableSize[ 0 ] / columnCount) - m_Space[ 0 ]);
-            m_ItemEffectiveSize[ 1 ] = Mathf.Max(0, (m_AvailableSize[ 1 ] / rowCount) - m_Space[ 1 ]);
+            m_ItemEffectiveSize[ 0 ] = Mathf.Max(0, (m_AvailableSize[ 0 ] / Mathf.Max(1, columnCount)) - m_Space[ 0 ]);
+            m_ItemEffectiveSize[ 1 ] = Mathf.Max(0, (m_AvailableSize[ 1 ] / Mathf.Max(1, rowCount)) - m_Space[ 1 ]);
 
             if (!m_ExpandWidth)
             {
