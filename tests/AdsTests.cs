@@ -95,7 +95,10 @@ namespace LorriTra.Tests
                 view.ResetTrigger();
                 view.OnClickWatchVideo();
                 if (view.animator.IsTriggerSet("Filter"))
+                {
+                    view.animator.ResetTrigger("Filter");   // the transition takes the trigger
                     view.LaunchVideo();   // the filter animation's event
+                }
                 EngineHost.RunFrames(5);
                 return view;
             };

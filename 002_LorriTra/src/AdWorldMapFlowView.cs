@@ -61,6 +61,9 @@ namespace LorriTra
 			if (!adInitied)
 			{
 				LogManager.DebugLog("AdWorldMapFlowView> LaunchVideo() > error " , "Iron Source", true);
+				Audio.ResumeImmediatlyAllMusics();
+				Audio.ResumeImmediatlyAllSFXAmbiance();
+				DismissPopup();
 			}
 		}
 
