@@ -244,8 +244,8 @@ namespace LorriTra
           m_PreviousBracketPosition.text = I18N.GetFormat(GetStringForRound(turnCount, turnPlayedCount));
       }
 
-      // A score of -1 means no score was found; it still goes into the running total below.
-      var score = -1;
+      // A score of 0 is kept when no score was found; it still goes into the running total below.
+      var score = 0;
       if (isThisTournamentCurrentTournament && activeTournamentTurns != null) // we need to handle the case where the tournament is in progress
       {
         score = PlayerHelpers.GetScoreOfTournamentByCategory(tournament, activeTournamentTurns.Count, false);
@@ -261,7 +261,7 @@ namespace LorriTra
         score = PlayerHelpers.GetScoreOfTournamentByCategory(tournament, matches.Count, tournamentWon);
       }
       var wonPoints = string.Empty;
-      // Only a score of exactly 1 uses the singular label; 0 and -1 use the plural one.
+      // Only a score of exactly 1 uses the singular label; 0 uses the plural one.
       if (score != 1)
         wonPoints = string.Format(m_FormatPointWon, score, I18N.GetFormat(m_PointsWonLocID));
       else
