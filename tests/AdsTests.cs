@@ -350,7 +350,7 @@ namespace LorriTra.Tests
             EngineHost.RunFrames(70);
             Assert.Equal(new[] { false, true }, notRewarded);
 
-            // No video ready: the black screen goes away and nothing is reported.
+            // No video ready: the black screen goes away and the cycle ends unrewarded.
             Assert.False(fetched.Last());
             Assert.False(ads.RewardVideoAvailable());
             blackScreen.ResetTrigger("Dismiss");
@@ -358,7 +358,7 @@ namespace LorriTra.Tests
             ads.LaunchAdUnitAfterTransition();
             Assert.True(blackScreen.IsTriggerSet("Dismiss"));
             EngineHost.RunFrames(80);
-            Assert.Equal(2, notRewarded.Count);
+            Assert.Equal(new[] { false, true, true }, notRewarded);
             Assert.Equal(2, AdinCubeStandIn.shown.Count);
         }
 

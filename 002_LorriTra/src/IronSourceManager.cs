@@ -583,12 +583,12 @@ namespace LorriTra
                 {
                     case AdType.AdRewardedVideo:
                         bool rvSuccess = LaunchRewardedVideoPlacement(m_placementNameForAdUnit);
-                        // If no video was ready, nothing will call back, so the black screen is
-                        // dismissed right away. Audio stays paused and m_AdUnitLaunch stays set in
-                        // this case.
+                        // If no video was ready, nothing will call back, so the cycle is concluded
+                        // right away as unrewarded. This resumes audio, clears m_AdUnitLaunch and
+                        // dismisses the black screen.
                         if (!rvSuccess)
                         {
-                            m_animator.SetTrigger(m_DismissTriggerAnimation);
+                            HandleVideoCompleted();
                         }
 
                         break;
