@@ -25,11 +25,12 @@ namespace LorriTra
         }
 
         /// <summary>
-        /// Registers on every update; repeated updates may add the listener more than once, and the
-        /// only removal is in OnDestroy.
+        /// Registers on every update, replacing any earlier registration; the final removal is in
+        /// OnDestroy.
         /// </summary>
         public override void DoPerformUpdate()
         {
+            GlobalEvents.RemoveListener<int>(GlobalEventsIds.GEVENT_PLAYER_HC_SC_CHANGED, UpdateHCCost);
             GlobalEvents.AddListener<int>(GlobalEventsIds.GEVENT_PLAYER_HC_SC_CHANGED, UpdateHCCost);
             UpdateHCCost();
         }
