@@ -301,6 +301,11 @@ namespace LorriTra.Tests
             Assert.False(gameOver.GetComponent<Animator>().GetBool("WinnerIndex"));
             Assert.Equal("Ann Moss - ROUND 2 WINNER", Text(outcome, "m_WinnerFullNameAndRoundText"));
             Assert.Equal("ID_TOURNAMENT_ICON_MADRID", Get<Image>(outcome, "m_TournamentDefinitionIconImage").sprite.name);
+
+            // A winner with no profile in the game: the screen fills without a name.
+            gameOver.tournamentMatch = Match("npc_unknown", "player", 0);
+            EngineHost.RunFrames(2);
+            Assert.Equal(("", "winner"), (Text(gameOver, "m_WinnerFullNameText"), Get<Image>(gameOver, "m_Player1Image").sprite.name));
         }
 
         private static EventLog Point(int server, int winner, PointLog.PointType type = PointLog.PointType.SERVICE, float first = 0f, float second = 0f) => new EventLog() { pointLog = new PointLog() { servingPlayerIndex = server, winningPlayerIndex = winner, pointType = type | PointLog.PointType.SERVICE, firstServeSpeed = first, secondServeSpeed = second } };

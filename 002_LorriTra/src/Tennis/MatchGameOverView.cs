@@ -119,9 +119,12 @@ namespace LorriTra.Tennis
             // The winner uses winningPlayerIndex, while sprites and animators use
             // winningTeamIndex. These two indices are read separately.
             TournamentMatch.Participant winner = m_TournamentMatch.participants[m_TournamentMatch.matchLog.winningPlayerIndex];
-            var winnerProfile = currentGameState.playerProfileDB.GetPlayerProfile(winner.profileId);
+            var winnerProfile = currentGameState && currentGameState.playerProfileDB ? currentGameState.playerProfileDB.GetPlayerProfile(winner.profileId) : null;
 
-            fullName = PlayerHelpers.GetFullName(winnerProfile.personal, winnerProfile.id.type == ProfileType.CPU);
+            if (winnerProfile != null)
+            {
+                fullName = PlayerHelpers.GetFullName(winnerProfile.personal, winnerProfile.id.type == ProfileType.CPU);
+            }
 
             if (currentGameState && currentGameState.playerProfileDB)
             {
