@@ -283,6 +283,7 @@ namespace LorriTra.Tests
                 SetAll(v, ("m_StepSeparatorsContainer", container), ("m_StepSeparatorTemplate", template), ("m_EnergyBarMaterials", materials),
                     ("m_UnlimitedEnergyValueId", "ID_ENERGY_UNLIMITED_MATCHES"), ("activateMaxFormat", true));
             });
+            Assert.Equal("0", text.text);   // enabled before a profile is bound
             bar.value = player;
             EngineHost.RunFrames(1);
             Assert.Equal(("60", 0.6f, 0.6f, materials[2]), (text.text, animator.GetFloat("Progress"), images[1].fillAmount, images[0].material));

@@ -175,7 +175,7 @@ namespace LorriTra.UI
 
                 // While unlimited-energy matches remain, the remaining match count replaces the
                 // energy number. If no text id is set, the label stays empty.
-                if (this.value.gameplay.unlimitedEnergyMatches > 0)
+                if (value && value.gameplay && this.value.gameplay.unlimitedEnergyMatches > 0)
                 {
                     if (!string.IsNullOrEmpty(m_UnlimitedEnergyValueId))
                     {
