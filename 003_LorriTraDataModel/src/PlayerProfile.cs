@@ -1955,9 +1955,10 @@ namespace LorriTra.DataModel
                 }
 
                 /// <summary>
-                /// Unity calls this after filling currency; rebuilding here restores the
+                /// Unity and protobuf-net call this after filling currency; rebuilding here restores the
                 /// key-to-index map that AddValue and GetValue depend on.
                 /// </summary>
+                [global::ProtoBuf.ProtoAfterDeserialization]
                 public void OnAfterDeserialize()
                 {
                     // Cleared first so that keys absent from the loaded list drop any index they
@@ -2127,9 +2128,10 @@ namespace LorriTra.DataModel
                 }
 
                 /// <summary>
-                /// Unity calls this after filling currency; rebuilding here restores the
+                /// Unity and protobuf-net call this after filling currency; rebuilding here restores the
                 /// event-id-to-index map.
                 /// </summary>
+                [global::ProtoBuf.ProtoAfterDeserialization]
                 public void OnAfterDeserialize()
                 {
                     this.m_EventEntries.Clear();
