@@ -347,9 +347,10 @@ namespace LorriTra.DataModel
             public float maxPercent;
         }
         /// <summary>
-        /// Rebuilds the range array from the flat float list. Unity calls this after loading
-        /// serialized fields, and UpdateDistributionRanges calls it directly.
+        /// Rebuilds the range array from the flat float list. Unity and protobuf-net call this after
+        /// loading serialized fields, and UpdateDistributionRanges calls it directly.
         /// </summary>
+        [ProtoAfterDeserialization]
         public void OnAfterDeserialize()
         {
             // Integer division drops any incomplete group: 10 floats give 2 ranges, and the last 2
