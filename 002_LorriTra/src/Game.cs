@@ -1,7 +1,5 @@
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using ProtoBuf;
 using UnityEngine;
 
@@ -58,18 +56,14 @@ namespace LorriTra
         }
 
         /// <summary>
-        /// Reads a saved state, then calls OnAfterDeserialize on every object of it that has one
-        /// (PlayerEarningDetail, PlayerEventEarningDetail, TournamentDefinition): protobuf-net never does.
+        /// Reads a saved state; protobuf-net calls the contracts' OnAfterDeserialize as it reads.
         /// </summary>
         public static DataModel.GameState LoadGameState(string path)
         {
-            DataModel.GameState state;
             using (FileStream stream = File.OpenRead(path))
             {
-                state = Serializer.Deserialize<DataModel.GameState>(stream);
+                return Serializer.Deserialize<DataModel.GameState>(stream);
             }
-            CallAfterDeserialize(state, new HashSet<object>(ReferenceEqualityComparer.Instance));
-            return state;
         }
 
         /// <summary>
@@ -83,27 +77,6 @@ namespace LorriTra
             {
                 AchievementsManager.Instance.LoadAchievements();
             }
-        }
-
-        private static void CallAfterDeserialize(object node, HashSet<object> visited)
-        {
-            if (node == null || node is string || node.GetType().IsPrimitive || node.GetType().IsEnum || !visited.Add(node))
-                return;
-            if (node is IList list)
-            {
-                foreach (object item in list)
-                    CallAfterDeserialize(item, visited);
-                return;
-            }
-            if (node.GetType().Namespace == null || !node.GetType().Namespace.StartsWith("LorriTra.DataModel"))
-                return;
-            for (System.Type type = node.GetType(); type != null; type = type.BaseType)
-            {
-                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    CallAfterDeserialize(field.GetValue(node), visited);
-            }
-            if (node is ISerializationCallbackReceiver receiver)
-                receiver.OnAfterDeserialize();
         }
 
         /// <summary>
