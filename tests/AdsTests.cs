@@ -12,7 +12,7 @@ using Xunit;
 namespace LorriTra.Tests
 {
     /// <summary>
-    /// Issue "9 of 10": the ad SDK wrapper (IronSourceManager over the AdinCube stand-in), the ad-unit
+    /// The ad SDK wrapper (IronSourceManager over the AdinCube stand-in), the ad-unit
     /// timers and their manager, and the world-map video popup.
     /// </summary>
     public class AdsTests

@@ -13,7 +13,7 @@ using Xunit;
 namespace LorriTra.Tests
 {
     /// <summary>
-    /// Issue "7 of 10": the bank (in-app purchases over the store stand-in and the server's receipt
+    /// The bank (in-app purchases over the store stand-in and the server's receipt
     /// check), special offers, chests and the IAP coach.
     /// </summary>
     public class BankTests

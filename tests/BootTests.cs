@@ -12,7 +12,7 @@ using Point = SendSaveToDorrobex.BootPointAchieved;
 namespace LorriTra.Tests
 {
     /// <summary>
-    /// 1 of 4: the boot in the game's own code (boot points, crash check, live-ops sync) and the
+    /// The boot in the game's own code (boot points, crash check, live-ops sync) and the
     /// managers of the boot scene.
     /// </summary>
     public class BootTests : IClassFixture<GameServerFixture>

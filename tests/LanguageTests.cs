@@ -14,7 +14,7 @@ using PlayerProfile = LorriTra.DataModel.PlayerProfile;
 namespace LorriTra.Tests
 {
     /// <summary>
-    /// 4 of 4: the language picker, the texts the shown screens look up in both shipped languages,
+    /// The language picker, the texts the shown screens look up in both shipped languages,
     /// and the NPCs' names.
     /// </summary>
     public class LanguageTests

@@ -12,7 +12,7 @@ using Xunit;
 namespace LorriTra.Tests
 {
     /// <summary>
-    /// 2 of 4: what the screens change reaches the running game and the save (restores, the save-end
+    /// What the screens change reaches the running game and the save (restores, the save-end
     /// event, achievement rewards, the privacy flag, the support consent, the level-up popup, the
     /// calendar's points panel).
     /// </summary>

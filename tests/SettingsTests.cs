@@ -15,7 +15,7 @@ using Zone = LorriTra.DataModel.InGameNotificationZoneType;
 namespace LorriTra.Tests
 {
     /// <summary>
-    /// 10 of 10: the settings screen, the language picker, the local notification callbacks, the
+    /// The settings screen, the language picker, the local notification callbacks, the
     /// support e-mail and the managers they stand on.
     /// </summary>
     public class SettingsTests

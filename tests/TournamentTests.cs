@@ -13,7 +13,7 @@ using PlayerProfile = LorriTra.DataModel.PlayerProfile;
 namespace LorriTra.Tests
 {
     /// <summary>
-    /// 5 of 10: the bracket, the end-of-match screens, the statistics table, the in-match achievement
+    /// The bracket, the end-of-match screens, the statistics table, the in-match achievement
     /// validator, the achievement card, the calendar panels and the simulation tool's round row.
     /// </summary>
     public class TournamentTests
@@ -185,7 +185,6 @@ namespace LorriTra.Tests
 
         private static int Items(TournamentBracketGUI bracket, string column) => Column(bracket, column).GetComponentsInChildren<TournamentMatchItem>().Length;
 
-        // Job 28
         [Fact]
         public void KnockoutBracketLaysOutRoundsFindsThePlayersMatchPromptsPlayAndEnergyThenCelebratesTheWin()
         {
@@ -270,7 +269,6 @@ namespace LorriTra.Tests
 
         // ---- end of a match ----
 
-        // Jobs 25, 26
         [Fact]
         public void GameOverScreenAndOutcomeBannerShowTheWinnerTimeRoundAndTournament()
         {
@@ -317,7 +315,6 @@ namespace LorriTra.Tests
             return new[] { "m_Label", "m_1stPlayerValue", "m_2ndPlayerValue" }.Select(f => Get<Text>(line, f).text.Replace(',', '.')).ToArray();
         }
 
-        // Job 27
         [Fact]
         public void StatisticsTableShowsTheElevenStatisticsOfTheLastMatchOrNAWhenTheyCannotBeRead()
         {
@@ -397,7 +394,6 @@ namespace LorriTra.Tests
 
         private static int[] Saved(params string[] achievementIds) => achievementIds.Select(id => AchievementsManager.Instance.m_AllAchievements[id].savedArgInt).ToArray();
 
-        // Job 10
         [Fact]
         public void ValidatorReportsTieBreaksBreaksSavedBreaksLowBallsAndStraightSets()
         {
@@ -428,7 +424,6 @@ namespace LorriTra.Tests
             Assert.Equal(new[] { 1, 0, 0 }, Saved("ACH_BREAK_2", "ACH_BREAK_TOP10", "ACH_TIEBREAK_1"));
         }
 
-        // Job 1
         [Fact]
         public void AchievementCardShowsStateTextsIconsAndRewardAndCollectCreditsAndShowsTheNext()
         {
@@ -509,7 +504,6 @@ namespace LorriTra.Tests
             return TestEngine.Build<CalendarFlow>(f => Set(f, "m_Route", "/home/calendar/details", "m_Prefab", page), TestEngine.Build<Router>().transform);
         }
 
-        // Jobs 4, 5, 6
         [Fact]
         public void CalendarPageShowsLastYearsAgainstThisYearsPointsAndRankOrTheWeeksTournamentsNotYetAvailable()
         {
@@ -559,7 +553,6 @@ namespace LorriTra.Tests
 
         // ---- simulation tool ----
 
-        // Job 12
         [Fact]
         public void SimulationRoundRowShowsTheRoundItsPlayersAndTheirSpread()
         {

@@ -14,7 +14,7 @@ using Xunit;
 namespace LorriTra.Tests
 {
     /// <summary>
-    /// Issue "3 of 10": value views, global events, the router and its flows, the black screen,
+    /// Value views, global events, the router and its flows, the black screen,
     /// the first-commit widgets brought in, sprites and audio.
     /// </summary>
     public class UIFrameworkTests
@@ -41,7 +41,6 @@ namespace LorriTra.Tests
             return gameObject.GetComponent<T>() ?? gameObject.AddComponent<T>();
         }
 
-        // Job 1
         [Fact]
         public void ValueViewUpdatesOnceAfterItsValueChangesWhileActiveAndNotWhileInactive()
         {
@@ -97,7 +96,6 @@ namespace LorriTra.Tests
             return view;
         }
 
-        // Job 2
         [Fact]
         public void RouterDispatchesToTheFlowOfTheRouteKeepsHistoryAndDismissesIt()
         {
@@ -182,7 +180,6 @@ namespace LorriTra.Tests
         private static readonly List<string> s_Heard = new List<string>();
         private static void OnLanguageChanged(string language) { s_Heard.Add(language); }
 
-        // Job 3
         [Fact]
         public void GlobalEventsReachTheirListenersWithTheArgumentAndStopAfterRemoveListener()
         {
@@ -224,7 +221,6 @@ namespace LorriTra.Tests
             Assert.Equal(new[] { "first", "second", "second" }, calls);
         }
 
-        // Job 4
         [Fact]
         public void BlackScreenManagerIsFoundOnceInitialisedAndShowsAndHidesItsFilter()
         {
@@ -257,7 +253,6 @@ namespace LorriTra.Tests
             Assert.False(filter.gameObject.activeSelf);
         }
 
-        // Job 5
         [Fact]
         public void NumberTextSizeCopyAndScrollForwardingWork()
         {
@@ -455,7 +450,6 @@ namespace LorriTra.Tests
             return folder;
         }
 
-        // Job 6
         [Fact]
         public void SpriteAndAudioDictionariesLoadFindPlayAndUnload()
         {

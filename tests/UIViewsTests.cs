@@ -8,7 +8,7 @@ using Xunit;
 namespace LorriTra.Tests
 {
     /// <summary>
-    /// 3 of 4: views that draw when shown, popups opened twice, and the value and row views the
+    /// Views that draw when shown, popups opened twice, and the value and row views the
     /// prefabs need.
     /// </summary>
     public class UIViewsTests
