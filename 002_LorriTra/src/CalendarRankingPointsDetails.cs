@@ -153,7 +153,7 @@ namespace LorriTra
     /// </summary>
     private string GetStringForRound(int totalRound, int currentRound)
     {
-      if (currentRound > totalRound) // AGMT-502 : in the case of finals game, currentRound might be equal to 9 or 5 but total round will always be 8.
+      if (currentRound > totalRound) // In the case of finals game, currentRound might be equal to 9 or 5 but total round will always be 8.
         totalRound++;
       return string.Format(m_FormatRoundTournamentLocID, totalRound, currentRound);
     }
@@ -210,13 +210,13 @@ namespace LorriTra
         turnPlayedCount = activeTournamentTurns.Count;
       }
 
-      /* AGMT-861 : when in bracket view, a player logo won't appear with trophy highlighted gray. Later, user will see this in 'Trophy Case'. */
+      /* When in bracket view, a player logo won't appear with trophy highlighted gray. Later, user will see this in 'Trophy Case'. */
       if (currentYearTournament && isThisTournamentCurrentTournament)
         tournamentWon = false;
 
       // A winner can have fewer saved matches than the tournament has turns, so the total is
       // capped and the round text stays consistent.
-      if (tournamentWon && turnCount > turnPlayedCount) // AGMT-502
+      if (tournamentWon && turnCount > turnPlayedCount)
         turnCount = turnPlayedCount;
 
       if (currentYearTournament) // Set Logo
