@@ -19,7 +19,7 @@ using Context = LorriTra.DataModel.UIConfiguration.TimeDisplayConfiguration.Cont
 
 namespace LorriTra.Tests
 {
-    /// <summary>The framework (001_LorriTra): I18N, UIUX, DevTools, the Scheduler and the UI helpers.</summary>
+    /// <summary>The framework: I18N, UIUX, DevTools, the Scheduler and the UI helpers.</summary>
     public class FrameworkTests
     {
         static I18NImpl Impl => (I18NImpl)I18N.instance;
