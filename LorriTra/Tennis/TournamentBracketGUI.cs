@@ -396,9 +396,8 @@ namespace LorriTra.Tennis
 				else
 				{
 					float t = global::Util.Lerp(this.m_CurrentDefeatAnimationTimer, this.m_DefeatAnimationPauseDuration, this.m_CurrentDefeatAnimationTotalTime + this.m_DefeatAnimationPauseDuration, 0f, 1f);
-					float t2 = this.m_DefeatTransitionAnimationCurve.Evaluate(t);
-					Vector2 normalizedPosition = Vector2.Lerp(this.m_StartDefeatAnimationPosition, this.m_EndAnimationPosition, t2);
-					this.m_BracketScrollRect.normalizedPosition = normalizedPosition;
+					float curvedT = this.m_DefeatTransitionAnimationCurve.Evaluate(t);
+					this.m_BracketScrollRect.normalizedPosition = Vector2.Lerp(this.m_StartDefeatAnimationPosition, this.m_EndAnimationPosition, curvedT);
 				}
 				break;
 			case TournamentBracketState.VictoryAnimationPlaying:
@@ -420,8 +419,7 @@ namespace LorriTra.Tennis
 				if (this.m_PlayerWon)
 				{
 					Audio.Play("ID_TOURNAMENT_VICTORY_TROPHY_PHOTO_FLASH");
-					string id2 = "ID_TOURNAMENT_VICTORY_TROPHY_STAR_" + this.m_ActiveTournament.definition.starCount;
-					Audio.Play(id2);
+					Audio.Play("ID_TOURNAMENT_VICTORY_TROPHY_STAR_" + this.m_ActiveTournament.definition.starCount);
 				}
 				PersistentData.Instance.TournamentBracketMustDisplayTwisterMessage = true;
 				this.m_CurrentTournamentBracketState = TournamentBracketState.TwisterMessageDisplaying;
@@ -432,9 +430,7 @@ namespace LorriTra.Tennis
 				{
 					if (this.m_DefeatAnimation)
 					{
-						int lastTurnOf2 = this.m_ActiveTournament.GetLastTurnOf(this.m_PlayerProfileId, false);
-						int playerMatchIndex2 = this.GetPlayerMatchIndex();
-						this.PlayDefeatAnimation(lastTurnOf2, playerMatchIndex2);
+						this.PlayDefeatAnimation(this.m_ActiveTournament.GetLastTurnOf(this.m_PlayerProfileId, false), this.GetPlayerMatchIndex());
 					}
 					else
 					{
@@ -532,7 +528,7 @@ namespace LorriTra.Tennis
 			{
 				return null;
 			}
-			int num = -1;
+			int playerMatchIndex = -1;
 			if (this.m_PlayerProfileId == null)
 			{
 				return null;
@@ -543,17 +539,16 @@ namespace LorriTra.Tennis
 				{
 					if (matches[i].participants[j].profileId == this.m_PlayerProfileId)
 					{
-						num = i;
+						playerMatchIndex = i;
 						break;
 					}
 				}
-				if (num != -1)
+				if (playerMatchIndex != -1)
 				{
 					break;
 				}
 			}
-			RectTransform matchItem = this.GetMatchItem(currentPlayerTurnIndex, num);
-			return matchItem;
+			return this.GetMatchItem(currentPlayerTurnIndex, playerMatchIndex);
 		}
 
 		public void TeleportToMatch(int roundIndex, int matchIndex)
@@ -634,33 +629,33 @@ namespace LorriTra.Tennis
 			{
 				return -1;
 			}
-			List<int> list = new List<int>();
+			List<int> playerMatchIndexes = new List<int>();
 			for (int i = 0; i < matches.Count; i++)
 			{
 				for (int j = 0; j < matches[i].participants.Count; j++)
 				{
 					if (matches[i].participants[j].profileId == this.m_PlayerProfileId)
 					{
-						list.Add(i);
+						playerMatchIndexes.Add(i);
 					}
 				}
 			}
-			if (list.Count == 0)
+			if (playerMatchIndexes.Count == 0)
 			{
 				return -1;
 			}
-			if (list.Count == 1)
+			if (playerMatchIndexes.Count == 1)
 			{
-				return list[list.Count - 1];
+				return playerMatchIndexes[playerMatchIndexes.Count - 1];
 			}
 			int result = -1;
-			foreach (int num in list)
+			foreach (int matchIndex in playerMatchIndexes)
 			{
-				if (matches[num].matchLog == null || !matches[num].matchLog.hasAWinner)
+				if (matches[matchIndex].matchLog == null || !matches[matchIndex].matchLog.hasAWinner)
 				{
-					return num;
+					return matchIndex;
 				}
-				result = num;
+				result = matchIndex;
 			}
 			return result;
 		}
@@ -680,26 +675,25 @@ namespace LorriTra.Tennis
 		/// </summary>
 		private float GetBracketHorizontalPosition(int currentRound, int totalRounds)
 		{
-			float num = 0f;
+			float position = 0f;
 			if (currentRound == totalRounds)
 			{
-				num = 1f;
+				position = 1f;
 			}
 			else
 			{
-				float num2 = this.m_Content.rect.width - this.m_RectTransform.rect.width;
-				float num3 = (this.m_RectTransform.rect.width - this.m_ColumnTemplate.rect.width) * 0.5f;
-				num = (this.m_ColumnBodyItems[currentRound - 1].anchoredPosition.x - num3) / num2;
-				num = Mathf.Clamp(num, 0f, 1f);
+				float scrollableWidth = this.m_Content.rect.width - this.m_RectTransform.rect.width;
+				float columnCentringOffset = (this.m_RectTransform.rect.width - this.m_ColumnTemplate.rect.width) * 0.5f;
+				position = (this.m_ColumnBodyItems[currentRound - 1].anchoredPosition.x - columnCentringOffset) / scrollableWidth;
+				position = Mathf.Clamp(position, 0f, 1f);
 			}
-			return num;
+			return position;
 		}
 
 		private void FocusOnMatch(int playerMatchIndex, int roundIndex)
 		{
 			float position = 0f;
-			bool bracketVerticalPosition = this.GetBracketVerticalPosition(playerMatchIndex, roundIndex, out position);
-			if (bracketVerticalPosition)
+			if (this.GetBracketVerticalPosition(playerMatchIndex, roundIndex, out position))
 			{
 				this.m_BracketScrollRect.verticalNormalizedPosition = position;
 			}
@@ -707,7 +701,7 @@ namespace LorriTra.Tennis
 
 		private bool GetBracketVerticalPosition(int playerMatchIndex, int roundIndex, out float position)
 		{
-			float num = this.m_Content.rect.height - this.m_ViewPort.rect.height;
+			float scrollableHeight = this.m_Content.rect.height - this.m_ViewPort.rect.height;
 			RectTransform matchItem = this.GetMatchItem(roundIndex - 1, playerMatchIndex);
 			if (matchItem == null)
 			{
@@ -716,7 +710,7 @@ namespace LorriTra.Tennis
 			}
 			// anchoredPosition.y is negative downward, so this maps an item at the top to about 1
 			// and lower items toward 0. It is clamped to the scroll range.
-			position = 1f + (matchItem.anchoredPosition.y + this.m_ViewPort.rect.height * 0.5f) / num;
+			position = 1f + (matchItem.anchoredPosition.y + this.m_ViewPort.rect.height * 0.5f) / scrollableHeight;
 			position = Mathf.Clamp(position, 0f, 1f);
 			return true;
 		}
@@ -796,7 +790,7 @@ namespace LorriTra.Tennis
 			// shortfall, and then the whole pool is rebuilt from every tagged scene root.
 			if (this.m_ItemTemplates.Count < nbNeededTemplateItems)
 			{
-				int nbScenes = Mathf.CeilToInt((float)(nbNeededTemplateItems - this.m_ItemTemplates.Count) / (float)nbItemsPerScene);
+				int nbScenes = Mathf.CeilToInt((float)(nbNeededTemplateItems - this.m_ItemTemplates.Count) / nbItemsPerScene);
 				for (int i = 0; i < nbScenes; i++)
 				{
 					yield return base.StartCoroutine(this.OpenTemplatesScene());
@@ -828,20 +822,20 @@ namespace LorriTra.Tennis
 					this.m_DaySeparatorTemplates[k].gameObject.SetActive(false);
 				}
 			}
-			int indexRound2 = 0;
-			while (indexRound2 < this.m_ActiveTournament.definition.turnCount + this.m_ActiveTournament.definition.groupCount)
+			int columnIndex = 0;
+			while (columnIndex < this.m_ActiveTournament.definition.turnCount + this.m_ActiveTournament.definition.groupCount)
 			{
 				bool tryFindLastMatchWithPlayer = false;
-				if (indexRound2 >= this.m_ColumnBodyItems.Count)
+				if (columnIndex >= this.m_ColumnBodyItems.Count)
 				{
 					break;
 				}
 				// Each knockout round doubles the vertical step and moves the start down by half
 				// of the previous step, so every match sits centred between its two feeder
 				// matches. With groups, the first knockout round already starts at a step of 2.
-				if (indexRound2 >= this.m_ActiveTournament.definition.groupCount)
+				if (columnIndex >= this.m_ActiveTournament.definition.groupCount)
 				{
-					offsetIndex += (float)spaceIndex * 0.5f;
+					offsetIndex += spaceIndex * 0.5f;
 					spaceIndex *= 2;
 					spaceUnit = this.m_ItemTemplate.sizeDelta.y + this.m_BracketItemSpacing;
 				}
@@ -849,57 +843,57 @@ namespace LorriTra.Tennis
 				{
 					spaceUnit = this.m_ItemTemplate.sizeDelta.y + this.m_GroupStageItemSpacing;
 				}
-				RectTransform column = this.m_ColumnBodyItems[indexRound2];
+				RectTransform column = this.m_ColumnBodyItems[columnIndex];
 				int numberOfMatchesInGroup = 0;
-				if (indexRound2 < this.m_ActiveTournament.definition.groupCount)
+				if (columnIndex < this.m_ActiveTournament.definition.groupCount)
 				{
 					numberOfMatchesInGroup = numberOfMatchesPerGroup;
 				}
 				else
 				{
-					numberOfMatchesInGroup = 1 << Mathf.Max(this.m_ActiveTournament.definition.turnCount + this.m_ActiveTournament.definition.groupCount - (indexRound2 + 1), 0);
+					numberOfMatchesInGroup = 1 << Mathf.Max(this.m_ActiveTournament.definition.turnCount + this.m_ActiveTournament.definition.groupCount - (columnIndex + 1), 0);
 				}
-				float stepVertical = (float)spaceIndex * spaceUnit;
+				float stepVertical = spaceIndex * spaceUnit;
 				// Very small brackets (2 or fewer matches and 2 or fewer turns) get three times
 				// the top energy padding.
 				int roundOffset = (numberOfMatchesInGroup > 2 || this.m_ActiveTournament.definition.turnCount > 2) ? 1 : 3;
-				float offsetOnYForThisRound = this.m_ItemPadding.top + offsetIndex * spaceUnit + this.m_FlatEnergyPadding * (float)roundOffset;
+				float offsetOnYForThisRound = this.m_ItemPadding.top + offsetIndex * spaceUnit + this.m_FlatEnergyPadding * roundOffset;
 				// Branch connector width is zero for group columns and for the first knockout
 				// column after them. Further rounds grow with the step: a quarter of the step
 				// minus half an item height.
-				float stepHorizontal = (indexRound2 <= this.m_ActiveTournament.definition.groupCount) ? 0f : ((float)spaceIndex * spaceUnit * 0.25f - this.m_ItemTemplate.sizeDelta.y * 0.5f);
-				this.m_MatchItems[indexRound2] = new RectTransform[numberOfMatchesInGroup];
-				if (indexRound2 < this.m_ActiveTournament.definition.groupCount)
+				float stepHorizontal = (columnIndex <= this.m_ActiveTournament.definition.groupCount) ? 0f : (spaceIndex * spaceUnit * 0.25f - this.m_ItemTemplate.sizeDelta.y * 0.5f);
+				this.m_MatchItems[columnIndex] = new RectTransform[numberOfMatchesInGroup];
+				if (columnIndex < this.m_ActiveTournament.definition.groupCount)
 				{
 					RectTransform groupResultItem;
 					if (this.m_GroupStageTemplates.Count < this.m_ActiveTournament.definition.groupCount)
 					{
-						groupResultItem = (UnityEngine.Object.Instantiate(this.m_GroupStageTemplate) as RectTransform);
+						groupResultItem = UnityEngine.Object.Instantiate(this.m_GroupStageTemplate);
 						this.m_GroupStageTemplates.Add(groupResultItem);
 					}
 					else
 					{
-						groupResultItem = this.m_GroupStageTemplates[indexRound2];
+						groupResultItem = this.m_GroupStageTemplates[columnIndex];
 					}
 					groupResultItem.GetComponent<LorriTra.UI.UILimitedListNoData>().itemCapacity = nbPlayersPerGroup;
 					groupResultItem.gameObject.SetActive(true);
-					groupResultItem.name = I18N.GetFormat(this.m_ActiveTournament.groupPhaseResults[indexRound2].groupNameId);
+					groupResultItem.name = I18N.GetFormat(this.m_ActiveTournament.groupPhaseResults[columnIndex].groupNameId);
 					groupResultItem.SetParent(column);
 					groupResultItem.anchorMin = Vector2.up;
 					groupResultItem.anchorMax = Vector2.one;
-					groupResultItem.anchoredPosition3D = new Vector3((float)this.m_GroupPadding.left, (float)(-(float)this.m_GroupPadding.top), 0f);
+					groupResultItem.anchoredPosition3D = new Vector3(this.m_GroupPadding.left, -this.m_GroupPadding.top, 0f);
 					groupResultItem.localScale = Vector3.one;
-					groupResultItem.sizeDelta = new Vector2((float)(-(float)this.m_GroupPadding.left - this.m_GroupPadding.right), groupResultItem.sizeDelta.y);
+					groupResultItem.sizeDelta = new Vector2(-this.m_GroupPadding.left - this.m_GroupPadding.right, groupResultItem.sizeDelta.y);
 					groupResultItem.GetComponent<ContentSizeFitter>().verticalFit = ContentSizeFitter.FitMode.PreferredSize;
 					Canvas.ForceUpdateCanvases();
-					offsetOnYForThisRound += groupResultItem.rect.height + (float)this.m_GroupPadding.top + (float)this.m_GroupPadding.bottom;
+					offsetOnYForThisRound += groupResultItem.rect.height + this.m_GroupPadding.top + this.m_GroupPadding.bottom;
 					savedGroupResultHeight = groupResultItem.rect.height;
 					groupResultItem.GetComponent<GroupPhaseResultsView>().m_MustDisplayTitle = false;
-					groupResultItem.GetComponent<GroupPhaseResultsView>().DisplayPlayersResults(this.tournament.groupPhaseResults[indexRound2].results, this.tournament.groupPhaseResults[indexRound2].groupNameId);
+					groupResultItem.GetComponent<GroupPhaseResultsView>().DisplayPlayersResults(this.tournament.groupPhaseResults[columnIndex].results, this.tournament.groupPhaseResults[columnIndex].groupNameId);
 				}
 				else if (this.m_ActiveTournament.definition.groupCount > 0)
 				{
-					offsetOnYForThisRound += savedGroupResultHeight + (float)this.m_GroupPadding.top + (float)this.m_GroupPadding.bottom;
+					offsetOnYForThisRound += savedGroupResultHeight + this.m_GroupPadding.top + this.m_GroupPadding.bottom;
 				}
 				int lastNonNullMatch = 0;
 				for (int indexMatch = 0; indexMatch < numberOfMatchesInGroup; indexMatch++)
@@ -911,8 +905,8 @@ namespace LorriTra.Tennis
 					// item template and an error is logged.
 					while (indexTemplates >= this.m_ItemTemplates.Count)
 					{
-						Debug.LogError("Problem with scene template system, need to instantiate ! " + indexTemplates + " " + this.m_ItemTemplates.Count + " " + indexRound2 + "/" + indexMatch);
-						RectTransform newTemplate = UnityEngine.Object.Instantiate(this.m_ItemTemplate) as RectTransform;
+						Debug.LogError("Problem with scene template system, need to instantiate ! " + indexTemplates + " " + this.m_ItemTemplates.Count + " " + columnIndex + "/" + indexMatch);
+						RectTransform newTemplate = UnityEngine.Object.Instantiate(this.m_ItemTemplate);
 						this.m_ItemTemplates.Add(newTemplate);
 					}
 					RectTransform matchInstance = this.m_ItemTemplates[indexTemplates];
@@ -923,48 +917,48 @@ namespace LorriTra.Tennis
 					// A day separator is inserted every matches-per-day. For example, 6 matches
 					// over 3 days gives a separator before matches 0, 2 and 4. This divides by
 					// numberOfDaysForGroup, which is zero for one-player groups.
-					if (indexRound2 < this.m_ActiveTournament.definition.groupCount && indexMatch % (numberOfMatchesPerGroup / numberOfDaysForGroup) == 0)
+					if (columnIndex < this.m_ActiveTournament.definition.groupCount && indexMatch % (numberOfMatchesPerGroup / numberOfDaysForGroup) == 0)
 					{
 						int numberOfDay = indexMatch * numberOfDaysForGroup / numberOfMatchesPerGroup;
 						RectTransform separatorItem;
 						if (this.m_DaySeparatorTemplates.Count < numberOfSeparatorsNeeded)
 						{
-							separatorItem = (UnityEngine.Object.Instantiate(this.m_GroupStageDaySeparatorTemplate) as RectTransform);
+							separatorItem = UnityEngine.Object.Instantiate(this.m_GroupStageDaySeparatorTemplate);
 							this.m_DaySeparatorTemplates.Add(separatorItem);
 						}
 						else
 						{
 							// The reuse index assumes separators are stored group-major, one per
 							// day per group.
-							separatorItem = this.m_DaySeparatorTemplates[indexRound2 * numberOfDaysForGroup + numberOfDay];
+							separatorItem = this.m_DaySeparatorTemplates[columnIndex * numberOfDaysForGroup + numberOfDay];
 						}
-						offsetOnYForThisRound += (float)this.m_DaySeparatorPadding.top;
+						offsetOnYForThisRound += this.m_DaySeparatorPadding.top;
 						separatorItem.gameObject.SetActive(true);
 						separatorItem.name = "Separator " + numberOfDay;
 						separatorItem.SetParent(column);
 						separatorItem.anchorMin = Vector2.up;
 						separatorItem.anchorMax = Vector2.one;
-						separatorItem.anchoredPosition3D = new Vector3((float)this.m_DaySeparatorPadding.left, -offsetOnYForThisRound - stepVertical * (float)indexMatch, 0f);
+						separatorItem.anchoredPosition3D = new Vector3(this.m_DaySeparatorPadding.left, -offsetOnYForThisRound - stepVertical * indexMatch, 0f);
 						separatorItem.localScale = Vector3.one;
-						separatorItem.sizeDelta = new Vector2((float)(-(float)this.m_DaySeparatorPadding.left - this.m_DaySeparatorPadding.right), separatorItem.sizeDelta.y);
-						separatorItem.GetComponent<DaySeparatorView>().SetTextAndCurrentDay(numberOfDay, this.m_ActiveTournament.groupDayCount == numberOfDay && indexRound2 + 1 == this.m_ActiveTournament.playerGroup);
+						separatorItem.sizeDelta = new Vector2(-this.m_DaySeparatorPadding.left - this.m_DaySeparatorPadding.right, separatorItem.sizeDelta.y);
+						separatorItem.GetComponent<DaySeparatorView>().SetTextAndCurrentDay(numberOfDay, this.m_ActiveTournament.groupDayCount == numberOfDay && columnIndex + 1 == this.m_ActiveTournament.playerGroup);
 						// Each separator pushes all following matches in this column down by its
 						// height and padding.
-						offsetOnYForThisRound += this.m_GroupStageDaySeparatorTemplate.rect.height + (float)this.m_DaySeparatorPadding.bottom;
+						offsetOnYForThisRound += this.m_GroupStageDaySeparatorTemplate.rect.height + this.m_DaySeparatorPadding.bottom;
 					}
 					matchInstance.name = "Match: " + indexMatch + " " + this.tournament.definition.tournamentDefinitionId;
 					matchInstance.SetParent(column, false);
 					matchInstance.anchorMin = Vector2.up;
 					matchInstance.anchorMax = Vector2.one;
-					matchInstance.anchoredPosition = new Vector2((float)this.m_ItemPadding.left, -offsetOnYForThisRound - stepVertical * (float)indexMatch);
-					matchInstance.sizeDelta = new Vector2((float)(-(float)this.m_ItemPadding.left - this.m_ItemPadding.right), matchInstance.sizeDelta.y);
+					matchInstance.anchoredPosition = new Vector2(this.m_ItemPadding.left, -offsetOnYForThisRound - stepVertical * indexMatch);
+					matchInstance.sizeDelta = new Vector2(-this.m_ItemPadding.left - this.m_ItemPadding.right, matchInstance.sizeDelta.y);
 					this.m_Tracker.Add(this, matchInstance, DrivenTransformProperties.Anchors | DrivenTransformProperties.AnchoredPosition | DrivenTransformProperties.SizeDelta);
 					global::Util.SetGameObjectActive(matchInstance.gameObject, true);
 					List<LorriTra.UI.IListItem> listItems = LorriTra.Internal.ListPool<LorriTra.UI.IListItem>.Get();
 					matchInstance.GetComponents<LorriTra.UI.IListItem>(listItems);
 					// Columns with no played turn yet get null data, so future matches are drawn
 					// empty.
-					TournamentMatch match = (indexRound2 < this.m_ActiveTournament.turns.Count && indexMatch < this.m_ActiveTournament.turns[indexRound2].matches.Count) ? this.m_ActiveTournament.turns[indexRound2].matches[indexMatch] : null;
+					TournamentMatch match = (columnIndex < this.m_ActiveTournament.turns.Count && indexMatch < this.m_ActiveTournament.turns[columnIndex].matches.Count) ? this.m_ActiveTournament.turns[columnIndex].matches[indexMatch] : null;
 					for (int i = 0; i < listItems.Count; i++)
 					{
 						listItems[i].data = match;
@@ -976,7 +970,7 @@ namespace LorriTra.Tennis
 					for (int i = 0; i < colors.Count; i++)
 					{
 						colors[i].ResetColorPath();
-						colors[i].columnIndex = indexRound2;
+						colors[i].columnIndex = columnIndex;
 						colors[i].branchWidth = stepHorizontal;
 					}
 					LorriTra.Internal.ListPool<TournamentMatchItem>.Release(colors);
@@ -997,7 +991,7 @@ namespace LorriTra.Tennis
 									lastMatchWithPlayerPlayButtonTrigger = this.m_TriggerNoPlayButton;
 									lastMatchWithPlayerEnergyTrigger = this.m_TriggerNoEnergy;
 									lastNonNullMatch++;
-									if (indexRound2 < this.tournament.definition.groupCount && lastNonNullMatch != this.tournament.definition.totalGroupParticipants / this.tournament.definition.groupCount - 1)
+									if (columnIndex < this.tournament.definition.groupCount && lastNonNullMatch != this.tournament.definition.totalGroupParticipants / this.tournament.definition.groupCount - 1)
 									{
 										tryFindLastMatchWithPlayer = false;
 									}
@@ -1012,7 +1006,7 @@ namespace LorriTra.Tennis
 									if (managedPlayerProfile.inventory.energy <= 80f)
 									{
 										Tournament.TournamentType tournamentType = Tournaments.GetTournamentType(this.m_ActiveTournament.definition.categoryId);
-										if (indexParticipant == 1 || ((tournamentType == Tournament.TournamentType.MTFFinalFrench || tournamentType == Tournament.TournamentType.MTFFinalGold) && this.m_ActiveTournament.turns[indexRound2].isGroupTurn))
+										if (indexParticipant == 1 || ((tournamentType == Tournament.TournamentType.MTFFinalFrench || tournamentType == Tournament.TournamentType.MTFFinalGold) && this.m_ActiveTournament.turns[columnIndex].isGroupTurn))
 										{
 											lastMatchWithPlayerEnergyTrigger = this.m_TriggerEnergyBot;
 										}
@@ -1030,7 +1024,7 @@ namespace LorriTra.Tennis
 							}
 						}
 					}
-					this.m_MatchItems[indexRound2][indexMatch] = matchInstance;
+					this.m_MatchItems[columnIndex][indexMatch] = matchInstance;
 				}
 				// Hides pool items past the last one used, so items left over from a larger
 				// previous bracket disappear.
@@ -1041,7 +1035,7 @@ namespace LorriTra.Tennis
 						this.m_ItemTemplates[i].gameObject.SetActive(false);
 					}
 				}
-				indexRound2++;
+				columnIndex++;
 			}
 			// Drawn last so the prompt sits above every match item, placed over the player's
 			// latest match.
@@ -1058,18 +1052,17 @@ namespace LorriTra.Tennis
 				float multiplierForSpaceUnit = 2f;
 				if (this.m_ActiveTournament.definition.groupCount > 0)
 				{
-					heightForGroup = (float)this.m_GroupPadding.top + this.m_GroupStageTemplate.rect.height;
-					totalBottomDaySeparatorHeight = (float)this.m_DaySeparatorTemplates.Count * ((float)this.m_DaySeparatorPadding.top + this.m_GroupStageDaySeparatorTemplate.rect.height - (float)this.m_DaySeparatorPadding.bottom);
+					heightForGroup = this.m_GroupPadding.top + this.m_GroupStageTemplate.rect.height;
+					totalBottomDaySeparatorHeight = this.m_DaySeparatorTemplates.Count * (this.m_DaySeparatorPadding.top + this.m_GroupStageDaySeparatorTemplate.rect.height - this.m_DaySeparatorPadding.bottom);
 					spaceUnitTemp = this.m_GroupStageItemSpacing;
 					multiplierForSpaceUnit = 1f;
 				}
 				// The same height formula as BuildColumns, now that the day separators and group
 				// tables exist.
-				this.m_BodyContentRect.sizeDelta = new Vector2(this.m_BodyContentRect.sizeDelta.x, (this.m_ItemTemplate.sizeDelta.y * multiplierForSpaceUnit + spaceUnitTemp * 2f) * (float)this.m_ActiveTournament.turns[0].matches.Count + heightForGroup + totalBottomDaySeparatorHeight + (float)this.m_ItemPadding.bottom + this.m_FlatEnergyPadding);
+				this.m_BodyContentRect.sizeDelta = new Vector2(this.m_BodyContentRect.sizeDelta.x, (this.m_ItemTemplate.sizeDelta.y * multiplierForSpaceUnit + spaceUnitTemp * 2f) * this.m_ActiveTournament.turns[0].matches.Count + heightForGroup + totalBottomDaySeparatorHeight + this.m_ItemPadding.bottom + this.m_FlatEnergyPadding);
 			}
 			this.ShowTrophy();
-			Transform matchInstance2 = this.GetNextMatchInstance();
-			this.onCurrentMatchInstanceLayedOut.Invoke(matchInstance2);
+			this.onCurrentMatchInstanceLayedOut.Invoke(this.GetNextMatchInstance());
 			this.m_WaitCircleAnimator.SetTrigger("Dismiss");
 			this.m_Built = true;
 			yield break;
@@ -1100,10 +1093,10 @@ namespace LorriTra.Tennis
 				bool isThisTournamentFromEvent = InGameEventsManager.Instance.IsThisTournamentFromEvent(this.m_ActiveTournament.definition);
 				trophyColumnData.winnerShortName = PlayerHelpers.GetNameToDisplayWithSeed(playerProfile, isThisTournamentFromEvent);
 				trophyColumnData.winnerFlagId = playerProfile.personal.countryCode;
-				bool flag = profileId.type == ProfileType.Player;
+				bool isPlayerWinner = profileId.type == ProfileType.Player;
 				if (lateUpdateAnimatorTrigger != null)
 				{
-					if (flag)
+					if (isPlayerWinner)
 					{
 						lateUpdateAnimatorTrigger.SetTrigger("TrophyShowPlayerWinner");
 					}
@@ -1128,8 +1121,8 @@ namespace LorriTra.Tennis
 			// Reads the single item of the last knockout round. Its y places the trophy half a
 			// trophy height above that match.
 			RectTransform matchItem = this.GetMatchItem(this.m_ActiveTournament.definition.groupCount + this.m_ActiveTournament.definition.turnCount - 1, 0);
-			this.m_Trophy.anchoredPosition = new Vector2((float)this.m_ItemPadding.left, matchItem.anchoredPosition.y + this.m_Trophy.rect.height * 0.5f);
-			this.m_Trophy.sizeDelta = new Vector2((float)(-(float)this.m_ItemPadding.left - this.m_ItemPadding.right), this.m_Trophy.sizeDelta.y);
+			this.m_Trophy.anchoredPosition = new Vector2(this.m_ItemPadding.left, matchItem.anchoredPosition.y + this.m_Trophy.rect.height * 0.5f);
+			this.m_Trophy.sizeDelta = new Vector2(-this.m_ItemPadding.left - this.m_ItemPadding.right, this.m_Trophy.sizeDelta.y);
 			this.m_Tracker.Add(this, this.m_Trophy, DrivenTransformProperties.Anchors | DrivenTransformProperties.AnchoredPosition | DrivenTransformProperties.SizeDelta);
 			if (this.m_TrophyImage != null)
 			{
@@ -1175,14 +1168,14 @@ namespace LorriTra.Tennis
 			}
 			int groupCount = this.m_ActiveTournament.definition.groupCount;
 			int turnCount = this.m_ActiveTournament.definition.turnCount;
-			int num = groupCount + turnCount + 1;
+			int columnCount = groupCount + turnCount + 1;
 			// Snapshots of the old columns so that instances can be reused by index and any extras
 			// can be hidden once the loop ends.
-			List<RectTransform> list = new List<RectTransform>(this.m_ColumnBodyItems);
+			List<RectTransform> previousBodyItems = new List<RectTransform>(this.m_ColumnBodyItems);
 			this.m_ColumnBodyItems.Clear();
-			List<RectTransform> list2 = new List<RectTransform>(this.m_ColumnHeaderItems);
+			List<RectTransform> previousHeaderItems = new List<RectTransform>(this.m_ColumnHeaderItems);
 			this.m_ColumnHeaderItems.Clear();
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < columnCount; i++)
 			{
 				TournamentBracketGUI.ColumnData setup = new TournamentBracketGUI.ColumnData
 				{
@@ -1191,111 +1184,110 @@ namespace LorriTra.Tennis
 					lengthGroup = groupCount,
 					groupNameId = ((this.m_ActiveTournament.groupPhaseResults.Count > i) ? this.m_ActiveTournament.groupPhaseResults[i].groupNameId : string.Empty)
 				};
-				RectTransform rectTransform;
-				if (list.Count > i)
+				RectTransform bodyItem;
+				if (previousBodyItems.Count > i)
 				{
-					rectTransform = list[i];
+					bodyItem = previousBodyItems[i];
 				}
 				else
 				{
-					rectTransform = (UnityEngine.Object.Instantiate(this.m_ColumnTemplate) as RectTransform);
+					bodyItem = UnityEngine.Object.Instantiate(this.m_ColumnTemplate);
 				}
-				rectTransform.SetParent(this.m_BodyContentRect, false);
-				rectTransform.gameObject.SetActive(true);
+				bodyItem.SetParent(this.m_BodyContentRect, false);
+				bodyItem.gameObject.SetActive(true);
 				if (i < groupCount)
 				{
-					rectTransform.name = "Group: " + i;
+					bodyItem.name = "Group: " + i;
 				}
 				else if (i < turnCount + groupCount)
 				{
-					rectTransform.name = "Round: " + (i - groupCount);
+					bodyItem.name = "Round: " + (i - groupCount);
 				}
 				else
 				{
-					rectTransform.name = "Trophy";
+					bodyItem.name = "Trophy";
 				}
-				rectTransform.anchorMin = Vector2.zero;
-				rectTransform.anchorMax = Vector2.up;
-				rectTransform.anchoredPosition = new Vector2((this.m_ColumnTemplate.sizeDelta.x + this.m_ColumnSpacing) * (float)i, 0f);
-				this.m_Tracker.Add(this, rectTransform, DrivenTransformProperties.Anchors | DrivenTransformProperties.AnchoredPosition);
-				this.m_ColumnBodyItems.Add(rectTransform);
+				bodyItem.anchorMin = Vector2.zero;
+				bodyItem.anchorMax = Vector2.up;
+				bodyItem.anchoredPosition = new Vector2((this.m_ColumnTemplate.sizeDelta.x + this.m_ColumnSpacing) * i, 0f);
+				this.m_Tracker.Add(this, bodyItem, DrivenTransformProperties.Anchors | DrivenTransformProperties.AnchoredPosition);
+				this.m_ColumnBodyItems.Add(bodyItem);
 				List<LorriTra.UI.IListItem> listItems = LorriTra.Internal.ListPool<LorriTra.UI.IListItem>.Get();
-				rectTransform.GetComponents<LorriTra.UI.IListItem>(listItems);
+				bodyItem.GetComponents<LorriTra.UI.IListItem>(listItems);
 				for (int j = 0; j < listItems.Count; j++)
 				{
 					LorriTra.UI.IListItem listItem = listItems[j];
 					listItem.data = setup;
 					listItem.isEven = ((i & 1) == 0);
 				}
-				RectTransform rectTransform2;
-				if (list2.Count > i)
+				RectTransform headerItem;
+				if (previousHeaderItems.Count > i)
 				{
-					rectTransform2 = list2[i];
+					headerItem = previousHeaderItems[i];
 				}
 				else
 				{
-					rectTransform2 = (UnityEngine.Object.Instantiate(this.m_HeaderTemplate) as RectTransform);
+					headerItem = UnityEngine.Object.Instantiate(this.m_HeaderTemplate);
 				}
 				// Every column but the last shows the round header state; the last one shows the
 				// trophy header.
 				if (i < turnCount + groupCount)
 				{
-					rectTransform2.GetComponent<LateUpdateAnimatorTrigger>().SetTrigger(this.m_TriggerHeaderRound);
+					headerItem.GetComponent<LateUpdateAnimatorTrigger>().SetTrigger(this.m_TriggerHeaderRound);
 				}
 				else
 				{
-					rectTransform2.GetComponent<LateUpdateAnimatorTrigger>().SetTrigger(this.m_TriggerHeaderTrophy);
+					headerItem.GetComponent<LateUpdateAnimatorTrigger>().SetTrigger(this.m_TriggerHeaderTrophy);
 				}
 				Tournament.TournamentType tournamentType = Tournaments.GetTournamentType(this.m_ActiveTournament.definition.categoryId);
-				Tournament.TournamentType tournamentType2 = tournamentType;
-				if (tournamentType2 != Tournament.TournamentType.MTFFinalFrench)
+				if (tournamentType != Tournament.TournamentType.MTFFinalFrench)
 				{
-					if (tournamentType2 != Tournament.TournamentType.MTFFinalGold)
+					if (tournamentType != Tournament.TournamentType.MTFFinalGold)
 					{
-						rectTransform2.GetComponent<LateUpdateAnimatorTrigger>().SetTrigger("IsBaseCategory");
+						headerItem.GetComponent<LateUpdateAnimatorTrigger>().SetTrigger("IsBaseCategory");
 					}
 					else
 					{
-						rectTransform2.GetComponent<LateUpdateAnimatorTrigger>().SetTrigger("IsMTFFinalsNextGenCategory");
+						headerItem.GetComponent<LateUpdateAnimatorTrigger>().SetTrigger("IsMTFFinalsNextGenCategory");
 					}
 				}
 				else
 				{
-					rectTransform2.GetComponent<LateUpdateAnimatorTrigger>().SetTrigger("IsMTFFinalsCategory");
+					headerItem.GetComponent<LateUpdateAnimatorTrigger>().SetTrigger("IsMTFFinalsCategory");
 				}
-				this.m_ColumnHeaderItems.Add(rectTransform2);
-				rectTransform2.SetParent(this.m_HeaderContentRect, false);
-				rectTransform2.gameObject.SetActive(true);
+				this.m_ColumnHeaderItems.Add(headerItem);
+				headerItem.SetParent(this.m_HeaderContentRect, false);
+				headerItem.gameObject.SetActive(true);
 				if (i < groupCount)
 				{
-					rectTransform2.name = "Group: " + i;
+					headerItem.name = "Group: " + i;
 				}
 				else if (i < turnCount + groupCount)
 				{
-					rectTransform2.name = "Round: " + (i - groupCount);
+					headerItem.name = "Round: " + (i - groupCount);
 				}
 				else
 				{
-					rectTransform2.name = "Trophy";
+					headerItem.name = "Trophy";
 				}
-				rectTransform2.anchorMin = Vector2.zero;
-				rectTransform2.anchorMax = Vector2.up;
-				rectTransform2.anchoredPosition = new Vector2((this.m_HeaderTemplate.sizeDelta.x + this.m_ColumnSpacing) * (float)i, 0f);
-				this.m_Tracker.Add(this, rectTransform2, DrivenTransformProperties.Anchors | DrivenTransformProperties.AnchoredPosition);
-				rectTransform2.GetComponent<TournamentBracketHeader>().SetDatas(setup.groupNameId, setup.index, setup.lengthGroup, setup.lengthRound, this.m_ActiveTournament.definition.tournamentDefinitionId);
+				headerItem.anchorMin = Vector2.zero;
+				headerItem.anchorMax = Vector2.up;
+				headerItem.anchoredPosition = new Vector2((this.m_HeaderTemplate.sizeDelta.x + this.m_ColumnSpacing) * i, 0f);
+				this.m_Tracker.Add(this, headerItem, DrivenTransformProperties.Anchors | DrivenTransformProperties.AnchoredPosition);
+				headerItem.GetComponent<TournamentBracketHeader>().SetDatas(setup.groupNameId, setup.index, setup.lengthGroup, setup.lengthRound, this.m_ActiveTournament.definition.tournamentDefinitionId);
 				LorriTra.Internal.ListPool<LorriTra.UI.IListItem>.Release(listItems);
 			}
 			// Hides columns left over from a bigger tournament. Because it walks the header list,
 			// it assumes the body list is at least as long.
-			for (int k = num; k < list2.Count; k++)
+			for (int k = columnCount; k < previousHeaderItems.Count; k++)
 			{
-				if (list2[k].gameObject.activeSelf)
+				if (previousHeaderItems[k].gameObject.activeSelf)
 				{
-					list2[k].gameObject.SetActive(false);
+					previousHeaderItems[k].gameObject.SetActive(false);
 				}
-				if (list[k].gameObject.activeSelf)
+				if (previousBodyItems[k].gameObject.activeSelf)
 				{
-					list[k].gameObject.SetActive(false);
+					previousBodyItems[k].gameObject.SetActive(false);
 				}
 			}
 			// The body content is driven from the top-left corner so that columns grow right and
@@ -1304,35 +1296,32 @@ namespace LorriTra.Tennis
 			this.m_BodyContentRect.anchorMax = Vector2.up;
 			this.m_BodyContentRect.anchorMin = Vector2.up;
 			this.m_BodyContentRect.pivot = Vector2.up;
-			float num2 = 0f;
-			float num3 = 0f;
-			float num4 = 0f;
-			float num5 = 2f;
-			float num6 = this.m_BracketItemSpacing;
+			float groupStageHeight = 0f;
+			float daySeparatorsHeight = 0f;
+			float itemHeightFactor = 2f;
+			float itemSpacing = this.m_BracketItemSpacing;
 			if (this.m_ActiveTournament.definition.groupCount > 0)
 			{
-				num3 = (float)this.m_GroupPadding.top + this.m_GroupStageTemplate.rect.height;
-				num4 = (float)this.m_DaySeparatorTemplates.Count * ((float)this.m_DaySeparatorPadding.top + this.m_GroupStageDaySeparatorTemplate.rect.height - (float)this.m_DaySeparatorPadding.bottom);
-				num6 = this.m_GroupStageItemSpacing;
-				num5 = 1f;
+				groupStageHeight = this.m_GroupPadding.top + this.m_GroupStageTemplate.rect.height;
+				daySeparatorsHeight = this.m_DaySeparatorTemplates.Count * (this.m_DaySeparatorPadding.top + this.m_GroupStageDaySeparatorTemplate.rect.height - this.m_DaySeparatorPadding.bottom);
+				itemSpacing = this.m_GroupStageItemSpacing;
+				itemHeightFactor = 1f;
 			}
 			// Width is column pitch times column count. Height is derived from the first turn's
 			// match count plus the space used by the group stage.
-			this.m_BodyContentRect.sizeDelta = new Vector2((this.m_ColumnTemplate.sizeDelta.x + this.m_ColumnSpacing) * (float)num - num2, (this.m_ItemTemplate.sizeDelta.y * num5 + num6 * 2f) * (float)this.m_ActiveTournament.turns[0].matches.Count + num3 + num4 + (float)this.m_ItemPadding.bottom + this.m_FlatEnergyPadding);
-			num2 = 0f;
+			this.m_BodyContentRect.sizeDelta = new Vector2((this.m_ColumnTemplate.sizeDelta.x + this.m_ColumnSpacing) * columnCount, (this.m_ItemTemplate.sizeDelta.y * itemHeightFactor + itemSpacing * 2f) * this.m_ActiveTournament.turns[0].matches.Count + groupStageHeight + daySeparatorsHeight + this.m_ItemPadding.bottom + this.m_FlatEnergyPadding);
 			// Fallback header height, used only when the header content has no RectTransform
 			// parent.
 			float y = 100f;
 			if (this.m_HeaderContentRect.parent != null && this.m_HeaderContentRect.parent is RectTransform)
 			{
-				RectTransform rectTransform3 = (RectTransform)this.m_HeaderContentRect.parent;
-				y = rectTransform3.rect.height;
+				y = ((RectTransform)this.m_HeaderContentRect.parent).rect.height;
 			}
 			this.m_Tracker.Add(this, this.m_HeaderContentRect, DrivenTransformProperties.Anchors | DrivenTransformProperties.SizeDelta | DrivenTransformProperties.Pivot);
 			this.m_HeaderContentRect.anchorMax = Vector2.up;
 			this.m_HeaderContentRect.anchorMin = Vector2.up;
 			this.m_HeaderContentRect.pivot = Vector2.up;
-			this.m_HeaderContentRect.sizeDelta = new Vector2((this.m_HeaderTemplate.sizeDelta.x + this.m_ColumnSpacing) * (float)num - num2, y);
+			this.m_HeaderContentRect.sizeDelta = new Vector2((this.m_HeaderTemplate.sizeDelta.x + this.m_ColumnSpacing) * columnCount, y);
 		}
 
 		/// <summary>
@@ -1376,9 +1365,8 @@ namespace LorriTra.Tennis
 				this.m_TrophyImage.rectTransform.sizeDelta = sizeDelta;
 				// A scale of zero in the configuration is treated as unset, so the image keeps
 				// scale 1 instead of collapsing.
-				float num = (tournamentCategoryConfiguration && tournamentCategoryConfiguration.trophyIconScale != 0f) ? tournamentCategoryConfiguration.trophyIconScale : 1f;
-				Vector3 localScale = new Vector3(num, num, num);
-				this.m_TrophyImage.rectTransform.localScale = localScale;
+				float scale = (tournamentCategoryConfiguration && tournamentCategoryConfiguration.trophyIconScale != 0f) ? tournamentCategoryConfiguration.trophyIconScale : 1f;
+				this.m_TrophyImage.rectTransform.localScale = new Vector3(scale, scale, scale);
 			}
 		}
 
@@ -1424,8 +1412,7 @@ namespace LorriTra.Tennis
 			float bracketHorizontalPosition = this.GetBracketHorizontalPosition(roundIndex, this.m_ColumnBodyItems.Count);
 			this.m_BracketScrollRect.horizontalNormalizedPosition = bracketHorizontalPosition;
 			float position = 0f;
-			bool bracketVerticalPosition = this.GetBracketVerticalPosition(matchIndex, roundIndex, out position);
-			if (bracketVerticalPosition)
+			if (this.GetBracketVerticalPosition(matchIndex, roundIndex, out position))
 			{
 				this.m_BracketScrollRect.verticalNormalizedPosition = position;
 			}
@@ -1436,16 +1423,16 @@ namespace LorriTra.Tennis
 		{
 			// Clamped to the number of played turns so the duration lookup below never gets a
 			// negative index.
-			int num = Mathf.Clamp(roundIndex, 0, this.m_ActiveTournament.turns.Count);
-			this.InitializeDefeatPosition(num, matchIndex);
+			int clampedRoundIndex = Mathf.Clamp(roundIndex, 0, this.m_ActiveTournament.turns.Count);
+			this.InitializeDefeatPosition(clampedRoundIndex, matchIndex);
 			this.m_CurrentDefeatAnimationTimer = 0f;
 			// Rounds the player missed after being knocked out. The duration table is indexed by
 			// this count, and 0.5 seconds is used when the table is too short.
-			int num2 = this.m_ActiveTournament.turns.Count - num;
+			int missedRounds = this.m_ActiveTournament.turns.Count - clampedRoundIndex;
 			this.m_CurrentDefeatAnimationTotalTime = 0.5f;
-			if (num2 < this.m_DefeatAnimationDurationPerRound.Count)
+			if (missedRounds < this.m_DefeatAnimationDurationPerRound.Count)
 			{
-				this.m_CurrentDefeatAnimationTotalTime = this.m_DefeatAnimationDurationPerRound[num2];
+				this.m_CurrentDefeatAnimationTotalTime = this.m_DefeatAnimationDurationPerRound[missedRounds];
 			}
 			this.m_CurrentTournamentBracketState = TournamentBracketState.DefeatAnimationPlaying;
 		}
