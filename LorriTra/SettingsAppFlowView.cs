@@ -236,11 +236,11 @@ namespace LorriTra
 			PlayerPreferences.SetPlayerSettingsIfNull();
 			// This is fixed to the Android layout. The logo is therefore always hidden when
 			// present.
-			bool flag = true;
-			this.animator.SetBool("IsAndroidPlatform", flag);
+			bool isAndroidPlatform = true;
+			this.animator.SetBool("IsAndroidPlatform", isAndroidPlatform);
 			if (this.m_TopSeedLogo != null)
 			{
-				this.m_TopSeedLogo.SetActive(!flag);
+				this.m_TopSeedLogo.SetActive(!isAndroidPlatform);
 			}
 			// A pending notification picks the tab in order: options, save, support. With none,
 			// the tab remembered in m_TargetTab is reopened, and an unknown value falls back to
@@ -332,8 +332,7 @@ namespace LorriTra
 			if (this.m_SpeedUnitButton != null)
 			{
 				this.m_SpeedUnitButton.value = Game.currentGameState.settings.playerWantMPH;
-				LateUpdateAnimatorTrigger component = this.m_SpeedUnitButton.GetComponent<LateUpdateAnimatorTrigger>();
-				component.SetTrigger("Initialized");
+				this.m_SpeedUnitButton.GetComponent<LateUpdateAnimatorTrigger>().SetTrigger("Initialized");
 				if (Game.currentGameState.settings.playerWantMPH)
 				{
 					this.m_SpeedUnitChosen.text = I18N.GetFormat("ID_CHOSE_CHOSEN_MPH");
@@ -379,10 +378,10 @@ namespace LorriTra
 			}
 			if (this.m_SpeedChoiceLayout != null)
 			{
-				MatchSpeedChoiceContainer component2 = this.m_SpeedChoiceLayout.GetComponentInChildren<MatchSpeedChoiceContainer>();
-				if (component2 != null)
+				MatchSpeedChoiceContainer speedChoiceContainer = this.m_SpeedChoiceLayout.GetComponentInChildren<MatchSpeedChoiceContainer>();
+				if (speedChoiceContainer != null)
 				{
-					component2.Initialize(true, this.m_DetailedSpeedText, AppAnalytics.MatchSpeedSource.Settings.ToString());
+					speedChoiceContainer.Initialize(true, this.m_DetailedSpeedText, AppAnalytics.MatchSpeedSource.Settings.ToString());
 					if (this.m_SpeedChoiceCanvasGroup != null)
 					{
 						// Match speed stays greyed out (alpha 0.5, not interactable) unless all
@@ -450,11 +449,11 @@ namespace LorriTra
 					// entry exactly. Only the first definition is considered.
 					if (Game.currentGameState.segmentationData != null && Game.currentGameState.segmentationData.segmentId != null && Game.currentGameState.segmentationData.segmentId != string.Empty)
 					{
-						List<string> list = new List<string>(Game.currentGameState.segmentationData.segmentId.Split(new char[]
+						List<string> segmentIds = new List<string>(Game.currentGameState.segmentationData.segmentId.Split(new char[]
 						{
 							';'
 						}));
-						if (GameConfiguration.codeContentObject.codeContentDisplayObject.definitions[0].isDisplayedAndroid && list.Exists((string x) => GameConfiguration.codeContentObject.codeContentDisplayObject.definitions[0].segmentationName == x))
+						if (GameConfiguration.codeContentObject.codeContentDisplayObject.definitions[0].isDisplayedAndroid && segmentIds.Exists((string x) => GameConfiguration.codeContentObject.codeContentDisplayObject.definitions[0].segmentationName == x))
 						{
 							PersistentData.Instance.isCodeAreaActive = true;
 						}
@@ -740,13 +739,13 @@ namespace LorriTra
 			{
 				// Only AudioSources on objects tagged m_SFXTag are muted here. Untagged sources
 				// are untouched.
-				GameObject[] array = GameObject.FindGameObjectsWithTag(this.m_SFXTag);
-				for (int i = 0; i < array.Length; i++)
+				GameObject[] sfxObjects = GameObject.FindGameObjectsWithTag(this.m_SFXTag);
+				for (int i = 0; i < sfxObjects.Length; i++)
 				{
-					AudioSource component = array[i].GetComponent<AudioSource>();
-					if (component)
+					AudioSource audioSource = sfxObjects[i].GetComponent<AudioSource>();
+					if (audioSource)
 					{
-						component.mute = !value;
+						audioSource.mute = !value;
 					}
 				}
 				Game.currentGameState.settings.playerWantSound = value;
@@ -762,13 +761,13 @@ namespace LorriTra
 			PlayerPreferences.SetPlayerSettingsIfNull();
 			if (Game.currentGameState.settings.playerWantMusic != value)
 			{
-				GameObject[] array = GameObject.FindGameObjectsWithTag(this.m_MUSICTag);
-				for (int i = 0; i < array.Length; i++)
+				GameObject[] musicObjects = GameObject.FindGameObjectsWithTag(this.m_MUSICTag);
+				for (int i = 0; i < musicObjects.Length; i++)
 				{
-					AudioSource component = array[i].GetComponent<AudioSource>();
-					if (component)
+					AudioSource audioSource = musicObjects[i].GetComponent<AudioSource>();
+					if (audioSource)
 					{
-						component.mute = !value;
+						audioSource.mute = !value;
 					}
 				}
 				Game.currentGameState.settings.playerWantMusic = value;
@@ -991,7 +990,7 @@ namespace LorriTra
 
 		public void OnValueCodeChange(string newValue)
 		{
-			bool flag = false;
+			bool isValidCode = false;
 			// Input at or above m_TextFieldOverFlowLimitation characters (default 25) is rejected
 			// by restoring the last accepted value. For example, with the limit at 25, a
 			// 25-character paste reverts to the previous text.
@@ -1003,7 +1002,7 @@ namespace LorriTra
 				// stays disabled.
 				if (GameConfiguration.codeConfigurationObject != null && newValue.Length >= GameConfiguration.codeConfigurationObject.definition.nbCharactersMin && newValue.Length <= GameConfiguration.codeConfigurationObject.definition.nbCharactersMax)
 				{
-					flag = true;
+					isValidCode = true;
 				}
 			}
 			else
@@ -1015,7 +1014,7 @@ namespace LorriTra
 			this.m_InputField.text = newValue.ToUpper();
 			if (this.m_CodeContentText != null)
 			{
-				if (flag)
+				if (isValidCode)
 				{
 					this.m_CodeContentText.color = this.m_CodeContentValidTextColor;
 				}
@@ -1024,7 +1023,7 @@ namespace LorriTra
 					this.m_CodeContentText.color = this.m_CodeContentInvalidTextColor;
 				}
 			}
-			this.m_AnimatorButtonUseCode.SetBool("IsValid", flag);
+			this.m_AnimatorButtonUseCode.SetBool("IsValid", isValidCode);
 			// The analytics "code started" event fires once per InitCodePart, on the first
 			// non-empty input.
 			if (!this.m_EnteredCode && newValue != string.Empty)
@@ -1061,7 +1060,7 @@ namespace LorriTra
 			}
 			string source = AppAnalytics.contentCodeSource.Settings.ToString();
 			string type = string.Empty;
-			string result2 = string.Empty;
+			string codeResult = string.Empty;
 			try
 			{
 				// Checks are ordered. A transport error wins over any server error string, and
@@ -1102,7 +1101,7 @@ namespace LorriTra
 							this.m_CodeCurrentlyInputed
 						}
 					});
-					result2 = AppAnalytics.contentCodeResult.ErrorExpired.ToString();
+					codeResult = AppAnalytics.contentCodeResult.ErrorExpired.ToString();
 				}
 				else if (errorContent.Contains("ERR_NO_CODE_REMAINING"))
 				{
@@ -1121,7 +1120,7 @@ namespace LorriTra
 							this.m_CodeCurrentlyInputed
 						}
 					});
-					result2 = AppAnalytics.contentCodeResult.ErrorAlreadyUsed.ToString();
+					codeResult = AppAnalytics.contentCodeResult.ErrorAlreadyUsed.ToString();
 				}
 				else if (errorContent.Contains("ERR_UNKNOWN_CODE_REWARD"))
 				{
@@ -1140,7 +1139,7 @@ namespace LorriTra
 							this.m_CodeCurrentlyInputed
 						}
 					});
-					result2 = AppAnalytics.contentCodeResult.ErrorInvalid.ToString();
+					codeResult = AppAnalytics.contentCodeResult.ErrorInvalid.ToString();
 				}
 				else if (errorContent.Contains("ERR_INVALID_ID"))
 				{
@@ -1159,7 +1158,7 @@ namespace LorriTra
 							this.m_CodeCurrentlyInputed
 						}
 					});
-					result2 = AppAnalytics.contentCodeResult.ErrorInvalid.ToString();
+					codeResult = AppAnalytics.contentCodeResult.ErrorInvalid.ToString();
 				}
 				else if (!success)
 				{
@@ -1183,56 +1182,56 @@ namespace LorriTra
 				{
 					try
 					{
-						bool flag = false;
+						bool contentParsed = false;
 						// The server body is parsed with MiniJSON. Success requires a top-level
-						// object with a "content" key holding a list. Anything else leaves flag
-						// false and records a deserialize error below.
-						Dictionary<string, object> dictionary = Json.Deserialize(result.text) as Dictionary<string, object>;
-						if (dictionary.ContainsKey("content"))
+						// object with a "content" key holding a list. Anything else leaves
+						// contentParsed false and records a deserialize error below.
+						Dictionary<string, object> response = Json.Deserialize(result.text) as Dictionary<string, object>;
+						if (response.ContainsKey("content"))
 						{
-							List<object> list;
-							if ((list = (dictionary["content"] as List<object>)) != null)
+							List<object> contentEntries;
+							if ((contentEntries = (response["content"] as List<object>)) != null)
 							{
-								List<Dictionary<string, string>> list2 = new List<Dictionary<string, string>>();
-								for (int i = 0; i < list.Count; i++)
+								List<Dictionary<string, string>> rewards = new List<Dictionary<string, string>>();
+								for (int i = 0; i < contentEntries.Count; i++)
 								{
-									Dictionary<string, string> dictionary2 = new Dictionary<string, string>();
-									Dictionary<string, object> dictionary3 = list[i] as Dictionary<string, object>;
-									string[] array = new string[dictionary3.Keys.Count];
-									dictionary3.Keys.CopyTo(array, 0);
-									object[] array2 = new object[dictionary3.Values.Count];
-									dictionary3.Values.CopyTo(array2, 0);
-									for (int j = 0; j < array.Length; j++)
+									Dictionary<string, string> reward = new Dictionary<string, string>();
+									Dictionary<string, object> entry = contentEntries[i] as Dictionary<string, object>;
+									string[] keys = new string[entry.Keys.Count];
+									entry.Keys.CopyTo(keys, 0);
+									object[] values = new object[entry.Values.Count];
+									entry.Values.CopyTo(values, 0);
+									for (int j = 0; j < keys.Length; j++)
 									{
 										// JSON nulls become empty strings, so every value in the
 										// stored dictionaries is a non-null string.
-										if (array2[j] == null)
+										if (values[j] == null)
 										{
-											dictionary2.Add(array[j], string.Empty);
+											reward.Add(keys[j], string.Empty);
 										}
 										else
 										{
-											dictionary2.Add(array[j], array2[j].ToString());
+											reward.Add(keys[j], values[j].ToString());
 										}
 									}
 									// Each reward entry is tagged with the code that was typed,
 									// matching the tag the error entries carry.
-									dictionary2.Add("reward_code", this.m_CodeCurrentlyInputed);
-									list2.Add(dictionary2);
+									reward.Add("reward_code", this.m_CodeCurrentlyInputed);
+									rewards.Add(reward);
 								}
 								// The built list replaces codeContentData wholesale rather than
 								// appending, so only this response's rewards reach the popup.
-								PersistentData.Instance.codeContentData = list2;
-								flag = true;
-								result2 = AppAnalytics.contentCodeResult.Success.ToString();
+								PersistentData.Instance.codeContentData = rewards;
+								contentParsed = true;
+								codeResult = AppAnalytics.contentCodeResult.Success.ToString();
 								// With more than one entry the code is reported as Hybrid.
 								// Otherwise the type comes from parsing the first entry's
 								// "reward_type" back into CodeContentType. Any exception here is
 								// caught by the inner catch and recorded as EXCEPTION_HAPPENED.
-								type = ((list2.Count <= 1) ? AppAnalytics.GetContentCodeTypeValue((CodeContentType)Enum.Parse(typeof(CodeContentType), list2[0]["reward_type"])) : AppAnalytics.contentCodeType.Hybrid.ToString());
+								type = ((rewards.Count <= 1) ? AppAnalytics.GetContentCodeTypeValue((CodeContentType)Enum.Parse(typeof(CodeContentType), rewards[0]["reward_type"])) : AppAnalytics.contentCodeType.Hybrid.ToString());
 							}
 						}
-						if (!flag)
+						if (!contentParsed)
 						{
 							PersistentData.Instance.codeContentData.Add(new Dictionary<string, string>
 							{
@@ -1297,11 +1296,11 @@ namespace LorriTra
 			}
 			// Branches that never set a result (no connection, lost connection, exceptions) are
 			// reported to analytics as ErrorInvalid.
-			if (result2 == string.Empty)
+			if (codeResult == string.Empty)
 			{
-				result2 = AppAnalytics.contentCodeResult.ErrorInvalid.ToString();
+				codeResult = AppAnalytics.contentCodeResult.ErrorInvalid.ToString();
 			}
-			AppAnalytics.contentCodePopupDisplayed(this.m_CodeCurrentlyInputed, source, type, result2);
+			AppAnalytics.contentCodePopupDisplayed(this.m_CodeCurrentlyInputed, source, type, codeResult);
 			// The popup route is dispatched on every outcome. It reads codeContentData, which
 			// therefore always holds at least one entry by this point.
 			Router.DispatchTo(new LorriTra._Router.Request("/home/codeContentPopup"), true);
