@@ -195,6 +195,10 @@ namespace LorriTra.Tests
                 Turn(Match("player", "npc_2"), Match("npc_6", "npc_4")));
             TournamentBracketGUI bracket = BuildBracket();
 
+            // The player's id may come before the tournament: that update builds nothing and throws nothing.
+            bracket.playerProfileId = Id("player");
+            EngineHost.RunFrames(3);
+            Assert.DoesNotContain(EngineHost.logs, log => log.Contains("Exception"));
             Show(bracket, tournament);
 
             Assert.Equal(new[] { 4, 2, 1 }, new[] { "Round: 0", "Round: 1", "Round: 2" }.Select(column => Items(bracket, column)));

@@ -742,7 +742,7 @@ namespace LorriTra.Tennis
 		{
 			if (this.m_ActiveTournament == null)
 			{
-				yield return null;
+				yield break;
 			}
 			float offsetIndex = 0f;
 			int spaceIndex = 1;
