@@ -146,7 +146,7 @@ namespace LorriTra
 			}
 
 			// This converts the head of the queue and removes it from the list, unless the
-			// configuration lookup fails first.
+			// entry is null.
 			ConvertLastContentTypeData (m_CodeContentData [0]);
 
 			if (m_CurrentCodeContent == null) {
@@ -980,11 +980,11 @@ namespace LorriTra
 						}
 					}
 				}
-				// Without a configuration, the current entry becomes an error without being
-				// removed from the queue, so the same entry comes back on the next show.
+				// Without a configuration, the current entry is taken off the queue and shown as an error.
 				if (m_ContentObject == null || m_ContentObject.codeTypesConfiguration == null) {
 					Debug.LogError ("CodeContentPopupFlowView: An error occured when setting the codeContentObject, the configuration might not exist");
 					m_CurrentCodeContent = new CodeContent (CodeContentType.ERROR, null, ErrorsTypeCode.EXCEPTION_HAPPENED.ToString (), string.Empty);
+					m_CodeContentData.RemoveAt (0);
 					return;
 				}
 				CodeTypesConfiguration config = null;
@@ -1001,7 +1001,7 @@ namespace LorriTra
 				}
 				CodeContent content = new CodeContent (reward_type, config, reward_value, reward_code, reward_duration, reward_item_id, reward_amount, level);
 				m_CurrentCodeContent = content;
-				// The entry is removed only after a successful conversion. Insertions made later
+				// The entry is removed once converted. Insertions made later
 				// at index 0 therefore come before the remaining entries.
 				m_CodeContentData.RemoveAt (0);
 			} else {

@@ -590,5 +590,29 @@ namespace LorriTra.Tests
             ClaimAll(router);
             Assert.Equal(sc + 70, Game.currentGameState.playerProfileDB.player.currency.softCurrency);
         }
+
+        [Fact]
+        public void ARewardWithoutItsTypesConfigurationShowsAnErrorOnce()
+        {
+            GameObject root = Boot();
+            Router router = BuildCodePopup(root);
+            CodeContentObject content = GameConfiguration.codeContentObject;
+            object types = TestEngine.Get(content, "m_CodeTypesConfiguration");
+            TestEngine.Set(content, "m_CodeTypesConfiguration", null);
+            try
+            {
+                PersistentData.Instance.codeContentData = new List<Dictionary<string, string>>
+                {
+                    new Dictionary<string, string> { { "reward_type", "CREDIT_SC" }, { "reward_value", "70" } },
+                };
+                Router.DispatchTo(new Request("/home/codeContentPopup"), true);
+                Assert.StartsWith("An Error", ((Text)TestEngine.Get(Popup(router), "m_ErrorMessage")).text);
+                ClaimAll(router);
+            }
+            finally
+            {
+                TestEngine.Set(content, "m_CodeTypesConfiguration", types);
+            }
+        }
     }
 }
