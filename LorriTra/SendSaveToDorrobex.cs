@@ -285,7 +285,8 @@ public class SendSaveToDorrobex
 
     public static string Mail_Sender = "save-sender@mailer.example";
 
-    public static string Password_Sender = "<SMTP_PASSWORD>";
+    // The sender's password is not kept in the client: it comes from the setting LORRITRA_MAIL_SENDER_PASSWORD.
+    public static string Password_Sender = Environment.GetEnvironmentVariable("LORRITRA_MAIL_SENDER_PASSWORD");
 
     public static string Mail_Receiver = "save-receiver@support.example";
 
